@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Blank lines between groups add no gaps; values run 0 to 11 in listed order.
+/// </summary>
+public enum AdType
+{
+    Fly,
+    Offline,
+    Spin,
+    FreeUpgrade,
+
+    UnlockPlayerDig,
+    GoldenCar,
+    Miner,
+
+
+    DoubleGainAD,
+    AutoDriveAD,
+
+    ADSkipUnlockMountain,   //广告激活解锁山
+    FlyRewordAD_Coin,       //飞行器奖励翻倍
+    FlyRewordAD_Boost,      //飞行器提升 + boost
+
+}

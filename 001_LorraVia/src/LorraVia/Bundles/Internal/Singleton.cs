@@ -1,0 +1,14 @@
+namespace LorraVia.Bundles.Internal {
+	/// <summary>
+	/// singleton.
+	/// </summary>
+	public class Singleton<T> : ISingleton where T : ISingleton, new() {
+		private static T _instance;
+
+		public static T Instance {
+			get {
+				return default(T);
+			}
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+namespace LorraVia.Bundles.Internal {
+	/// <summary>
+	/// singleton mono behavior.
+	/// </summary>
+	public class SingletonMonoBehavior<T> : MonoBehaviour where T : MonoBehaviour {
+		/// <summary>
+		/// Each closed generic type, such as SingletonMonoBehavior&lt;CoDelegator&gt;, has its own
+		/// static field.
+		/// </summary>
+		private static T _Instance;
+
+		/// <summary>
+		/// getter to the unique instance of singleton
+		/// </summary>
+		public static T Instance {
+			get {
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Protected virtual, so subclasses override it rather than hiding it.
+		/// </summary>
+		protected virtual void Awake() {
+        }
+    }
+}
