@@ -4,10 +4,10 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Plain class rather than a MonoBehaviour, so Unity does not call Update or AutoUpdate on it by
-/// itself; whatever owns the instance has to call them.
+/// The car, a component of the first child of GameMgr.CarObjectListRoot. Unity calls its Update
+/// each frame; AutoUpdate is left to whatever drives the car.
 /// </summary>
-public class CarView
+public class CarView : MonoBehaviour
 {
     private GameObject itemGO;
 
@@ -161,7 +161,7 @@ public class CarView
     {
     }
 
-    public void StartMove()
+    public void StartMove(Vector2 pos)
     {
     }
 
@@ -243,6 +243,23 @@ public class CarView
     }
 
     private bool CheckGetOnIsLeft()
+    {
+        return false;
+    }
+
+    public void SetCountCar(bool enable = false)
+    {
+    }
+
+    public void InitData()
+    {
+    }
+
+    public void Drag(Vector2 pos)
+    {
+    }
+
+    public bool CheckAutoDig()
     {
         return false;
     }

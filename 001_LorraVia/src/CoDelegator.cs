@@ -1,5 +1,6 @@
 using System.Collections;
 using UnityEngine;
+using LorraVia.Bundles.Internal;
 
 /// <summary>
 /// Runs coroutines for code that has no MonoBehaviour of its own, all on the one shared instance.
@@ -8,7 +9,7 @@ public class CoDelegator : SingletonMonoBehavior<CoDelegator>
 {
     public static Coroutine Coroutine(IEnumerator routine)
     {
-        return GetInstance().StartCoroutine(routine);
+        return Instance.StartCoroutine(routine);
     }
 
     /// <summary>
@@ -17,18 +18,18 @@ public class CoDelegator : SingletonMonoBehavior<CoDelegator>
     public static void StopCoroutineEx(IEnumerator routine)
     {
         if (routine != null)
-            GetInstance().StopCoroutine(routine);
+            Instance.StopCoroutine(routine);
     }
 
     public static void StopCoroutineEx(Coroutine routine)
     {
         if (routine != null)
-            GetInstance().StopCoroutine(routine);
+            Instance.StopCoroutine(routine);
     }
 
     public static void StopCoroutineEx(string _routine)
     {
         if (!string.IsNullOrEmpty(_routine))
-            GetInstance().StopCoroutine(_routine);
+            Instance.StopCoroutine(_routine);
     }
 }

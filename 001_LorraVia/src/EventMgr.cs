@@ -4,10 +4,13 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 /// <summary>
-/// Animation event hooks; with empty bodies, firing these events has no effect.
+/// Animation event hooks; with empty bodies, firing these events has no effect. EventOn tells
+/// whether an event is running, which holds back the interstitial ads.
 /// </summary>
-public class EventMgr : MonoBehaviour
+public class EventMgr : LorraVia.Bundles.Internal.SingletonMonoBehavior<EventMgr>
 {
+    public bool EventOn;
+
     public Action darkDownAction;
     public Action darkUpAction;
     public Action uiOutAction;

@@ -1,9 +1,27 @@
 using DG.Tweening;
+using Entitys.Workers;
 using UnityEngine;
 
 /// <summary>
-/// A plain class, not a MonoBehaviour, so Unity cannot attach it to a GameObject.
+/// One factory line: a component on the line's node, found with GetComponent&lt;FloorView&gt;.
 /// </summary>
-public class FloorView
+public class FloorView : MonoBehaviour
 {
+    public GameObject unlockObj;
+
+    public GameObject upgradeObj;
+
+    public GameObject collectObj;
+
+    public WorkerProxy worker;
+
+    public WorkerProxy workerProxy;
+
+    public FactoryInfo factoryInfo;
+
+    public bool IsFirstUnlockLine;
+
+    public bool IsMiddleUnlockLine;
+
+    public bool IsUpgradeLine;
 }

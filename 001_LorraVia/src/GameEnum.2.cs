@@ -2,6 +2,9 @@ public enum CurrencyType
 {
     Cash,
     ProductCoin,
+    WORD_EXP,
+    ROLE_COIN,
+    ROLE_DIAMOND,
 }
 
 /// <summary>

@@ -10,6 +10,9 @@ public enum FlyMoneyType
     UnlockPlayer,
     UnlockCar,
     UnlockMountain,
+    Product,
+    Submit,
+    Worker,
 }
 
 

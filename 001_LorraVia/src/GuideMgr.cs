@@ -74,4 +74,14 @@ public class GuideMgr : Singleton<GuideMgr>
     private void SetGuide()
     {
     }
+
+    public bool HasFlow()
+    {
+        return IsGuide;
+    }
+
+    public int GetCurStep()
+    {
+        return GuideIndex;
+    }
 }

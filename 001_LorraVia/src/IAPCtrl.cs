@@ -14,6 +14,11 @@ public class IAPData
     public IAPRewardType rewardType;
     public int rewardNum;
     public string iconStr;
+    public float price;
+    public GameTypeEnum.IAPtype itemType;
+
+    public const string noAdId = "noads";
+    public const string noAdPlusId = "noads_plus";
 }
 
 public enum IAPRewardType

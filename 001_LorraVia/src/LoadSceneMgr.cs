@@ -40,9 +40,9 @@ public class LoadSceneMgr : Singleton<LoadSceneMgr>
         }
         else//FALSE 异步
         {
-            // The coroutine runs on MonoMgr.Instance, so the load continues frame by frame after
+            // The coroutine runs on CoDelegator, so the load continues frame by frame after
             // this call returns.
-            MonoMgr.Instance.StartCoroutine(this.LoadSceneAsyn(sceneName, nextState));//启动携程
+            CoDelegator.Coroutine(this.LoadSceneAsyn(sceneName, nextState));//启动携程
         }
     }
 

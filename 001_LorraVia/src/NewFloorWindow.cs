@@ -53,7 +53,7 @@ public class NewFloorWindow : BaseWindowWrapper<NewFloorWindow>
     {
     }
 
-    private void OnUIOut()
+    private void OnUIOut(object[] _args)
     {
         // The delayed close is scheduled only while the window is active in the hierarchy. The
         // producer messages and the click sound go out either way.

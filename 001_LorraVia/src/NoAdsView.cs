@@ -26,10 +26,10 @@ public class NoAdsView
 
         // An unbought product shows its price with a dollar suffix, so a price of 4.99 shows
         // "4.99$". A bought one shows an empty price and the thank-you text.
-        if (LocalGameDataMgr.Instance.playerData.IsBuy(iapData.productId) == 0)
+        if (LocalGameDataMgr.Instance.playerData.IsBuy(iapData.id) == 0)
         {
             txtCost.text = iapData.price + "$";
-            txtDes.text = iapData.txtDesc;
+            txtDes.text = iapData.desc;
         }
         else
         {
@@ -46,11 +46,11 @@ public class NoAdsView
         {
             case GameTypeEnum.IAPtype.AD:
                 if (LocalGameDataMgr.Instance.playerData.IsBuy(IAPData.noAdId) == 0)
-                    IAPManager.Instance.BuyProductID(iapData.productId);
+                    IAPManager.Instance.BuyProductID(iapData.id);
                 break;
             case GameTypeEnum.IAPtype.AD_PLUS:
                 if (LocalGameDataMgr.Instance.playerData.IsBuy(IAPData.noAdPlusId) == 0)
-                    IAPManager.Instance.BuyProductID(iapData.productId);
+                    IAPManager.Instance.BuyProductID(iapData.id);
                 break;
         }
     }

@@ -104,4 +104,12 @@ public class PlayerInfo
 	public void SetPeopleSlow(bool enable) { }
 	public bool CheckPeopleDigMax() { return false; }
 	public void SetManDig(bool enable) { }
+	public int capacity { get; set; }
+	public bool enableGold { get; set; }
+	public void Init() { }
+	public void ResetData() { }
+	public void RefreshBackpack(TeamType type) { }
+	public void UseDigFrag(int count) { }
+	public bool CheckCanEnableGolden() { return false; }
+	public bool CheckPeopleMax() { return false; }
 }

@@ -339,7 +339,7 @@ public class PlayerMgr : Singleton<PlayerMgr>
         carView.StopMove();
 
         //singleCar submit 
-        if (PlayerMgr.Instance.mode == PlayerMode.Player)
+        if (PlayerMgr.Instance.mode == PlayerMode.Human)
         {
             MsgMgr.Instance.SendMsg(MsgName.StartSubmit);
         }
@@ -398,7 +398,7 @@ public class PlayerMgr : Singleton<PlayerMgr>
             playerView.StopMove();
 
             //singleCar submit 
-            if (PlayerMgr.Instance.mode == PlayerMode.Player)
+            if (PlayerMgr.Instance.mode == PlayerMode.Human)
             {
                 MsgMgr.Instance.SendMsg(MsgName.StartSubmit);
             }
@@ -421,6 +421,7 @@ public class PlayerMgr : Singleton<PlayerMgr>
 
         // The starting capacity comes from GameMgr and overrides whatever PlayerInfo.Init set.
         info.capacity = GameMgr.Instance.playerCapacity;
+        carView = GameMgr.Instance.CarObjectListRoot.GetChild(0).GetComponent<CarView>();
 
         canCtrl = true;
         isFirstSubmit = true;
@@ -439,9 +440,9 @@ public class PlayerMgr : Singleton<PlayerMgr>
     public void SwitchMode(PlayerMode _mode)
     {
         mode = _mode;
-        if (mode == PlayerMode.Player)
+        if (mode == PlayerMode.Human)
         {
-            playerView.ChangeMachine(PlayerMode.Player);
+            playerView.ChangeMachine(PlayerMode.Human);
         }
         else
         {
@@ -538,4 +539,41 @@ public class PlayerMgr : Singleton<PlayerMgr>
             return false;
         return carView.CheckAutoDig();
     }
+
+    #region Money
+
+    /// <summary>
+    /// The coin balance is MyRoleMgr's, the one the world adds to and the factories spend.
+    /// </summary>
+    public double GetCoinAmount()
+    {
+        return MyRoleMgr.instance.roleMoneyCoin.value;
+    }
+
+    public void DecreaseMoney(double money)
+    {
+        MyRoleMgr.instance.roleMoneyCoin += -money;
+    }
+
+    public void ChangeMoney(ResourceType type, double money, EventEnum reason, int roomType)
+    {
+        MyRoleMgr.instance.roleMoneyCoin += money;
+    }
+
+    public double GetPackagePropValue(PackagePropTypeNew type)
+    {
+        return 0;
+    }
+
+    public bool CheckUpgradeAD(out string erro)
+    {
+        erro = string.Empty;
+        return true;
+    }
+
+    public void AddUpgradeCount()
+    {
+    }
+
+    #endregion
 }

@@ -36,6 +36,26 @@ public class RefUpgrade : RefBase
 
   public int MaxLevel;
 
+  public double[] cost;
+
+  public float[] executeValue;
+
+  public double[] unlock;
+
+  public double[] unlockCost;
+
+  public double unlockPrice;
+
+  public double[] diamondCost;
+
+  public int roomType;
+
+  public string unlockTag;
+
+  public TableTag tag;
+
+  public Sprite imgIcon;
+
 
   override public string GetFirstKeyName() { return "Index"; }
   
@@ -49,6 +69,16 @@ public class RefUpgrade : RefBase
     this.Title = (string)RefParseHelper.GetValue (_value, "typesof(string)", "Title", _line);
     this.Desc = (string)RefParseHelper.GetValue (_value, "typesof(string)", "Desc", _line);
     this.MaxLevel = (int)RefParseHelper.GetValue (_value, "typesof(int)", "MaxLevel", _line);
+    this.cost = (double[])RefParseHelper.GetValue (_value, "typesof(double[])", "cost", _line);
+    this.executeValue = (float[])RefParseHelper.GetValue (_value, "typesof(float[])", "executeValue", _line);
+    this.unlock = (double[])RefParseHelper.GetValue (_value, "typesof(double[])", "unlock", _line);
+    this.unlockCost = (double[])RefParseHelper.GetValue (_value, "typesof(double[])", "unlockCost", _line);
+    this.unlockPrice = (double)RefParseHelper.GetValue (_value, "typesof(double)", "unlockPrice", _line);
+    this.diamondCost = (double[])RefParseHelper.GetValue (_value, "typesof(double[])", "diamondCost", _line);
+    this.roomType = (int)RefParseHelper.GetValue (_value, "typesof(int)", "roomType", _line);
+    this.unlockTag = (string)RefParseHelper.GetValue (_value, "typesof(string)", "unlockTag", _line);
+    this.tag = (TableTag)RefParseHelper.GetValue (_value, "typesof(TableTag)", "tag", _line);
+    this.imgIcon = Resources.Load<Sprite>(this.Icon);
   }
 
   public static RefUpgrade GetRef(int index) 

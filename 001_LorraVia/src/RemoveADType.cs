@@ -8,4 +8,5 @@ public enum RemoveADType
     None,
     Inter,
     Plus,
+    ADC,
 }

@@ -15,5 +15,7 @@ public enum UsingType
 {
     Man,
     Car,
-    Worker
+    Worker,
+    Submit,
+    CarDeliverMiner
 }

@@ -6,6 +6,10 @@ public enum RewardType
     Cash,
     Item,
     ProductCoin,
+    Golden,
+    ManX2,
+    ManX3,
+    CarX3,
 }
 
 public enum ShopItemState

@@ -64,7 +64,7 @@ public class Tracking
             if (piece > 0)
                 return VersionComparisonResult.Greater;
             if (piece < 0)
-                return VersionComparisonResult.Less;
+                return VersionComparisonResult.Lesser;
         }
 
         return VersionComparisonResult.Equal;

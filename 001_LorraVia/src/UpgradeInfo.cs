@@ -156,7 +156,7 @@ public class UpgradeInfo
     {
         // Both the slot's own state and the room's unlockTag key are saved under the current world
         // id.
-        State = UnlockState.Unlocked;
+        State = UnlockState.Unlock;
         WorldMgr.Instance.SetInt(GetKey(UNLOCK_STATE), (int)State);
         // 解锁完成后需要初始探索的格子的升级
         int worldID = WorldMgr.Instance.GetWorldId();

@@ -85,7 +85,7 @@ public class UpgradeItemView
     {
         if (null != delayEnableADBtn)
         {
-            GameLauncher.Instance.StopCoroutine(delayEnableADBtn);
+            CoDelegator.StopCoroutineEx(delayEnableADBtn);
         }
         this.info = null;
         this.txtTitle.text = "";
@@ -120,7 +120,7 @@ public class UpgradeItemView
         if (leftMoney > 0)
         {
             btnUnlock.enabled = false;
-            delayEnableADBtn = GameLauncher.Instance.ExecuteCoroutine(0.3f, DelayEnableADBtn);
+            delayEnableADBtn = CoDelegator.Coroutine(DelayEnableADBtn());
         }
 
         // 解锁完成 直接升级 跳过解锁
@@ -156,12 +156,12 @@ public class UpgradeItemView
     public void Refresh()
     {
         this.imgIcon.sprite = this.info.refUpgrade.imgIcon;
-        this.txtTitle.text = Util.Localization.Get(this.info.refUpgrade.name);
-        this.txtDesc.text = Util.Localization.Get(this.info.refUpgrade.desc) + ":";
+        this.txtTitle.text = Util.Localization.Get(this.info.refUpgrade.Title);
+        this.txtDesc.text = Util.Localization.Get(this.info.refUpgrade.Desc) + ":";
 
         // While unlocking the bar is fixed at half and all action buttons are hidden; the lock
         // text is shown instead.
-        if (info.State == UnlockState.Unlocking)
+        if (info.State == UnlockState.WaitToUnlock)
         {
             txtLevel.text = Level(info.Level);
             imgRate.fillAmount = 0.5f;
@@ -220,7 +220,7 @@ public class UpgradeItemView
             this.txtLevel.text = Level(info.Level);
             // The bar assumes 10 levels, so Level 10 fills it completely.
             this.imgRate.fillAmount = this.info.Level / 10f;
-            if (info.State == UnlockState.Locked)
+            if (info.State == UnlockState.Lock)
             {
                 btnAD.gameObject.SetActive(false);
                 btnBuy.gameObject.SetActive(false);

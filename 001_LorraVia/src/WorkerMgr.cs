@@ -96,6 +96,13 @@ public class WorkerMgr : Singleton<WorkerMgr>
     }
 
     /// <summary>
+    /// 强化后刷新服务员
+    /// </summary>
+    public void ResetCharacter()
+    {
+    }
+
+    /// <summary>
     /// 配置创建服务员
     /// </summary>
     private void CreateWorker()

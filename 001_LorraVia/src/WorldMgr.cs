@@ -178,7 +178,7 @@ public class WorldMgr : Singleton<WorldMgr>
         if (curInfo != null && curInfo.lorryCanUnlock_Dic.ContainsKey(lineID) && (curInfo.lorryCanUnlock_Dic[lineID] == null || curInfo.mountainUnlockTime[lineID] <= 0) && ((curInfo.lorryStart_Dic.ContainsKey(lineID) && curInfo.mountainLorry_Dic[lineID] == null) || (curInfo.lorryCount_Dic[lineID] > 0 && curInfo.lorryStart_Dic.ContainsKey(lineID) && curInfo.mountainLorry_Dic[lineID] != null && curInfo.lorryCount_Dic[lineID] < curInfo.lorryMax_Dic[lineID])))
         {
             Lorry newLorry = GameObjMgr.instance.CreateLorry(worldID, lineID);
-            StartCoroutine(newLorry.OnLorryEnter(worldID, false));
+            CoDelegator.Coroutine(newLorry.OnLorryEnter(worldID, false));
         }
 
         // Another skip is offered only while the skip limit is not reached.
@@ -282,7 +282,7 @@ public class WorldMgr : Singleton<WorldMgr>
             }
 
             Lorry newLorry = GameObjMgr.instance.CreateLorry(worldID, lineID);
-            StartCoroutine(newLorry.OnLorryEnter(worldID));
+            CoDelegator.Coroutine(newLorry.OnLorryEnter(worldID));
         }
     }
 
@@ -341,10 +341,10 @@ public class WorldMgr : Singleton<WorldMgr>
         // coroutine, so the old target world is never entered.
         if (delayReset != null)
         {
-            StopCoroutine(delayReset);
+            CoDelegator.StopCoroutineEx(delayReset);
         }
 
-        delayReset = StartCoroutine(DelayResetWorld(changeIndex));
+        delayReset = CoDelegator.Coroutine(DelayResetWorld(changeIndex));
     }
 
     private IEnumerator DelayResetWorld(int changeIndex)
@@ -757,5 +757,40 @@ public class WorldMgr : Singleton<WorldMgr>
         }
 
         return null;
+    }
+
+    public int GetWorldId()
+    {
+        return CurWorldID;
+    }
+
+    public void SetInt(string key, int value)
+    {
+        SaveTool_Plain.SetInt(key, value);
+    }
+
+    public int GetInt(string key)
+    {
+        return SaveTool_Plain.GetInt(key);
+    }
+
+    public void SetBool(string key, bool value)
+    {
+        PlayerPrefsUtil.instance.SetBool(key, value);
+    }
+
+    private bool CanSettle(int curSubmitType)
+    {
+        throw new NotImplementedException();
+    }
+
+    public void StoreMoney()
+    {
+        throw new NotImplementedException();
+    }
+
+    public void TimeMachineValue()
+    {
+        throw new NotImplementedException();
     }
 }

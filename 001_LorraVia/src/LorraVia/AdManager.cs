@@ -82,8 +82,8 @@ namespace LorraVia
             IsRemoveAD = PlayerPrefs.GetInt(REMOVE_AD_KEY, 0);
             
             delayRewardTime = new WaitForSeconds(GetRewardWaitTime());
-            interLogEvent = new WaitLogEvent(RequestType.ShowInterstitialAD, 5.0f);
-            rewardLogEvent = new WaitLogEvent(RequestType.ShowRewardedAD, 5.0f);
+            interLogEvent = new WaitLogEvent(RequestType.Inter, 5.0f);
+            rewardLogEvent = new WaitLogEvent(RequestType.Reward, 5.0f);
             
             IsPlayingAD = false;
             
@@ -379,6 +379,11 @@ namespace LorraVia
         public void HideBannerAD()
         {
             MaxAdManager.Instance.HideBannerAD();
+        }
+
+        private float GetRewardWaitTime()
+        {
+            throw new System.NotImplementedException();
         }
     }
 }

@@ -7,8 +7,12 @@ namespace LorraVia.Bundles.Internal {
 
 		public static T Instance {
 			get {
-				return default(T);
+				if (_instance == null)
+					_instance = new T();
+				return _instance;
 			}
 		}
+
+		public static T instance => Instance;
 	}
 }

@@ -16,7 +16,9 @@ namespace LorraVia.Bundles.Internal {
 		/// </summary>
 		public static T Instance {
 			get {
-				return null;
+				if (_Instance == null)
+					_Instance = new GameObject(typeof(T).Name).AddComponent<T>();
+				return _Instance;
 			}
 		}
 
@@ -24,6 +26,8 @@ namespace LorraVia.Bundles.Internal {
 		/// Protected virtual, so subclasses override it rather than hiding it.
 		/// </summary>
 		protected virtual void Awake() {
+			if (_Instance == null)
+				_Instance = this as T;
         }
     }
 }

@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+/// <summary>
+/// What WindowManager needs of a window, whatever its type argument.
+/// </summary>
+public interface IWindow
+{
+    void Create();
+
+    void Open();
+
+    void Close();
+}
+
+/// <summary>
+/// Base of the game windows. InitCtrl runs once, when the window is created; InitMsg runs when it
+/// starts listening (at creation, and again on opening after a close), ClearMsg when it closes.
+/// Opening runs OnPreOpen, shows the view, then OnOpen; closing runs OnClose, ClearMsg, and hides
+/// it. While listening, msgHandlerList receives MsgCenter.SendMsg.
+/// </summary>
+public class BaseWindowWrapper<T> : MonoBehaviour, IWindow where T : MonoBehaviour
+{
+    protected Dictionary<EventEnum, Action<object[]>> msgHandlerList = new Dictionary<EventEnum, Action<object[]>>();
+
+    protected WindowTimer timer = new WindowTimer();
+
+    protected int effectCount;
+
+    private bool isCreated;
+
+    private bool isListening;
+
+    public void Create()
+    {
+        if (!isCreated)
+        {
+            isCreated = true;
+            InitCtrl();
+        }
+        if (!isListening)
+        {
+            isListening = true;
+            InitMsg();
+            MsgCenter.AddListener(msgHandlerList);
+        }
+    }
+
+    public void Open()
+    {
+        Create();
+        OnPreOpen();
+        gameObject.SetActive(true);
+        OnOpen();
+    }
+
+    public void Close()
+    {
+        OnClose();
+        if (isListening)
+        {
+            isListening = false;
+            MsgCenter.RemoveListener(msgHandlerList);
+            ClearMsg();
+        }
+        gameObject.SetActive(false);
+    }
+
+    protected virtual void InitCtrl()
+    {
+    }
+
+    protected virtual void InitMsg()
+    {
+    }
+
+    protected virtual void ClearMsg()
+    {
+    }
+
+    protected virtual void OnPreOpen()
+    {
+    }
+
+    protected virtual void OnOpen()
+    {
+    }
+
+    protected virtual void OnClose()
+    {
+    }
+
+    protected void AddBtnClickMsg(GameObject go, Action handler)
+    {
+        go.GetComponent<Button>().onClick.AddListener(handler.Invoke);
+    }
+
+    protected void RemoveBtnClickMsg(GameObject go, Action handler)
+    {
+        go.GetComponent<Button>().onClick.RemoveListener(handler.Invoke);
+    }
+
+    protected void AddMsgListen(int id, Action<object[]> handler)
+    {
+        MessageBus.AddListener(id, handler);
+    }
+
+    protected void RemoveMsgListen(int id, Action<object[]> handler)
+    {
+        MessageBus.RemoveListener(id, handler);
+    }
+
+    protected void CloseSelf()
+    {
+        WindowManager.Instance.CloseWindow(typeof(T).Name);
+    }
+
+    protected void SetEffectCount(int count)
+    {
+        effectCount = count;
+    }
+
+    private void LateUpdate()
+    {
+        timer.Update(Time.deltaTime);
+    }
+}
+
+/// <summary>
+/// Delayed calls of a window, run as its frames pass.
+/// </summary>
+public class WindowTimer
+{
+    private readonly List<KeyValuePair<float, Action<object[]>>> calls = new List<KeyValuePair<float, Action<object[]>>>();
+
+    public void Add(float delay, Action<object[]> handler)
+    {
+        calls.Add(new KeyValuePair<float, Action<object[]>>(delay, handler));
+    }
+
+    public void Update(float deltaTime)
+    {
+        for (int i = 0; i < calls.Count; i++)
+        {
+            KeyValuePair<float, Action<object[]>> call = calls[i];
+            if (call.Key - deltaTime > 0f)
+            {
+                calls[i] = new KeyValuePair<float, Action<object[]>>(call.Key - deltaTime, call.Value);
+                continue;
+            }
+            calls.RemoveAt(i--);
+            call.Value(new object[0]);
+        }
+    }
+}
+
+/// <summary>
+/// Delivers EventEnum messages to the windows that are listening.
+/// </summary>
+public static class MsgCenter
+{
+    private static readonly List<Dictionary<EventEnum, Action<object[]>>> listeners = new List<Dictionary<EventEnum, Action<object[]>>>();
+
+    public static void AddListener(Dictionary<EventEnum, Action<object[]>> handlers)
+    {
+        listeners.Add(handlers);
+    }
+
+    public static void RemoveListener(Dictionary<EventEnum, Action<object[]>> handlers)
+    {
+        listeners.Remove(handlers);
+    }
+
+    public static void SendMsg(EventEnum id, object arg)
+    {
+        foreach (Dictionary<EventEnum, Action<object[]>> handlers in listeners.ToArray())
+        {
+            if (handlers.TryGetValue(id, out Action<object[]> handler))
+                handler(new object[] { arg });
+        }
+    }
+}
+
+public enum EventEnum
+{
+    MsgShowTip,
+    NewFloorShow,
+    NewFloorHide,
+    ProducerLevelUPStart,
+    RefreshProducer,
+    NoAdPurchaseSuccess,
+    LimitNoAddMessage,
+    UPGRADE_SUCCESS,
+    MONEY_REDUCE,
+    AD_SUCCESS_UPGRADE_COMMON,
+}

@@ -1,0 +1,77 @@
+using System;
+using LorraVia;
+using LorraVia.Bundles.Internal;
+using UnityEngine;
+
+/// <summary>
+/// The start: the component that the first scene holds. Awake loads the config, builds the scene
+/// roots and starts the managers; Update ticks the ones that have an Update of their own.
+/// </summary>
+public class GameRoot : SingletonMonoBehavior<GameRoot>
+{
+    public bool isMainScene;
+
+    /// <summary>
+    /// Speed of the ad boost countdowns; 1 is real time.
+    /// </summary>
+    public float adMultyTimer = 1f;
+
+    protected override void Awake()
+    {
+        base.Awake();
+        Debug.Log("[GameRoot] start");
+        ConfigLoader.Load();
+        isMainScene = true;
+
+        Transform uiRoot = new GameObject("UIRoot").transform;
+        WindowManager.Instance.Init(uiRoot);
+        GameMgr.Instance.Init();
+        MsgMgr.Instance.Init();
+        GameStateMgr.Instance.Init();
+        WorldMgr.Instance.Init();
+        PlayerMgr.Instance.Init();
+        WorldViewMgr.Instance.Init();
+        WorkerMgr.Instance.Init();
+        GuideMgr.Instance.Init();
+        ADMgr.Instance.Init();
+        AdManager.Instance.Init();
+        NoAdsMgr.Instance.Init();
+        NoAdsMgr.Instance.InitMsg();
+        WindowManager.Instance.CreateWindow("MsgTipWindow");
+        Debug.Log("[GameRoot] managers started");
+    }
+
+    private void Update()
+    {
+        WorldMgr.Instance.Update();
+        PlayerMgr.Instance.OnUpdate();
+        WorldViewMgr.Instance.Update();
+        ADMgr.Instance.Update();
+        NoAdsMgr.Instance.Update();
+    }
+
+    public void ShowReward(RewardType type, int value, int extra, Action<bool> done)
+    {
+        throw new NotImplementedException();
+    }
+
+    public void ShowReward2(RewardType type, Action<int> done)
+    {
+        throw new NotImplementedException();
+    }
+
+    public void ShowConfetti()
+    {
+        throw new NotImplementedException();
+    }
+
+    public void RewardAD(Action done)
+    {
+        throw new NotImplementedException();
+    }
+
+    public static void AddUIShowList(string[] panels)
+    {
+        throw new NotImplementedException();
+    }
+}

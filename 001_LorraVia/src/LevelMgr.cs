@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Level figures read from Config/Level: fixed values by key, and level rows by world and level.
+/// </summary>
+public class LevelMgr : Singleton<LevelMgr>
+{
+    public Dictionary<string, FixedDouble> configFixdDouble = new Dictionary<string, FixedDouble>();
+    public Dictionary<string, int> configInt1 = new Dictionary<string, int>();
+    public Dictionary<string, int> configInt2 = new Dictionary<string, int>();
+    public Dictionary<string, LevelData> config1 = new Dictionary<string, LevelData>();
+    public Dictionary<string, LevelData> config2 = new Dictionary<string, LevelData>();
+}
+
+public class FixedDouble
+{
+    public double value;
+}
+
+public class LevelData
+{
+    public int worldID;
+    public double meatNum;
+    public int totalProb;
+}

@@ -1,0 +1,36 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// A world's config: the paths of its view's parts and the infos of its sub-views.
+/// </summary>
+public partial class WorldInfo
+{
+    public string FactoryPath;
+    public string WorkerHousePath;
+    public string PlayerHousePath;
+    public string CarHousePath;
+    public string LorryPath;
+    public string MinerPath;
+    public string MountainPath;
+    public string SubmitPoint1;
+    public string SubmitPoint2;
+    public string PropRoot;
+    public string ParkPointPath;
+    public string GuideDigPoint;
+    public string MinePointRootPath;
+    public string CarSubmitPoint;
+    public string AIMovePoint;
+    public string Arrow;
+
+    public FactoryInfo FactoryInfo;
+    public WorkerHouseInfo WorkerHouseInfo;
+    public MinerInfo MinerInfo;
+    public MountainInfo MountainInfo;
+    public SecLorryAsset SecLorry;
+
+    public void LoadInstance(out GameObject go, Action loaded)
+    {
+        throw new NotImplementedException();
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+public partial class WorldViewMgr
+{
+    private void ClearMsg()
+    {
+        throw new NotImplementedException();
+    }
+}
