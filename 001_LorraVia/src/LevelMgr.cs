@@ -10,6 +10,11 @@ public class LevelMgr : Singleton<LevelMgr>
     public Dictionary<string, int> configInt2 = new Dictionary<string, int>();
     public Dictionary<string, LevelData> config1 = new Dictionary<string, LevelData>();
     public Dictionary<string, LevelData> config2 = new Dictionary<string, LevelData>();
+
+    public void Load()
+    {
+        throw new System.NotImplementedException();
+    }
 }
 
 public class FixedDouble

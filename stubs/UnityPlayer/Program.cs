@@ -458,7 +458,8 @@ namespace UnityPlayer
 
         private static void Print(object value, TextWriter output)
         {
-            if (value == null || value is string || value is UnityEngine.Object o && o == null || Format(value) != value.GetType().ToString())
+            if (value == null || value is string || value is IFormattable || value.GetType().IsPrimitive
+                || value is Vector2 || value is Vector3 || value is Quaternion || (value is UnityEngine.Object o && o == null))
             {
                 output.WriteLine(Format(value));
             }
@@ -500,7 +501,7 @@ namespace UnityPlayer
             }
         }
 
-        // One value on one line; a type that has no text of its own shows its type name.
+        // One value on one line; nested collections show their type name.
         private static string Format(object value)
         {
             switch (value)
@@ -570,9 +571,10 @@ namespace UnityPlayer
             assemblies.Add(Assembly.GetEntryAssembly());
             assemblies.Add(typeof(GameObject).Assembly);
             assemblies.AddRange(AppDomain.CurrentDomain.GetAssemblies());
-            List<Type> all = assemblies.Where(a => a != null).Distinct().SelectMany(TypesOf).ToList();
-            Type found = all.FirstOrDefault(t => t.FullName.Replace('+', '.') == name)
-                ?? all.Where(t => t.Name == name).OrderBy(t => t.Namespace == null ? 0 : 1).FirstOrDefault();
+            List<Type[]> groups = assemblies.Where(a => a != null).Distinct().Select(a => TypesOf(a).ToArray()).ToList();
+            Type found = groups.SelectMany(g => g).FirstOrDefault(t => t.FullName.Replace('+', '.') == name)
+                ?? groups.Select(g => g.Where(t => t.Name == name).OrderBy(t => t.Namespace == null ? 0 : 1).FirstOrDefault())
+                    .FirstOrDefault(t => t != null);
             if (found != null)
             {
                 types[name] = found;
