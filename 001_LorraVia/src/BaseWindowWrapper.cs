@@ -95,12 +95,20 @@ public class BaseWindowWrapper<T> : MonoBehaviour, IWindow where T : MonoBehavio
 
     protected void AddBtnClickMsg(GameObject go, Action handler)
     {
-        go.GetComponent<Button>().onClick.AddListener(handler.Invoke);
+        go.GetComponent<Button>().onClick.AddListener(ToUnityAction(handler));
     }
 
     protected void RemoveBtnClickMsg(GameObject go, Action handler)
     {
-        go.GetComponent<Button>().onClick.RemoveListener(handler.Invoke);
+        go.GetComponent<Button>().onClick.RemoveListener(ToUnityAction(handler));
+    }
+
+    /// <summary>
+    /// The same target and method as the handler, so that a method group passed again removes it.
+    /// </summary>
+    private static UnityAction ToUnityAction(Action handler)
+    {
+        return (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), handler.Target, handler.Method);
     }
 
     protected void AddMsgListen(int id, Action<object[]> handler)
@@ -158,29 +166,27 @@ public class WindowTimer
 }
 
 /// <summary>
-/// Delivers EventEnum messages to the windows that are listening.
+/// Delivers EventEnum messages to the handlers of the windows that are listening.
 /// </summary>
 public static class MsgCenter
 {
-    private static readonly List<Dictionary<EventEnum, Action<object[]>>> listeners = new List<Dictionary<EventEnum, Action<object[]>>>();
+    private static readonly MsgBus<EventEnum> bus = new MsgBus<EventEnum>();
 
     public static void AddListener(Dictionary<EventEnum, Action<object[]>> handlers)
     {
-        listeners.Add(handlers);
+        foreach (KeyValuePair<EventEnum, Action<object[]>> pair in handlers)
+            bus.Add(pair.Key, pair.Value);
     }
 
     public static void RemoveListener(Dictionary<EventEnum, Action<object[]>> handlers)
     {
-        listeners.Remove(handlers);
+        foreach (KeyValuePair<EventEnum, Action<object[]>> pair in handlers)
+            bus.Remove(pair.Key, pair.Value);
     }
 
     public static void SendMsg(EventEnum id, object arg)
     {
-        foreach (Dictionary<EventEnum, Action<object[]>> handlers in listeners.ToArray())
-        {
-            if (handlers.TryGetValue(id, out Action<object[]> handler))
-                handler(new object[] { arg });
-        }
+        bus.Send(id, arg);
     }
 }
 

@@ -15,14 +15,14 @@ public class GuideMgr : Singleton<GuideMgr>
 
     public bool IsGuide
     {
-        get {return default;}
-        set {}
+        get {return m_isGuide;}
+        set {m_isGuide = value; PlayerPrefsUtil.instance.SetBool(IS_GUIDE, value);}
     }
 
     public int GuideIndex
     {
-        get {return default;}
-        set {}
+        get {return m_guideIndex;}
+        set {m_guideIndex = value; SaveTool_Plain.SetInt(GUIDE_INDEX, value);}
     }
 
     public bool IsFirstDig
@@ -34,6 +34,8 @@ public class GuideMgr : Singleton<GuideMgr>
     
     public void Init()
     {
+        m_isGuide = PlayerPrefsUtil.instance.GetBool(IS_GUIDE);
+        m_guideIndex = SaveTool_Plain.GetInt(GUIDE_INDEX);
     }
     
     public void Clear()

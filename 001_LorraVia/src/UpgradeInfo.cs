@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using UnityEngine;
+
 // 房间强化格子数据
 public class UpgradeInfo
 {
@@ -42,6 +45,29 @@ public class UpgradeInfo
         }
     }
     #endregion
+
+    /// <summary>
+    /// A slot of the given world, its Level and State loaded from the keys it saves; a slot whose
+    /// state was never saved starts unlocked.
+    /// </summary>
+    public UpgradeInfo(int worldID, RefUpgrade refUpgrade)
+    {
+        this.worldID = worldID;
+        this.refUpgrade = refUpgrade;
+        m_level = WorldMgr.Instance.GetInt(GetKey(UPGRADE_LEVEL));
+        m_state = PlayerPrefs.HasKey(GetKey(UNLOCK_STATE)) ? (UnlockState)WorldMgr.Instance.GetInt(GetKey(UNLOCK_STATE)) : UnlockState.Unlock;
+    }
+
+    /// <summary>
+    /// One slot per RefUpgrade row, for the current world.
+    /// </summary>
+    public static List<UpgradeInfo> CreateAll()
+    {
+        List<UpgradeInfo> infos = new List<UpgradeInfo>();
+        foreach (RefUpgrade row in RefUpgrade.cacheMap.Values)
+            infos.Add(new UpgradeInfo(WorldMgr.Instance.GetWorldId(), row));
+        return infos;
+    }
 
     #region opertions
     /// <summary>

@@ -79,6 +79,36 @@ public class UpgradeItemView
     #endregion
 
     /// <summary>
+    /// Binds the controls of an item made from the view Windows/UpgradeItem.
+    /// </summary>
+    public UpgradeItemView(GameObject go)
+    {
+        itemGO = go;
+        Transform t = go.transform;
+        txtTitle = t.Find("txtTitle").GetComponent<Text>();
+        imgIcon = t.Find("imgIcon").GetComponent<Image>();
+        imgRate = t.Find("imgRate").GetComponent<Image>();
+        txtLevel = t.Find("txtLevel").GetComponent<Text>();
+        txtDesc = t.Find("txtDesc").GetComponent<Text>();
+        btnBuy = t.Find("btnBuy").GetComponent<Button>();
+        txtCost = t.Find("txtCost").GetComponent<Text>();
+        imgBuy = t.Find("imgBuy").GetComponent<Image>();
+        shaBuy = t.Find("txtCost").GetComponent<Shadow>();
+        btnAD = t.Find("btnAD").GetComponent<Button>();
+        btnMax = t.Find("btnMax").gameObject;
+        btnUnlock = t.Find("btnUnlock").GetComponent<Button>();
+        txtLock = t.Find("txtLock").gameObject;
+    }
+
+    /// <summary>
+    /// Sets the slot the item shows; Refresh then shows it.
+    /// </summary>
+    public void SetData(UpgradeInfo info)
+    {
+        this.info = info;
+    }
+
+    /// <summary>
     /// 回收时调用一次
     /// </summary>
     public void Recycle()

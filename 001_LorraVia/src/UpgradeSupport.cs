@@ -3,16 +3,32 @@ using UnityEngine;
 
 public class PopTipMgr : Singleton<PopTipMgr>
 {
-    public void ShowTip(string key) { throw new NotImplementedException(); }
+    /// <summary>
+    /// Shows the text of a localisation key in the tip window.
+    /// </summary>
+    public void ShowTip(string key)
+    {
+        TryShow(Util.Localization.Get(key), 0);
+    }
 
-    public static void TryShow(string msg, int type) { throw new NotImplementedException(); }
+    public static void TryShow(string msg, int type)
+    {
+        Debug.Log("[PopTipMgr] " + msg);
+        MsgCenter.SendMsg(EventEnum.MsgShowTip, msg);
+    }
 }
 
 public class LogMgr : Singleton<LogMgr>
 {
-    public void AddLog(LogNameType name) { throw new NotImplementedException(); }
+    public void AddLog(LogNameType name)
+    {
+        Debug.Log("[LogMgr] " + name);
+    }
 
-    public void AddLog(LogNameType name, StatisticsGameEvent gameEvent, string value) { throw new NotImplementedException(); }
+    public void AddLog(LogNameType name, StatisticsGameEvent gameEvent, string value)
+    {
+        Debug.Log("[LogMgr] " + name + " " + gameEvent + " " + value);
+    }
 }
 
 public enum LogNameType
@@ -62,14 +78,23 @@ public enum AtlasNameCommon
 
 public static class AtlasUtil
 {
-    public static Sprite GetAtlasSprite(AtlasNameCommon atlas, string name) { throw new NotImplementedException(); }
+    public static Sprite GetAtlasSprite(AtlasNameCommon atlas, string name)
+    {
+        return Resources.Load<Sprite>(atlas + "/" + name);
+    }
 }
 
 public static class Util
 {
     public static class Localization
     {
-        public static string Get(string key) { throw new NotImplementedException(); }
+        /// <summary>
+        /// There are no translation tables, so a key is its own text.
+        /// </summary>
+        public static string Get(string key)
+        {
+            return key;
+        }
     }
 }
 
@@ -85,5 +110,10 @@ public static class TimeUtil
 
 public static class PackageMgr
 {
-    public static void TryShowTip() { throw new NotImplementedException(); }
+    /// <summary>
+    /// The game has no package items here, so there is never a package tip to show.
+    /// </summary>
+    public static void TryShowTip()
+    {
+    }
 }
