@@ -102,9 +102,7 @@ namespace DG.Tweening
             foreach (Tween t in tweens.ToArray())
             {
                 if (!t.active)
-                {
                     continue;
-                }
                 if (t.target is UnityEngine.Object o && o == null)
                 {
                     t.active = false;

@@ -25,9 +25,7 @@ namespace UnityEngine
                 foreach (GameObject go in objects)
                 {
                     if (go.transform.parentT is null)
-                    {
                         roots.Add(go);
-                    }
                 }
                 return roots;
             }
@@ -46,9 +44,7 @@ namespace UnityEngine
                 foreach (Component c in go.components)
                 {
                     if (c is MonoBehaviour mb)
-                    {
                         live.Add(mb);
-                    }
                 }
             }
             foreach (MonoBehaviour mb in live)
@@ -57,26 +53,20 @@ namespace UnityEngine
                 {
                     mb.started = true;
                     if (Call(mb, "Start") is IEnumerator routine)
-                    {
                         StartCoroutine(mb, routine);
-                    }
                 }
             }
             foreach (MonoBehaviour mb in live)
             {
                 if (Running(mb) && mb.started)
-                {
                     Call(mb, "Update");
-                }
             }
             RunCoroutines();
             DOTween.Step(deltaTime);
             foreach (MonoBehaviour mb in live)
             {
                 if (Running(mb) && mb.started)
-                {
                     Call(mb, "LateUpdate");
-                }
             }
             Input.EndFrame();
         }
@@ -92,9 +82,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject go in Roots)
-            {
                 Object.Destroy(go);
-            }
             objects.Clear();
             coroutines.Clear();
             DOTween.Clear();
@@ -143,9 +131,7 @@ namespace UnityEngine
         {
             MethodInfo m = FindMethod(mb.GetType(), method);
             if (m == null)
-            {
                 return null;
-            }
             try
             {
                 return m.Invoke(mb, null);
@@ -161,13 +147,9 @@ namespace UnityEngine
         internal static MethodInfo FindMethod(Type type, string name)
         {
             if (methods.TryGetValue((type, name), out MethodInfo found))
-            {
                 return found;
-            }
             for (Type t = type; found == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-            {
                 found = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-            }
             methods[(type, name)] = found;
             return found;
         }
@@ -183,9 +165,7 @@ namespace UnityEngine
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null)
-            {
                 throw new NullReferenceException("StartCoroutine: routine is null");
-            }
             if (owner.destroyed || !owner.gameObject.isLive || !owner.gameObject.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
@@ -203,9 +183,7 @@ namespace UnityEngine
             foreach (Coroutine co in coroutines.ToArray())
             {
                 if (ReferenceEquals(co.owner, owner) && which(co))
-                {
                     Finish(co);
-                }
             }
         }
 
@@ -236,9 +214,7 @@ namespace UnityEngine
                     return;
                 }
                 if (co.done)
-                {
                     return;
-                }
                 if (!more)
                 {
                     co.stack.Pop();
@@ -256,30 +232,31 @@ namespace UnityEngine
                     continue;
                 }
                 if (yielded is WaitForSeconds wait)
-                {
                     co.resumeAt = clock + wait.seconds;
-                }
                 else if (yielded is Coroutine || yielded is AsyncOperation)
-                {
                     co.waitFor = yielded;
-                }
                 return;
             }
         }
 
+        // Each coroutine steps at most once a frame; passes repeat so that one waiting for a coroutine
+        // that finished later in the list resumes in the same frame.
         private static void RunCoroutines()
         {
-            foreach (Coroutine co in coroutines.ToArray())
+            bool stepped = true;
+            while (stepped)
             {
-                if (co.done || co.lastFrame == Time.frameCount || clock + 1e-6 < co.resumeAt)
+                stepped = false;
+                foreach (Coroutine co in coroutines.ToArray())
                 {
-                    continue;
+                    if (co.done || co.lastFrame == Time.frameCount || clock + 1e-6 < co.resumeAt
+                        || (co.waitFor is Coroutine other && !other.done) || (co.waitFor is AsyncOperation op && !op.isDone))
+                    {
+                        continue;
+                    }
+                    Step(co);
+                    stepped = true;
                 }
-                if ((co.waitFor is Coroutine other && !other.done) || (co.waitFor is AsyncOperation op && !op.isDone))
-                {
-                    continue;
-                }
-                Step(co);
             }
         }
     }

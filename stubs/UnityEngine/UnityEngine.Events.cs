@@ -18,9 +18,7 @@ namespace UnityEngine.Events
         public void Invoke()
         {
             foreach (UnityAction call in listeners.ToArray())
-            {
                 call();
-            }
         }
     }
 }

@@ -34,9 +34,7 @@ namespace UnityEngine.SceneManagement
             foreach (AsyncOperation op in loading.ToArray())
             {
                 if (op.progress < 0.9f)
-                {
                     op.progress = Mathf.Min(0.9f, op.progress + 0.3f);
-                }
                 else if (op.allowSceneActivation)
                 {
                     op.progress = 1f;

@@ -37,9 +37,7 @@ namespace UnityEngine
             bool aNull = IsNull(a);
             bool bNull = IsNull(b);
             if (aNull || bNull)
-            {
                 return aNull && bNull;
-            }
             return ReferenceEquals(a, b);
         }
 
@@ -47,7 +45,7 @@ namespace UnityEngine
 
         public static implicit operator bool(Object o) => !IsNull(o);
 
-        public override bool Equals(object other) => other is Object o ? this == o : other == null && destroyed;
+        public override bool Equals(object other) => ReferenceEquals(this, other) || (other == null && destroyed);
 
         public override int GetHashCode() => base.GetHashCode();
 
@@ -58,14 +56,10 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             if (IsNull(original))
-            {
                 throw new ArgumentException("The Object you want to instantiate is null.");
-            }
             GameObject source = original is Component component ? component.gameObject : original as GameObject;
             if (source is null)
-            {
                 return (T)original.ShallowCopy();
-            }
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             var made = new List<GameObject>();
             GameObject copy = GameObject.CopyTree(source, map, made);
@@ -78,23 +72,17 @@ namespace UnityEngine
                 }
             }
             copy.name = source.name + "(Clone)";
-            if (parent is null)
-            {
+            if (IsNull(parent))
                 copy.transform.localPosition = source.transform.position;
-            }
-            if (!IsNull(parent))
-            {
+            else
                 copy.transform.SetParent(parent);
-            }
             foreach (GameObject go in made)
             {
                 PlayerLoop.objects.Add(go);
                 go.isLive = true;
             }
             if (copy.activeInHierarchy)
-            {
                 copy.Activate();
-            }
             return (T)map[original];
         }
 
@@ -109,16 +97,12 @@ namespace UnityEngine
                 {
                     object value = f.GetValue(c);
                     if (value is Object o && map.TryGetValue(o, out Object mapped))
-                    {
                         f.SetValue(c, mapped);
-                    }
                     else if (value is Array array && array.Rank == 1 && typeof(Object).IsAssignableFrom(array.GetType().GetElementType()))
                     {
                         Array fresh = (Array)array.Clone();
                         for (int i = 0; i < fresh.Length; i++)
-                        {
                             fresh.SetValue(Remap(fresh.GetValue(i), map), i);
-                        }
                         f.SetValue(c, fresh);
                     }
                     else if (value is IList list && f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)
@@ -126,9 +110,7 @@ namespace UnityEngine
                     {
                         IList fresh = (IList)Activator.CreateInstance(f.FieldType);
                         foreach (object item in list)
-                        {
                             fresh.Add(Remap(item, map));
-                        }
                         f.SetValue(c, fresh);
                     }
                 }
@@ -143,21 +125,13 @@ namespace UnityEngine
         public static void Destroy(Object obj)
         {
             if (IsNull(obj))
-            {
                 return;
-            }
             if (obj is GameObject go)
-            {
                 go.DestroyTree();
-            }
             else if (obj is Component c)
-            {
                 c.gameObject.DestroyComponent(c);
-            }
             else
-            {
                 obj.destroyed = true;
-            }
         }
     }
 
@@ -199,9 +173,7 @@ namespace UnityEngine
                 for (Transform t = transform; !(t is null); t = t.parentT)
                 {
                     if (!t.go.activeSelfFlag)
-                    {
                         return false;
-                    }
                 }
                 return true;
             }
@@ -210,23 +182,15 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             if (activeSelfFlag == value)
-            {
                 return;
-            }
             bool was = activeInHierarchy;
             activeSelfFlag = value;
             if (!isLive || destroyed || was == activeInHierarchy)
-            {
                 return;
-            }
             if (value)
-            {
                 Activate();
-            }
             else
-            {
                 Deactivate();
-            }
         }
 
         public static GameObject Find(string path)
@@ -237,9 +201,7 @@ namespace UnityEngine
                 {
                     Transform t = go.name == path ? go.transform : go.transform.Find(path.Substring(go.name.Length + 1));
                     if (!(t is null) && t.gameObject.activeInHierarchy)
-                    {
                         return t.gameObject;
-                    }
                 }
             }
             return null;
@@ -258,9 +220,7 @@ namespace UnityEngine
             c.go = this;
             components.Add(c);
             if (isLive && c is MonoBehaviour mb && activeInHierarchy)
-            {
                 PlayerLoop.Wake(mb);
-            }
             return c;
         }
 
@@ -269,9 +229,7 @@ namespace UnityEngine
             foreach (Component c in components)
             {
                 if (c is T found)
-                {
                     return found;
-                }
             }
             return default(T);
         }
@@ -281,9 +239,7 @@ namespace UnityEngine
             foreach (Component c in components)
             {
                 if (type.IsInstanceOfType(c))
-                {
                     return c;
-                }
             }
             return null;
         }
@@ -309,27 +265,21 @@ namespace UnityEngine
         private void Collect<T>(List<T> into, bool includeInactive, bool firstOnly)
         {
             if (!includeInactive && !activeInHierarchy)
-            {
                 return;
-            }
             foreach (Component c in components)
             {
                 if (c is T found)
                 {
                     into.Add(found);
                     if (firstOnly)
-                    {
                         return;
-                    }
                 }
             }
             foreach (Transform child in transform.children)
             {
                 child.go.Collect(into, includeInactive, firstOnly);
                 if (firstOnly && into.Count > 0)
-                {
                     return;
-                }
             }
         }
 
@@ -346,16 +296,12 @@ namespace UnityEngine
             foreach (Component c in components)
             {
                 if (c is MonoBehaviour mb)
-                {
                     list.Add(mb);
-                }
             }
             foreach (Transform child in transform.children)
             {
                 if (!activeOnly || child.go.activeSelfFlag)
-                {
                     child.go.AddBehaviours(list, activeOnly);
-                }
             }
         }
 
@@ -364,27 +310,21 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in Behaviours(true))
             {
                 if (!mb.destroyed && mb.gameObject.activeInHierarchy)
-                {
                     PlayerLoop.Wake(mb);
-                }
             }
         }
 
         internal void Deactivate()
         {
             foreach (MonoBehaviour mb in Behaviours(true))
-            {
                 PlayerLoop.Sleep(mb);
-            }
         }
 
         internal void DestroyTree()
         {
             List<MonoBehaviour> all = Behaviours(false);
             foreach (MonoBehaviour mb in all)
-            {
                 PlayerLoop.Sleep(mb);
-            }
             foreach (MonoBehaviour mb in all)
             {
                 if (mb.awoken && !mb.destroyed)
@@ -407,13 +347,9 @@ namespace UnityEngine
             destroyed = true;
             PlayerLoop.objects.Remove(this);
             foreach (Component c in components)
-            {
                 c.destroyed = true;
-            }
             foreach (Transform child in transform.children)
-            {
                 child.go.MarkDestroyed();
-            }
         }
 
         internal void DestroyComponent(Component c)
@@ -450,9 +386,7 @@ namespace UnityEngine
                 map[c] = cc;
             }
             foreach (Transform child in source.transform.children)
-            {
                 CopyTree(child.go, map, made);
-            }
             return copy;
         }
     }
@@ -545,9 +479,7 @@ namespace UnityEngine
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (ReferenceEquals(p, parentT))
-            {
                 return;
-            }
             for (Transform t = p; !(t is null); t = t.parentT)
             {
                 if (ReferenceEquals(t, this))
@@ -558,24 +490,16 @@ namespace UnityEngine
             }
             bool was = go.activeInHierarchy;
             if (!(parentT is null))
-            {
                 parentT.children.Remove(this);
-            }
             parentT = p;
             if (!(p is null))
-            {
                 p.children.Add(this);
-            }
             if (go.isLive && !go.destroyed && was != go.activeInHierarchy)
             {
                 if (was)
-                {
                     go.Deactivate();
-                }
                 else
-                {
                     go.Activate();
-                }
             }
         }
 
@@ -586,9 +510,7 @@ namespace UnityEngine
             foreach (string part in path.Split('/'))
             {
                 if (part.Length == 0)
-                {
                     continue;
-                }
                 Transform next = null;
                 foreach (Transform child in t.children)
                 {
@@ -599,9 +521,7 @@ namespace UnityEngine
                     }
                 }
                 if (next is null)
-                {
                     return null;
-                }
                 t = next;
             }
             return t;
@@ -656,13 +576,9 @@ namespace UnityEngine
         internal override void EnabledChanged()
         {
             if (!go.isLive || destroyed || !awoken || !go.activeInHierarchy)
-            {
                 return;
-            }
             if (enabled)
-            {
                 PlayerLoop.Wake(this);
-            }
             else if (enabledCalled)
             {
                 enabledCalled = false;
@@ -860,9 +776,7 @@ namespace UnityEngine
             get
             {
                 if (values == null)
-                {
                     Load();
-                }
                 return values;
             }
         }
@@ -898,9 +812,7 @@ namespace UnityEngine
             {
                 var list = new List<KeyValuePair<string, string>>();
                 foreach (KeyValuePair<string, object> e in Values)
-                {
                     list.Add(new KeyValuePair<string, string>(e.Key, Convert.ToString(e.Value, CultureInfo.InvariantCulture)));
-                }
                 return list;
             }
         }
@@ -908,9 +820,7 @@ namespace UnityEngine
         public static void Save()
         {
             if (string.IsNullOrEmpty(Application.persistentDataPath))
-            {
                 return;
-            }
             var lines = new List<string>();
             foreach (KeyValuePair<string, object> e in Values)
             {
@@ -932,30 +842,20 @@ namespace UnityEngine
             values = new SortedDictionary<string, object>(StringComparer.Ordinal);
             string file = string.IsNullOrEmpty(Application.persistentDataPath) ? null : Path.Combine(Application.persistentDataPath, FileName);
             if (file == null || !File.Exists(file))
-            {
                 return;
-            }
             foreach (string line in File.ReadAllLines(file))
             {
                 string[] parts = line.Split('\t');
                 if (parts.Length != 3)
-                {
                     continue;
-                }
                 string key = Unescape(parts[1]);
                 string text = Unescape(parts[2]);
                 if (parts[0] == "i" && int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i))
-                {
                     values[key] = i;
-                }
                 else if (parts[0] == "f" && float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out float f))
-                {
                     values[key] = f;
-                }
                 else if (parts[0] == "s")
-                {
                     values[key] = text;
-                }
             }
         }
 
@@ -1258,26 +1158,18 @@ namespace UnityEngine
                 foreach (string ext in new[] { ".json", ".txt" })
                 {
                     if (File.Exists(file + ext))
-                    {
                         return new TextAsset(File.ReadAllText(file + ext)) { name = last };
-                    }
                 }
                 return null;
             }
             if (type == typeof(Sprite))
-            {
                 return new Sprite { name = last };
-            }
             if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type))
-            {
                 return null;
-            }
             if (!prefabs.TryGetValue(path, out GameObject prefab))
             {
                 if (!File.Exists(file + ".prefab.txt"))
-                {
                     return null;
-                }
                 prefab = BuildView(last, File.ReadAllLines(file + ".prefab.txt"), path);
                 prefabs[path] = prefab;
             }
@@ -1298,9 +1190,7 @@ namespace UnityEngine
             {
                 string line = lines[n].Trim();
                 if (line.Length == 0 || line.StartsWith("#"))
-                {
                     continue;
-                }
                 bool inactive = line.StartsWith("-");
                 line = inactive ? line.Substring(1).Trim() : line;
                 int at = line.LastIndexOf('@');
@@ -1310,9 +1200,7 @@ namespace UnityEngine
                     string[] xyz = line.Substring(at + 1).Split(',');
                     float[] f = new float[3];
                     for (int i = 0; i < xyz.Length && i < 3; i++)
-                    {
                         f[i] = float.Parse(xyz[i].Trim(), CultureInfo.InvariantCulture);
-                    }
                     position = new Vector3(f[0], f[1], f[2]);
                     line = line.Substring(0, at).Trim();
                 }
@@ -1321,26 +1209,18 @@ namespace UnityEngine
                 GameObject node = nodePath == "." ? root : Node(root, nodePath);
                 node.activeSelfFlag = !inactive;
                 if (position.HasValue)
-                {
                     node.transform.localPosition = position.Value;
-                }
                 string[] names = colon < 0 ? new string[0] : line.Substring(colon + 1).Split(',');
                 foreach (string raw in names)
                 {
                     string typeName = raw.Trim();
                     if (typeName.Length == 0)
-                    {
                         continue;
-                    }
                     Type type = ComponentType(typeName);
                     if (type == null)
-                    {
                         Debug.LogError(source + ".prefab.txt:" + (n + 1) + ": no component type named " + typeName);
-                    }
                     else if (!typeof(Transform).IsAssignableFrom(type))
-                    {
                         node.AddComponent(type);
-                    }
                 }
             }
             return root;
@@ -1366,9 +1246,7 @@ namespace UnityEngine
         private static Type ComponentType(string name)
         {
             if (componentTypes.TryGetValue(name, out Type found))
-            {
                 return found;
-            }
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
                 Type[] types;
@@ -1390,9 +1268,7 @@ namespace UnityEngine
                 }
             }
             if (found != null)
-            {
                 componentTypes[name] = found;
-            }
             return found;
         }
     }
