@@ -1,0 +1,14 @@
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void SceneStartsAndTicksWithoutErrors()
+    {
+        Game.Start();
+        Assert.Contains("[GameRoot] managers started", Game.StartLog);
+        Assert.DoesNotContain("Error:", Game.StartLog);
+        Assert.DoesNotContain("Error:", Game.FramesLog(120));
+        Assert.True(GameRoot.Instance.isMainScene);
+    }
+}
