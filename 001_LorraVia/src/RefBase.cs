@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
 /// Base of the config table rows (RefBoost, RefFloor, RefSpin, RefUpgrade, RefWorld).
@@ -12,46 +13,61 @@ public abstract class RefBase
     /// </summary>
     public static ICollection config;
 
-    public virtual string GetFirstKeyName()
-    {
-        throw new NotImplementedException();
-    }
+    public abstract string GetFirstKeyName();
 
-    public virtual void LoadByLine(Dictionary<string, string> _value, int _line)
-    {
-        throw new NotImplementedException();
-    }
+    public abstract void LoadByLine(Dictionary<string, string> _value, int _line);
 
     public int GetIntValue(string value)
     {
-        throw new NotImplementedException();
+        return int.Parse(value);
     }
 
     public float GetFloatValue(string value)
     {
-        throw new NotImplementedException();
+        return float.Parse(value);
     }
 
     public string GetStringValue(string value)
     {
-        throw new NotImplementedException();
+        return value;
     }
 
     public T GetEnumValue<T>(string value)
     {
-        throw new NotImplementedException();
+        return (T)Enum.Parse(typeof(T), value);
     }
 
+    /// <summary>
+    /// Logs and returns null for an id the table lacks, as RefBoost.GetRef does.
+    /// </summary>
     public static T GetRefBase<T>(Dictionary<int, T> map, int id)
     {
-        throw new NotImplementedException();
+        if (!map.TryGetValue(id, out T row))
+            Debug.LogError($"[{typeof(T).Name}]获取ref失败, 没有这个id:  {id}");
+        return row;
     }
 }
 
 public static class RefParseHelper
 {
+    /// <summary>
+    /// Parses a cell by the type named in "typesof(...)": int, float, double, string, an enum of the
+    /// project by name, or "double[]"/"float[]" written as comma-separated numbers. A missing column
+    /// throws KeyNotFoundException from the indexer.
+    /// </summary>
     public static object GetValue(Dictionary<string, string> row, string type, string column, int line)
     {
-        throw new NotImplementedException();
+        string value = row[column];
+        string name = type.Substring(8, type.Length - 9);
+        switch (name)
+        {
+            case "int": return int.Parse(value);
+            case "float": return float.Parse(value);
+            case "double": return double.Parse(value);
+            case "string": return value;
+            case "double[]": return Array.ConvertAll(value.Split(','), double.Parse);
+            case "float[]": return Array.ConvertAll(value.Split(','), float.Parse);
+            default: return Enum.Parse(Type.GetType(name), value);
+        }
     }
 }
