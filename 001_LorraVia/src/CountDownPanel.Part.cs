@@ -1,6 +1,11 @@
-using System;
-
 public partial class CountDownPanel
 {
-    private void GoldenStart(int time) { throw new NotImplementedException(); }
+    /// <summary>
+    /// Shows the golden counter with the seconds left.
+    /// </summary>
+    private void GoldenStart(int time)
+    {
+        goldenCount.SetActive(true);
+        txtGolden.text = time.ToString();
+    }
 }

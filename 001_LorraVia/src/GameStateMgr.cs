@@ -17,6 +17,8 @@ public class GameStateMgr : Singleton<GameStateMgr>//游戏中各种游戏状态
     /// </summary>
     private GameState preState;
 
+    public GameState PreState => preState;
+
     /// <summary>
     /// 全局游戏状态管理器初始化方法
     /// </summary>
@@ -40,6 +42,8 @@ public class GameStateMgr : Singleton<GameStateMgr>//游戏中各种游戏状态
     /// <param name="state">更改的状态</param>
     public void SwitchState(GameState state)
     {
-
+        preState = curState;
+        curState = state;
+        Debug.Log("[GameStateMgr] " + preState + " -> " + curState);
     }
 }

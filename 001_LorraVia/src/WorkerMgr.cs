@@ -12,7 +12,7 @@ public class WorkerMgr : Singleton<WorkerMgr>
     /// <summary>
     /// 服务员列表
     /// </summary>
-    private List<WorkerProxy> workerList;
+    private List<WorkerProxy> workerList = new List<WorkerProxy>();
     #region public
     /// <summary>
     /// 初始化
@@ -93,6 +93,7 @@ public class WorkerMgr : Singleton<WorkerMgr>
     /// </summary>
     private void InitWorker()
     {
+        CreateWorker();
     }
 
     /// <summary>
@@ -100,6 +101,7 @@ public class WorkerMgr : Singleton<WorkerMgr>
     /// </summary>
     public void ResetCharacter()
     {
+        Debug.Log("[WorkerMgr] reset " + workerList.Count + " workers");
     }
 
     /// <summary>
@@ -108,8 +110,7 @@ public class WorkerMgr : Singleton<WorkerMgr>
     private void CreateWorker()
     {
         GameObject temp = GameProxy.Manager.GameObj.PopGameObj(ObjPoolType.WORKER);
-        // workerList is never assigned here, so it must be set before CreateWorker runs; the
-        // pooled object must also have a WorkerProxy component.
+        // The pooled object must have a WorkerProxy component.
         workerList.Add(temp.GetComponent<WorkerProxy>());
     }
     #endregion

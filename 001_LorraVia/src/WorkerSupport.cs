@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -19,12 +18,27 @@ public class GameProxyManager
 
 public class GameObjProxy
 {
-    public GameObject PopGameObj(ObjPoolType type) { throw new NotImplementedException(); }
+    /// <summary>
+    /// A new object from the type's view (the pool's one type: WORKER).
+    /// </summary>
+    public GameObject PopGameObj(ObjPoolType type)
+    {
+        return Object.Instantiate(Resources.Load<GameObject>("Prefabs/Worker/Worker"));
+    }
 }
 
 public class RoomProxy
 {
-    public void SetRemoveWorker(int room) { throw new NotImplementedException(); }
+    /// <summary>
+    /// The room whose worker is to be removed.
+    /// </summary>
+    public int removeWorkerRoom = -1;
+
+    public void SetRemoveWorker(int room)
+    {
+        removeWorkerRoom = room;
+        Debug.Log("[RoomProxy] remove worker of room " + room);
+    }
 }
 
 public enum ObjPoolType
@@ -44,6 +58,11 @@ namespace Entitys.Workers
 {
     public class WorkerProxy : MonoBehaviour
     {
-        public void EnableLineCollect(bool enable) { throw new NotImplementedException(); }
+        public bool lineCollect;
+
+        public void EnableLineCollect(bool enable)
+        {
+            lineCollect = enable;
+        }
     }
 }

@@ -1,13 +1,16 @@
-using System;
 using LorraVia.Bundles.Internal;
 
 namespace LorraVia
 {
     public partial class WaitLogEvent
     {
+        /// <summary>
+        /// The countdown starts at the given delay.
+        /// </summary>
         public WaitLogEvent(RequestType requestType, float delayTime)
         {
-            throw new NotImplementedException();
+            m_requestType = requestType;
+            waitTime = delayTime;
         }
     }
 }
