@@ -1,11 +1,20 @@
-using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Hotfix
 {
+    /// <summary>
+    /// The game's sounds: the looping 3D sounds playing, by sound id, at their target.
+    /// </summary>
     public class Sound : Singleton<Sound>
     {
-        public void Loop3DSound(int id, Transform target) { throw new NotImplementedException(); }
+        public readonly Dictionary<int, Transform> loops = new Dictionary<int, Transform>();
+
+        public void Loop3DSound(int id, Transform target)
+        {
+            loops[id] = target;
+            Debug.Log("[Sound] loop " + id + " at " + (target != null ? target.name : "none"));
+        }
     }
 
     /// <summary>

@@ -122,10 +122,11 @@ public abstract class UpgradeHouseInfo
     /// <summary>
     /// 解锁
     /// </summary>
-    protected virtual void Unlock()
+    public virtual void Unlock()
     {
-        // The flag is set before saving so the stored value is always true, and only then is the
-        // callback fired.
+        // The cost is spent and the flag is set before saving so the stored value is always true,
+        // and only then is the callback fired.
+        AddUnlockMoney(UNLOCK_COST);
         m_isUnlock = true;
         WorldMgr.Instance.SetBool(GetKey(IS_UNLOCK), m_isUnlock);
 

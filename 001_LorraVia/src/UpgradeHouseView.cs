@@ -56,7 +56,7 @@ public class UpgradeHouseView
         // Hooking the info's callbacks here lets the info drive this view; ClearData later
         // releases only refreshUnlock.
         info.refreshUnlock = RefreshUnlockUI;
-        info.unlockAction = Unlock;
+        info.unlockAction = RefreshUnlockUI;
         RefreshUnlockUI();
     }
 
@@ -116,6 +116,7 @@ public class UpgradeHouseView
                     // Reaching enough coins during a refresh unlocks the room automatically, with
                     // no button press.
                     Unlock();
+                    return;
                 }
             }
             else
@@ -135,9 +136,8 @@ public class UpgradeHouseView
     {
         if (null != info)
         {
-            // This calls info.unlockAction, which SetData set to this method, so the info's Unlock
-            // must overwrite that callback or the call will loop.
-            info.unlockAction();
+            // The info's Unlock spends the cost, saves the flag and calls back RefreshUnlockUI.
+            info.Unlock();
         }
     }
 

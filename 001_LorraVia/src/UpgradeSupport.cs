@@ -75,12 +75,31 @@ public static class Util
 
 public static class UnitConfig
 {
-    public static string FormatMoneyUI(double money) { throw new NotImplementedException(); }
+    /// <summary>
+    /// Whole coins below 1000, else one decimal and K, M, B or T: 1234 gives "1.2K".
+    /// </summary>
+    public static string FormatMoneyUI(double money)
+    {
+        string[] units = { "", "K", "M", "B", "T" };
+        int i = 0;
+        for (; money >= 1000 && i < units.Length - 1; i++)
+        {
+            money /= 1000;
+        }
+        return (i == 0 ? Math.Floor(money) : Math.Floor(money * 10) / 10).ToString(System.Globalization.CultureInfo.InvariantCulture) + units[i];
+    }
 }
 
 public static class TimeUtil
 {
-    public static string FormatTime(double seconds) { throw new NotImplementedException(); }
+    /// <summary>
+    /// Seconds, rounded up, as m:ss, or h:mm:ss from an hour on.
+    /// </summary>
+    public static string FormatTime(double seconds)
+    {
+        TimeSpan time = TimeSpan.FromSeconds(Math.Ceiling(seconds));
+        return time.ToString(time.TotalHours >= 1 ? @"h\:mm\:ss" : @"m\:ss");
+    }
 }
 
 public static class PackageMgr
