@@ -106,11 +106,12 @@ public class ADMgr : Singleton<ADMgr>
 
 	private void InitMsg()
 	{
-		// Clear removes these four messages by key, so keep both lists matching.
+		// Clear removes these five messages by key, so keep both lists matching.
 		MsgMgr.AddMsg(PlayerConfig.CHANGE_WORLD, new Action<object[]>(this.ChangeWorld));
 		MsgMgr.AddMsg(PlayerConfig.ENABLE_GOLDEN, new Action<object[]>(this.EnableGolden));
 		MsgMgr.AddMsg(PlayerConfig.SHOW_INTER_AD, new Action<object[]>(this.ShowInterAD));
 		MsgMgr.AddMsg(PlayerConfig.RESET_AUTO_AD, new Action<object[]>(this.ResetAutoAD));
+		MsgMgr.AddMsg(PlayerConfig.USE_AD, new Action<object[]>(this.UseAD));
 	}
 
 	private void ClearMsg()
@@ -119,6 +120,7 @@ public class ADMgr : Singleton<ADMgr>
 		MsgMgr.RemoveMsg(PlayerConfig.ENABLE_GOLDEN);
 		MsgMgr.RemoveMsg(PlayerConfig.SHOW_INTER_AD);
 		MsgMgr.RemoveMsg(PlayerConfig.RESET_AUTO_AD);
+		MsgMgr.RemoveMsg(PlayerConfig.USE_AD);
 	}
 
 	private void ChangeWorld(object[] _objs)
@@ -271,6 +273,30 @@ public class ADMgr : Singleton<ADMgr>
 			}
 		}
 	}
+
+	/// <summary>
+	/// Starts a boost that the ad reward window grants (1 mining, 5 double gain, 6 auto drive, as
+	/// in UseAD) with the given seconds left, or for its whole duration when seconds is 0.
+	/// </summary>
+	public void GrantBoost(int type, float seconds)
+	{
+		if (type == 1)
+		{
+			this.miningTimer = seconds > 0f ? this.AD_MINING_DURATION - seconds : 0f;
+			this.miningInUse = true;
+		}
+		else if (type == 5)
+		{
+			this.doubleGainTimer = seconds > 0f ? this.AD_DURATION - seconds : 0f;
+			this.doubleGainInUse = true;
+		}
+		else
+		{
+			this.autoMechTimer = seconds > 0f ? this.AD_AUTO_DRIVE_DURATION - seconds : 0f;
+			this.autoMechInUse = true;
+		}
+	}
+
 	private void UseAD(object[] _objs)
 	{
 		// Expected arguments: reward type, an amount, and a flag. When the flag is set, types 4

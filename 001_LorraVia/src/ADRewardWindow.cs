@@ -50,6 +50,8 @@ public class ADRewardWindow : BaseWindowWrapper<ADRewardWindow> {
     AddBtnClickMsg(btnClose.gameObject, OnCloseClick);
 
     AddMsgListen((int) WindowMsg.CLOSE_AD_REWARD_WINDOW, SetADReward);
+    AddMsgListen((int) WindowMsg.CLOSE_ALL_WINDOW, OnCloseAll);
+    MaxSDK.RewardGranted += OnRewardGranted;
   }
 
   protected override void ClearMsg() {
@@ -59,6 +61,21 @@ public class ADRewardWindow : BaseWindowWrapper<ADRewardWindow> {
     RemoveBtnClickMsg(btnClose.gameObject, OnCloseClick);
 
     RemoveMsgListen((int) WindowMsg.CLOSE_AD_REWARD_WINDOW, SetADReward);
+    RemoveMsgListen((int) WindowMsg.CLOSE_ALL_WINDOW, OnCloseAll);
+    MaxSDK.RewardGranted -= OnRewardGranted;
+  }
+
+  /// <summary>
+  /// Hands a completed rewarded ad to the result of its placement.
+  /// </summary>
+  private void OnRewardGranted(string placement) {
+    if (placement == "5") SuccessMinerAD();
+    else if (placement == "3") SuccessDoubleGainAD();
+    else if (placement == "8") SuccessAutoAD();
+  }
+
+  private void OnCloseAll(object[] _objs) {
+    CloseSelf();
   }
 
   private void OnMinerClick() {

@@ -7,32 +7,41 @@ using UnityEngine;
 /// </summary>
 public class MaxAdManager : Singleton<MaxAdManager>
 {
-    public bool IsInterstitialReady { get { throw new NotImplementedException(); } }
-    public bool IsRewardedReady { get { throw new NotImplementedException(); } }
+    /// <summary>
+    /// Ads shown so far; the stand-in SDK always has an ad loaded.
+    /// </summary>
+    public int interstitialShown;
+    public int rewardedShown;
+    public bool bannerShown;
 
-    public void ShowInterstitialAD() { throw new NotImplementedException(); }
-    public void ShowRewardedAD() { throw new NotImplementedException(); }
-    public void ShowBannerAD() { throw new NotImplementedException(); }
-    public void HideBannerAD() { throw new NotImplementedException(); }
+    public bool IsInterstitialReady { get { return true; } }
+    public bool IsRewardedReady { get { return true; } }
+
+    public void ShowInterstitialAD() { Debug.Log("[MaxAdManager] interstitial " + ++interstitialShown); }
+    public void ShowRewardedAD() { Debug.Log("[MaxAdManager] rewarded " + ++rewardedShown); }
+    public void ShowBannerAD() { bannerShown = true; Debug.Log("[MaxAdManager] banner shown"); }
+    public void HideBannerAD() { bannerShown = false; Debug.Log("[MaxAdManager] banner hidden"); }
 }
 
 public class AppsflyerManager : Singleton<AppsflyerManager>
 {
-    public void AdmobAdRevenueEvent() { throw new NotImplementedException(); }
-    public void LogInterstitialAdFilledEvent() { throw new NotImplementedException(); }
-    public void LogRewardAdFilledEvent() { throw new NotImplementedException(); }
-    public void LogAdVideoCountEvent(int count) { throw new NotImplementedException(); }
-    public void LogRewardedAdCount() { throw new NotImplementedException(); }
+    public void AdmobAdRevenueEvent() { Debug.Log("[Appsflyer] AdmobAdRevenueEvent"); }
+    public void LogInterstitialAdFilledEvent() { Debug.Log("[Appsflyer] InterstitialAdFilled"); }
+    public void LogRewardAdFilledEvent() { Debug.Log("[Appsflyer] RewardAdFilled"); }
+    public void LogAdVideoCountEvent(int count) { Debug.Log("[Appsflyer] AdVideoCount " + count); }
+    public void LogRewardedAdCount() { Debug.Log("[Appsflyer] RewardedAdCount"); }
 }
 
 public class AppMetricaManager : Singleton<AppMetricaManager>
 {
-    public void AdListenerInitialize() { throw new NotImplementedException(); }
-    public void LogAdVideoEvent(string name) { throw new NotImplementedException(); }
-    public void LogMaxInterstitialAdFilledEvent() { throw new NotImplementedException(); }
-    public void LogMaxRewardedAdFilledEvent() { throw new NotImplementedException(); }
-    public void LogAdVideoCountEvent(int count) { throw new NotImplementedException(); }
-    public void LogRewardedAdCount() { throw new NotImplementedException(); }
+    public bool adListenerInitialized;
+
+    public void AdListenerInitialize() { adListenerInitialized = true; Debug.Log("[AppMetrica] AdListenerInitialize"); }
+    public void LogAdVideoEvent(string name) { Debug.Log("[AppMetrica] AdVideo " + name); }
+    public void LogMaxInterstitialAdFilledEvent() { Debug.Log("[AppMetrica] MaxInterstitialAdFilled"); }
+    public void LogMaxRewardedAdFilledEvent() { Debug.Log("[AppMetrica] MaxRewardedAdFilled"); }
+    public void LogAdVideoCountEvent(int count) { Debug.Log("[AppMetrica] AdVideoCount " + count); }
+    public void LogRewardedAdCount() { Debug.Log("[AppMetrica] RewardedAdCount"); }
 }
 
 public class AppsFlyerEventManager : Singleton<AppsFlyerEventManager>
@@ -42,12 +51,14 @@ public class AppsFlyerEventManager : Singleton<AppsFlyerEventManager>
         Close_AutoCollection,
     }
 
-    public void AdvertisingEvent(string name) { throw new NotImplementedException(); }
+    public void AdvertisingEvent(string name) { Debug.Log("[AppsFlyerEvent] " + name); }
 }
 
 public class NewADPostbackManager : Singleton<NewADPostbackManager>
 {
-    public void Init() { throw new NotImplementedException(); }
+    public bool initialized;
+
+    public void Init() { initialized = true; Debug.Log("[NewADPostbackManager] Init"); }
 }
 
 public class ADFailedManager : Singleton<ADFailedManager>
@@ -57,8 +68,10 @@ public class ADFailedManager : Singleton<ADFailedManager>
 
 public class NursingPetCloneManager : Singleton<NursingPetCloneManager>
 {
-    public void StopOpenNursingPetClone() { throw new NotImplementedException(); }
-    public void RestartOpenNursingPetClone() { throw new NotImplementedException(); }
+    public bool isOpen = true;
+
+    public void StopOpenNursingPetClone() { isOpen = false; Debug.Log("[NursingPetClone] stop"); }
+    public void RestartOpenNursingPetClone() { isOpen = true; Debug.Log("[NursingPetClone] restart"); }
 }
 
 public class TownManager : Singleton<TownManager>
@@ -68,12 +81,14 @@ public class TownManager : Singleton<TownManager>
 
 public class NIrvanaManager : Singleton<NIrvanaManager>
 {
-    public bool IsPlayingEnemyObject(bool check) { throw new NotImplementedException(); }
+    public bool playingEnemyObject;
+
+    public bool IsPlayingEnemyObject(bool check) { return playingEnemyObject; }
 }
 
 public class SoundManager : Singleton<SoundManager>
 {
-    public void PlaySFX(string name) { throw new NotImplementedException(); }
+    public void PlaySFX(string name) { Debug.Log("[SoundManager] sfx " + name); }
 }
 
 public static class SoundLoader
@@ -83,7 +98,9 @@ public static class SoundLoader
 
 public class PoolManager : Singleton<PoolManager>
 {
-    public void PauseAllParcticle() { throw new NotImplementedException(); }
+    public bool particlesPaused;
+
+    public void PauseAllParcticle() { particlesPaused = true; Debug.Log("[PoolManager] particles paused"); }
 }
 
 public class MasterDataManager : Singleton<MasterDataManager>
@@ -93,20 +110,29 @@ public class MasterDataManager : Singleton<MasterDataManager>
 
 public class SettingMaster
 {
-    public int adRewardCount;
+    /// <summary>
+    /// Rewarded ads counted before the count starts again.
+    /// </summary>
+    public int adRewardCount = 10;
 }
 
 public class UserDataManager : Singleton<UserDataManager>
 {
-    public void SaveUserData() { throw new NotImplementedException(); }
+    public void SaveUserData() { PlayerPrefs.Save(); Debug.Log("[UserDataManager] saved"); }
 }
 
 public static class Utility
 {
-    public static float Tick { get { throw new NotImplementedException(); } }
+    /// <summary>
+    /// Game time in seconds.
+    /// </summary>
+    public static float Tick { get { return Time.time; } }
 }
 
 public static class ConstantLoader
 {
-    public static float interstitialIntervalTime;
+    /// <summary>
+    /// Seconds between two interstitial ads.
+    /// </summary>
+    public static float interstitialIntervalTime = 30f;
 }

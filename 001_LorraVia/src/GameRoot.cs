@@ -65,13 +65,29 @@ public class GameRoot : SingletonMonoBehavior<GameRoot>
         throw new NotImplementedException();
     }
 
+    /// <summary>
+    /// Shows a rewarded ad; done runs once the reward is granted.
+    /// </summary>
     public void RewardAD(Action done)
     {
-        throw new NotImplementedException();
+        AdManager.Instance.ShowRewardAD(AdType.DoubleGainAD, done);
     }
 
+    /// <summary>
+    /// Opens the named panels. "Panel_ADReward" (opened after a Spin ad) is ADRewardWindow, filled
+    /// for the spin; the other panels have no view.
+    /// </summary>
     public static void AddUIShowList(string[] panels)
     {
-        throw new NotImplementedException();
+        foreach (string panel in panels)
+        {
+            if (panel != "Panel_ADReward")
+            {
+                Debug.Log("[GameRoot] no view for " + panel);
+                continue;
+            }
+            WindowManager.Instance.OpenWindow("ADRewardWindow");
+            MessageBus.Send((int)WindowMsg.CLOSE_AD_REWARD_WINDOW, new ClickReward { rewardType = (int)ClickReward.OpenRewardType.SPIN });
+        }
     }
 }

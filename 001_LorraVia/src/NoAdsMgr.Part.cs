@@ -1,10 +1,16 @@
-using System;
+using LorraVia;
 
 public partial class NoAdsMgr
 {
-    public bool CompareScoreAD(ComparerType type, int score) { throw new NotImplementedException(); }
+    /// <summary>
+    /// Compares the rewarded ads watched with score.
+    /// </summary>
+    public bool CompareScoreAD(ComparerType type, int score) { return type == ComparerType.Less && AdManager.Instance.RewardAdCount < score; }
 
-    public bool InTimeTempAD() { throw new NotImplementedException(); }
+    /// <summary>
+    /// Whether the time-limited ad removal (SetLimit) is still running.
+    /// </summary>
+    public bool InTimeTempAD() { return GetLimitTime() > 0; }
 }
 
 public enum ComparerType

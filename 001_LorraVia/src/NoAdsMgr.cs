@@ -116,6 +116,7 @@ MaxSdk.SetIsAgeRestrictedUser(false);
     public
     void CheckLimitTime()
     {
+        Debug.Log("[NoAdsMgr] CheckLimitTime");
         if (CanUse())
             return;
     }

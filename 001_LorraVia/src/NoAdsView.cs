@@ -15,6 +15,11 @@ public class NoAdsView
 
     public void SetData(IAPData data)
     {
+        // The controls are the offer node's children; SetData runs once, when the window is made.
+        txtCost = go.transform.Find("txtCost").GetComponent<Text>();
+        txtDes = go.transform.Find("txtDes").GetComponent<Text>();
+        btnBuy = go.transform.Find("btnBuy").GetComponent<Button>();
+        btnBuy.onClick.AddListener(OnClick);
         iapData = data;
         Refresh();
     }

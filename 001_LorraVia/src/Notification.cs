@@ -1,10 +1,23 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using LitJson;
+using UnityEngine;
 
 public class NotificationManager : Singleton<NotificationManager>
 {
-    public void TryAddNotification(TimeSpan delay, string message, NotificationCategory category) { throw new NotImplementedException(); }
+    /// <summary>
+    /// The notifications queued so far, as "category: message".
+    /// </summary>
+    public List<string> queued = new List<string>();
 
-    public void AddNotification(NotificationCategory category, TimeSpan delay, string message, string bigMessage) { throw new NotImplementedException(); }
+    public void TryAddNotification(TimeSpan delay, string message, NotificationCategory category) { AddNotification(category, delay, message, message); }
+
+    public void AddNotification(NotificationCategory category, TimeSpan delay, string message, string bigMessage)
+    {
+        queued.Add(category + ": " + message);
+        Debug.Log("[NotificationManager] queued " + category + " in " + delay.TotalSeconds + " s: " + message);
+    }
 }
 
 public enum NotificationCategory
@@ -17,9 +30,18 @@ public class AdsMgr : Singleton<AdsMgr>
     public string contentID;
 }
 
+/// <summary>
+/// Texts by language key, from Config/Language.
+/// </summary>
 public class LanguageMgr : Singleton<LanguageMgr>
 {
-    public string GetContent(string key) { throw new NotImplementedException(); }
+    private Dictionary<string, string> texts;
+
+    public string GetContent(string key)
+    {
+        texts = texts ?? ConfigTable.Load("Language").ToDictionary(row => row["id"], row => row["text"]);
+        return texts[key];
+    }
 }
 
 public class ConfigMgr : Singleton<ConfigMgr>
@@ -27,12 +49,32 @@ public class ConfigMgr : Singleton<ConfigMgr>
     public MsgInfoTable MsgInfo = new MsgInfoTable();
 }
 
+/// <summary>
+/// Message rows by name, from Config/MsgInfo; TX_TEXT is a language key.
+/// </summary>
 public class MsgInfoTable
 {
-    public MsgInfoRow Get(string key) { throw new NotImplementedException(); }
+    private Dictionary<string, MsgInfoRow> rows;
+
+    public MsgInfoRow Get(string key)
+    {
+        rows = rows ?? ConfigTable.Load("MsgInfo").ToDictionary(row => row["id"], row => new MsgInfoRow { TX_TEXT = row["TX_TEXT"] });
+        return rows[key];
+    }
 }
 
 public class MsgInfoRow
 {
     public string TX_TEXT;
+}
+
+/// <summary>
+/// Reads the rows of a config table, Resources/Config/&lt;name&gt;.json.
+/// </summary>
+public static class ConfigTable
+{
+    public static List<Dictionary<string, string>> Load(string name)
+    {
+        return JsonMapper.ToObject<List<Dictionary<string, string>>>(Resources.Load<TextAsset>("Config/" + name).text);
+    }
 }

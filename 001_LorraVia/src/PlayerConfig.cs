@@ -13,6 +13,7 @@ public static class PlayerConfig
     public const string MINING_USED = "MINING_USED";
     public const string CLAIM_CHALLENGE = "CLAIM_CHALLENGE";
     public const string GOLDEN_USED = "GOLDEN_USED";
+    public const string USE_AD = "USE_AD";
 
     public static Dictionary<string, string> configInfos;
 }

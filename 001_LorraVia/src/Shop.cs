@@ -1,8 +1,25 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using UnityEngine;
+using UnityEngine.Purchasing;
 
 public class GameDataMgr : Singleton<GameDataMgr>
 {
-    public IAPData GetIAPDataByID(string id) { throw new NotImplementedException(); }
+    /// <summary>
+    /// The product's row of Config/IAP.
+    /// </summary>
+    public IAPData GetIAPDataByID(string id)
+    {
+        Dictionary<string, string> row = ConfigTable.Load("IAP").Find(r => r["id"] == id);
+        return new IAPData
+        {
+            id = id,
+            desc = row["desc"],
+            price = float.Parse(row["price"], CultureInfo.InvariantCulture),
+            itemType = (GameTypeEnum.IAPtype)Enum.Parse(typeof(GameTypeEnum.IAPtype), row["itemType"]),
+        };
+    }
 }
 
 public static class GameTypeEnum
@@ -16,7 +33,13 @@ public static class GameTypeEnum
 
 public class IAPManager : Singleton<IAPManager>
 {
-    public void BuyProductID(string productId) { throw new NotImplementedException(); }
+    /// <summary>
+    /// Asks the store to buy the product and logs its answer.
+    /// </summary>
+    public void BuyProductID(string productId)
+    {
+        Store.Purchase(productId, (id, paid) => Debug.Log("[IAPManager] " + id + (paid ? " paid" : " unpaid: not bought")));
+    }
 }
 
 public class LocalGameDataMgr : Singleton<LocalGameDataMgr>
@@ -26,16 +49,33 @@ public class LocalGameDataMgr : Singleton<LocalGameDataMgr>
 
 public class PlayerData
 {
-    public int IsBuy(string productId) { throw new NotImplementedException(); }
+    private readonly Dictionary<string, int> buy = new Dictionary<string, int>();
+
+    /// <summary>
+    /// 1 once the product is bought, else 0.
+    /// </summary>
+    public int IsBuy(string productId) { return buy.TryGetValue(productId, out int state) ? state : 0; }
+
+    /// <summary>
+    /// Marks a product bought (1) or not (0). Nothing in the game calls it: the store never answers
+    /// paid, so only a test marks a product bought.
+    /// </summary>
+    public void SetBuy(string productId, int state) { buy[productId] = state; }
 }
 
+/// <summary>
+/// The time-limited ad removal that NoAdsMgr.SetLimit grants, while it runs.
+/// </summary>
 public class LimitMessageMgr : Singleton<LimitMessageMgr>
 {
-    public bool IsHasLimitMessage;
-    public float LimitMessageLeftSeconds;
+    public bool IsHasLimitMessage => NoAdsMgr.Instance.GetLimitTime() > 0;
+    public float LimitMessageLeftSeconds => NoAdsMgr.Instance.GetLimitTime() / 1000f;
 }
 
 public class UIMessageMgr : Singleton<UIMessageMgr>
 {
-    public string GetOrmatSecondStr(int seconds) { throw new NotImplementedException(); }
+    /// <summary>
+    /// Seconds as hh:mm:ss.
+    /// </summary>
+    public string GetOrmatSecondStr(int seconds) { return string.Format("{0:D2}:{1:D2}:{2:D2}", seconds / 3600, seconds / 60 % 60, seconds % 60); }
 }

@@ -210,6 +210,7 @@ namespace LorraVia
             Debug.LogFormat("[AdManager.OnInterClose]");
 
             IsPlayingAD = false;
+            ResetInterTime();
         }
 
         public bool CheckInterstitialADTime()
@@ -381,9 +382,12 @@ namespace LorraVia
             MaxAdManager.Instance.HideBannerAD();
         }
 
+        /// <summary>
+        /// Seconds between the reward and its callback.
+        /// </summary>
         private float GetRewardWaitTime()
         {
-            throw new System.NotImplementedException();
+            return 0.5f;
         }
     }
 }
