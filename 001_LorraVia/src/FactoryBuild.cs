@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -10,24 +9,42 @@ public class Factory : MonoBehaviour
 
     public void BuildByCoin()
     {
-        throw new NotImplementedException();
+        MyRoleMgr.instance.roleMoneyCoin += -info.coinCreate;
+        info.line.isUnLock = true;
+        info.world.Save();
+        Debug.Log("[Factory] world " + info.world.id + " " + transform.parent.name + " built for " + info.coinCreate);
     }
 }
 
+/// <summary>
+/// A factory's cost and its line's state in the world (WorldInfo.Load binds them).
+/// </summary>
 public class FactoryBuildInfo
 {
-    public bool isLock;
     public double coinCreate;
+    public FactoryLineInfo line;
+    public WorldInfo world;
+
+    public bool isLock
+    {
+        get { return !line.isUnLock; }
+    }
 }
 
 public class Factory_Line : MonoBehaviour
 {
+    public bool canCreate;
+
+    /// <summary>
+    /// The line's factory can be created while it is locked and the balance covers its cost.
+    /// </summary>
     public void CheckCreateFactory()
     {
-        throw new NotImplementedException();
+        FactoryBuildInfo info = GetComponentInChildren<Factory>().info;
+        canCreate = info.isLock && MyRoleMgr.instance.roleMoneyCoin >= info.coinCreate;
     }
 }
 
-public class Product_Nugget
+public class Product_Nugget : MonoBehaviour
 {
 }

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using LitJson;
+using UnityEngine;
 
 /// <summary>
 /// Level figures read from Config/Level: fixed values by key, and level rows by world and level.
@@ -13,7 +15,12 @@ public class LevelMgr : Singleton<LevelMgr>
 
     public void Load()
     {
-        throw new System.NotImplementedException();
+        LevelMgr data = JsonMapper.ToObject<LevelMgr>(Resources.Load<TextAsset>("Config/Level").text);
+        configFixdDouble = data.configFixdDouble;
+        configInt1 = data.configInt1;
+        configInt2 = data.configInt2;
+        config1 = data.config1;
+        config2 = data.config2;
     }
 }
 

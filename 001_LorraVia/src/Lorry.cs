@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 
@@ -9,25 +8,45 @@ public class Lorry : MonoBehaviour
 {
     public LorryInfo info;
 
+    /// <summary>
+    /// The lorry drives in (a second when played), then works its line's mountain.
+    /// </summary>
     public IEnumerator OnLorryEnter(int worldID, bool playAnim = true)
     {
-        throw new NotImplementedException();
+        if (playAnim)
+        {
+            yield return new WaitForSeconds(1f);
+        }
+
+        WorldMgr.Instance.GetInfo(worldID).mountainAvailable[info.lineID] = true;
+        Debug.Log("[Lorry] world " + worldID + " line " + info.lineID + " lorry at work");
     }
 }
 
 public class LorryInfo
 {
+    public int lineID;
+    public int capacity;
 }
 
 public class GameObjMgr : Singleton<GameObjMgr>
 {
+    /// <summary>
+    /// A new lorry under the world's lorry lines, counted on its line.
+    /// </summary>
     public Lorry CreateLorry(int worldID, int lineID)
     {
-        throw new NotImplementedException();
+        Lorry lorry = new GameObject("Lorry_" + lineID).AddComponent<Lorry>();
+        lorry.transform.SetParent(GameMgr.instance.world[worldID].lorryLines);
+        WorldInfo info = WorldMgr.Instance.GetInfo(worldID);
+        lorry.info = info.AddView(new LorryInfo { lineID = lineID });
+        info.mountainLorry_Dic[lineID] = lorry;
+        info.lorryCount_Dic[lineID]++;
+        return lorry;
     }
 
     public void RecycleProductNugget(Product_Nugget nugget)
     {
-        throw new NotImplementedException();
+        nugget.gameObject.SetActive(false);
     }
 }

@@ -1,13 +1,25 @@
 using System;
+using System.Globalization;
+using UnityEngine;
 
 /// <summary>
 /// The player's balances: experience, coins (the one coin balance of the game) and diamonds.
 /// </summary>
 public class MyRoleMgr : Singleton<MyRoleMgr>
 {
+    private const string COIN_KEY = "RoleCoinBalance";
+
     public BigNumber roleMoneyExp;
-    public BigNumber roleMoneyCoin;
     public BigNumber roleMoneyDiamond;
+
+    /// <summary>
+    /// Kept in PlayerPrefs, so the balance survives a restart.
+    /// </summary>
+    public BigNumber roleMoneyCoin
+    {
+        get { return new BigNumber { value = double.Parse(PlayerPrefs.GetString(COIN_KEY, "0"), CultureInfo.InvariantCulture) }; }
+        set { PlayerPrefs.SetString(COIN_KEY, value.ToString()); }
+    }
 }
 
 /// <summary>
@@ -39,6 +51,6 @@ public struct BigNumber
 
     public override string ToString()
     {
-        return value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        return value.ToString(CultureInfo.InvariantCulture);
     }
 }

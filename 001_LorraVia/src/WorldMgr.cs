@@ -27,13 +27,13 @@ public class WorldMgr : Singleton<WorldMgr>
     {
         m_curWorldID = SaveTool_Plain.GetInt(CUR_WORLD_ID_KEY);
         worldDic = new Dictionary<int, WorldInfo>();
+        worldDic[0] = new WorldInfo().Load(0);
+        worldDic[1] = new WorldInfo().Load(1);
 
         WorldInfo curWorld = GetCurWorld();
         if (curWorld != null)
         {
-            // The world's own ID is passed in again rather than CurWorldID. The dictionary is
-            // still empty here, so this branch only runs if GetCurWorld finds a world added
-            // elsewhere.
+            // The world's own ID is passed in again rather than CurWorldID.
             curWorld.Check(GetCurWorld().id);
         }
 
@@ -779,18 +779,32 @@ public class WorldMgr : Singleton<WorldMgr>
         PlayerPrefsUtil.instance.SetBool(key, value);
     }
 
+    /// <summary>
+    /// A submit can settle when the current world's line of that type has an ingot ready.
+    /// </summary>
     private bool CanSettle(int curSubmitType)
     {
-        throw new NotImplementedException();
+        WorldInfo info = GetCurWorld();
+        return info != null && info.GetIngot(curSubmitType) >= 1;
     }
 
+    /// <summary>
+    /// The store's ad reward: ten minutes of the current world's coin income.
+    /// </summary>
     public void StoreMoney()
     {
-        throw new NotImplementedException();
+        double money = GetCoinIncome() * 600.0;
+        Msg.Send(MsgID.ADD_MONEY, (int)CurrencyType.ROLE_COIN, money);
+        Debug.Log("[WorldMgr] StoreMoney +" + money);
     }
 
+    /// <summary>
+    /// The time machine's ad reward: an hour of the current world's cash income, at once.
+    /// </summary>
     public void TimeMachineValue()
     {
-        throw new NotImplementedException();
+        double money = GetCashIncome() * 3600.0;
+        Msg.Send(MsgID.ADD_MONEY, (int)CurrencyType.ROLE_COIN, money);
+        Debug.Log("[WorldMgr] TimeMachineValue +" + money);
     }
 }
