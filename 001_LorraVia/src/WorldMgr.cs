@@ -667,7 +667,7 @@ public class WorldMgr : Singleton<WorldMgr>
             int mountainRatio = WorldMgr.instance.worldDic[curWorldID].mountainRatio;
             if (WorldMgr.instance.worldDic[curWorldID].mountainRatio >= 2)
             {
-                mountainRatio = 0;
+                mountainRatio = 1;
             }
 
             double cashGain = WorldMgr.instance.GetCashGain(i);
@@ -690,7 +690,7 @@ public class WorldMgr : Singleton<WorldMgr>
             int factoryRatio = WorldMgr.instance.worldDic[curWorldID].factoryRatio;
             if (WorldMgr.instance.worldDic[curWorldID].factoryRatio >= 2)
             {
-                factoryRatio = 0;
+                factoryRatio = 1;
             }
 
             double productCoinGain = WorldMgr.instance.GetProductCoinGain(i);
