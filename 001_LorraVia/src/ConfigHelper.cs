@@ -1,11 +1,71 @@
 using System;
+using LitJson;
 using UnityEngine;
 
 public class ConfigHelper : Singleton<ConfigHelper>
 {
-    public WorldInfo GetWorldInfo(int id) { throw new NotImplementedException(); }
-    public GameObject GetPrefab(string name) { throw new NotImplementedException(); }
-    public GlobalConfig GetGlobal(int id) { throw new NotImplementedException(); }
+    /// <summary>
+    /// A config table of Resources/Config as JSON rows.
+    /// </summary>
+    public static JsonData Table(string name)
+    {
+        return JsonMapper.ToObject(Resources.Load<TextAsset>("Config/" + name).text);
+    }
+
+    private static JsonData Row(string table, int id)
+    {
+        foreach (JsonData row in Table(table))
+        {
+            if ((string)row["id"] == id.ToString())
+            {
+                return row;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// The WorldInfo that WorldMgr keeps for the world id, its config part filled from
+    /// Config/WorldInfo; null when the table has no row for it.
+    /// </summary>
+    public WorldInfo GetWorldInfo(int id)
+    {
+        JsonData row = Row("WorldInfo", id);
+        if (row == null)
+        {
+            return null;
+        }
+        WorldInfo info = WorldMgr.Instance.GetInfo(id);
+        if (info == null)
+        {
+            info = new WorldInfo { id = id };
+            WorldMgr.Instance.worldDic[id] = info;
+        }
+        foreach (string key in row.Keys)
+        {
+            System.Reflection.FieldInfo field = typeof(WorldInfo).GetField(key);
+            if (field != null && field.FieldType == typeof(string))
+            {
+                field.SetValue(info, (string)row[key]);
+            }
+        }
+        info.FactoryInfo ??= new FactoryInfo { id = id };
+        info.WorkerHouseInfo ??= new WorkerHouseInfo();
+        info.MinerInfo ??= new MinerInfo();
+        info.MountainInfo ??= new MountainInfo();
+        info.SecLorry ??= new SecLorryAsset();
+        return info;
+    }
+
+    public GameObject GetPrefab(string name)
+    {
+        return Resources.Load<GameObject>("Prefabs/" + name);
+    }
+
+    public GlobalConfig GetGlobal(int id)
+    {
+        return new GlobalConfig { playerValue = (string)Row("Global", id)["playerValue"] };
+    }
 }
 
 public class GlobalConfig
@@ -13,11 +73,31 @@ public class GlobalConfig
     public string playerValue;
 }
 
+/// <summary>
+/// What the world view last asked to refresh: the dig path, the AI path and the money fly point.
+/// </summary>
 public static class RefreshConfig
 {
-    public static void DigPathFind2(int index) { throw new NotImplementedException(); }
-    public static void AIResetPath(bool reset) { throw new NotImplementedException(); }
-    public static void RefreshFlyPoint() { throw new NotImplementedException(); }
+    public static int DigPathIndex;
+    public static bool AIPathReset;
+    public static Transform FlyPoint;
+
+    public static void DigPathFind2(int index)
+    {
+        DigPathIndex = index;
+        Debug.Log("[RefreshConfig] dig path " + index);
+    }
+
+    public static void AIResetPath(bool reset)
+    {
+        AIPathReset = reset;
+        Debug.Log("[RefreshConfig] AI path reset " + reset);
+    }
+
+    public static void RefreshFlyPoint()
+    {
+        FlyPoint = WorldViewMgr.Instance.GetFlyPoint();
+    }
 }
 
 /// <summary>
@@ -30,11 +110,35 @@ public static class ReferHolder
 
 public static class GameTool
 {
-    public static Transform FindChildByPath(GameObject root, string path) { throw new NotImplementedException(); }
-    public static Transform FindChildByName(GameObject root, string name) { throw new NotImplementedException(); }
+    public static Transform FindChildByPath(GameObject root, string path)
+    {
+        return root.transform.Find(path);
+    }
+
+    /// <summary>
+    /// The first node named name anywhere below root, depth first.
+    /// </summary>
+    public static Transform FindChildByName(GameObject root, string name)
+    {
+        foreach (Transform child in root.transform)
+        {
+            Transform found = child.name == name ? child : FindChildByName(child.gameObject, name);
+            if (found != null)
+            {
+                return found;
+            }
+        }
+        return null;
+    }
 }
 
 public static class test
 {
-    public static bool GetGMTest() { throw new NotImplementedException(); }
+    /// <summary>
+    /// The GM switch: set "GMTest" to 1 in PlayerPrefs.
+    /// </summary>
+    public static bool GetGMTest()
+    {
+        return PlayerPrefs.GetInt("GMTest") == 1;
+    }
 }

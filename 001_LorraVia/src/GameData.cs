@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using LitJson;
+using UnityEngine;
 
 /// <summary>
 /// The game's saved data, handed out by part.
@@ -11,14 +13,47 @@ public static class GameData
 
 public class GameDataManager
 {
-    public WorldData GetWorld() { throw new NotImplementedException(); }
-    public SecondWorldData GetSecondWorld() { throw new NotImplementedException(); }
-    public WorldUnlockData GetWorldUnlock(int index) { throw new NotImplementedException(); }
-    public WorkerData GetWorker() { throw new NotImplementedException(); }
-    public TaskData GetTask() { throw new NotImplementedException(); }
-    public MoneyData GetMoney() { throw new NotImplementedException(); }
-    public SaveData GetSave() { throw new NotImplementedException(); }
-    public bool IsFirstGold() { throw new NotImplementedException(); }
+    private readonly WorldData world = new WorldData();
+    private readonly SecondWorldData secondWorld = new SecondWorldData();
+    private readonly WorkerData worker = new WorkerData();
+    private readonly TaskData task = new TaskData();
+    private readonly MoneyData money = new MoneyData();
+    private readonly SaveData save = new SaveData();
+    private WorldUnlockData[] worldUnlocks;
+
+    public WorldData GetWorld() { return world; }
+    public SecondWorldData GetSecondWorld() { return secondWorld; }
+    public WorkerData GetWorker() { return worker; }
+    public TaskData GetTask() { return task; }
+    public MoneyData GetMoney() { return money; }
+    public SaveData GetSave() { return save; }
+
+    /// <summary>
+    /// Set in the save data once the player has had the first gold.
+    /// </summary>
+    public bool IsFirstGold() { return PlayerPrefs.GetInt("IsFirstGold") == 1; }
+
+    /// <summary>
+    /// The mines of world index (0..4), two each, from Config/WorldUnlock (one row per mine).
+    /// </summary>
+    public WorldUnlockData GetWorldUnlock(int index)
+    {
+        if (worldUnlocks == null)
+        {
+            worldUnlocks = new WorldUnlockData[5];
+            foreach (JsonData row in ConfigHelper.Table("WorldUnlock"))
+            {
+                int w = int.Parse((string)row["world"]);
+                (worldUnlocks[w] ??= new WorldUnlockData()).mineList.Add(new MineProxy
+                {
+                    sheetIndex = w,
+                    needWorker = int.Parse((string)row["needWorker"]),
+                    fragMaxNumber = int.Parse((string)row["fragMaxNumber"]),
+                });
+            }
+        }
+        return worldUnlocks[index];
+    }
 }
 
 public class WorldData
@@ -26,7 +61,13 @@ public class WorldData
     public bool openLorry;
     public bool fubenChallenge;
 
-    public UnLockCityView GetUnLockCityView(int cityID) { throw new NotImplementedException(); }
+    /// <summary>
+    /// The city's unlocked market is the current world.
+    /// </summary>
+    public UnLockCityView GetUnLockCityView(int cityID)
+    {
+        return new UnLockCityView { unlockShichang = new UnlockShichang { ID = WorldMgr.Instance.CurWorldID } };
+    }
 }
 
 public class UnLockCityView
@@ -42,7 +83,7 @@ public class UnlockShichang
 public class SecondWorldData
 {
     public bool openLorry;
-    public OpenLorryData openLorryData;
+    public OpenLorryData openLorryData = new OpenLorryData();
 }
 
 public class OpenLorryData
@@ -53,24 +94,36 @@ public class OpenLorryData
 
 public class WorldUnlockData
 {
-    public List<MineProxy> mineList;
+    public List<MineProxy> mineList = new List<MineProxy>();
 }
 
+/// <summary>
+/// The workers the player has, and the need of the next worker to unlock.
+/// </summary>
 public class WorkerData
 {
-    public object GetAvailableWorker(int level) { throw new NotImplementedException(); }
-    public TaskWorker GetSuggestWorker(int needWorker) { throw new NotImplementedException(); }
-    public void SetNextUnlockWorker(int needWorker) { throw new NotImplementedException(); }
+    public List<TaskWorker> workers = new List<TaskWorker>();
+    public int nextUnlockWorker;
+
+    public object GetAvailableWorker(int level) { return GetSuggestWorker(level); }
+    public TaskWorker GetSuggestWorker(int needWorker) { return workers.Find(w => w.level >= needWorker); }
+    public void SetNextUnlockWorker(int needWorker) { nextUnlockWorker = needWorker; }
 }
 
 public class TaskWorker
 {
     public int workerID;
+    public int level;
 }
 
+/// <summary>
+/// The types of the tasks in progress.
+/// </summary>
 public class TaskData
 {
-    public bool CheckTaskType(TaskType type) { throw new NotImplementedException(); }
+    public List<TaskType> tasks = new List<TaskType>();
+
+    public bool CheckTaskType(TaskType type) { return tasks.Contains(type); }
 }
 
 public enum TaskType
@@ -85,5 +138,21 @@ public class MoneyData
 
 public class SaveData
 {
-    public int[] vipLoseTime;
+    public SavedInts vipLoseTime = new SavedInts("vipLoseTime");
+}
+
+/// <summary>
+/// Ints kept in PlayerPrefs under key + index.
+/// </summary>
+public class SavedInts
+{
+    private readonly string key;
+
+    public SavedInts(string key) { this.key = key; }
+
+    public int this[int index]
+    {
+        get { return PlayerPrefs.GetInt(key + index); }
+        set { PlayerPrefs.SetInt(key + index, value); }
+    }
 }

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -25,8 +24,27 @@ public class MineParent : MonoBehaviour
 {
     public MineProxy mineProxy;
 
-    public void NewData(MineProxy proxy) { throw new NotImplementedException(); }
-    public void GetOnCollisionExit() { throw new NotImplementedException(); }
+    private void Awake()
+    {
+        mineProxy = new MineProxy { mineObj = gameObject };
+    }
+
+    /// <summary>
+    /// Takes the mine's new state; the proxy now stands for this node.
+    /// </summary>
+    public void NewData(MineProxy proxy)
+    {
+        mineProxy = proxy;
+        proxy.mineObj = gameObject;
+    }
+
+    /// <summary>
+    /// The player has left the mine: the dig arrow is checked again.
+    /// </summary>
+    public void GetOnCollisionExit()
+    {
+        GlobalEventSystem.EventTrigger("EnableArrowDig", false);
+    }
 }
 
 public class MineFragProxy
@@ -35,5 +53,11 @@ public class MineFragProxy
 
 public class PropBtnCollect : MonoBehaviour
 {
-    public void StopMining() { throw new NotImplementedException(); }
+    /// <summary>
+    /// The collect button goes away when mining stops.
+    /// </summary>
+    public void StopMining()
+    {
+        Destroy(gameObject);
+    }
 }

@@ -22,6 +22,10 @@ public partial class WorldInfo
     public string CarSubmitPoint;
     public string AIMovePoint;
     public string Arrow;
+    /// <summary>
+    /// The Resources path of the world's view.
+    /// </summary>
+    public string ViewPath;
 
     public FactoryInfo FactoryInfo;
     public WorkerHouseInfo WorkerHouseInfo;
@@ -29,8 +33,14 @@ public partial class WorldInfo
     public MountainInfo MountainInfo;
     public SecLorryAsset SecLorry;
 
+    /// <summary>
+    /// Instantiates the world's view as the scene's World, then calls loaded.
+    /// </summary>
     public void LoadInstance(out GameObject go, Action loaded)
     {
-        throw new NotImplementedException();
+        go = UnityEngine.Object.Instantiate(Resources.Load<GameObject>(ViewPath));
+        go.name = "World";
+        ReferHolder.World = go;
+        loaded();
     }
 }

@@ -137,8 +137,8 @@ public partial class WorldView
 	
 		this.mountainView = new MountainView();
 		this.mountainView.SetData(GameTool.FindChildByPath(_itemGO, _info.MountainPath), _info.MountainInfo);
-		// mineRoot is not assigned anywhere in this class before this point, so it must already be
-		// set by the time SetData runs.
+		// The mines sit under the config's mine point root.
+		this.mineRoot = GameTool.FindChildByPath(_itemGO, _info.MinePointRootPath);
 		if (test.GetGMTest())
 		{
 			this.mineRoot.gameObject.SetActive(false);
