@@ -26,20 +26,15 @@ public class ConfigHelper : Singleton<ConfigHelper>
 
     /// <summary>
     /// The WorldInfo that WorldMgr keeps for the world id, its config part filled from
-    /// Config/WorldInfo; null when the table has no row for it.
+    /// Config/WorldInfo; null when either has none.
     /// </summary>
     public WorldInfo GetWorldInfo(int id)
     {
         JsonData row = Row("WorldInfo", id);
-        if (row == null)
+        WorldInfo info = WorldMgr.Instance.GetInfo(id);
+        if (row == null || info == null)
         {
             return null;
-        }
-        WorldInfo info = WorldMgr.Instance.GetInfo(id);
-        if (info == null)
-        {
-            info = new WorldInfo { id = id };
-            WorldMgr.Instance.worldDic[id] = info;
         }
         foreach (string key in row.Keys)
         {
@@ -50,7 +45,7 @@ public class ConfigHelper : Singleton<ConfigHelper>
             }
         }
         info.FactoryInfo ??= new FactoryInfo { id = id };
-        info.WorkerHouseInfo ??= new WorkerHouseInfo();
+        info.WorkerHouseInfo ??= new WorkerHouseInfo(id);
         info.MinerInfo ??= new MinerInfo();
         info.MountainInfo ??= new MountainInfo();
         info.SecLorry ??= new SecLorryAsset();
