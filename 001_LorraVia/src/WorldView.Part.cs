@@ -1,5 +1,3 @@
-using System;
-using Hotfix;
 using UnityEngine;
 using UnityEngine.UI;
 
