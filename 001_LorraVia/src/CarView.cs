@@ -107,10 +107,24 @@ public class CarView : MonoBehaviour
 
     private ParticleSystem goldFinishFX;
 
+    private bool isMove;
+
     /// <summary>
     /// Other classes can read this flag, but only this class can change it.
     /// </summary>
     public bool isFinalSubmit { get; private set; }
+
+    private void Awake()
+    {
+        trans = transform;
+        getOnSignL = trans.Find("GetOnSignL").gameObject;
+        getOnSignR = trans.Find("GetOnSignR").gameObject;
+    }
+
+    private void Start()
+    {
+        carStartPoint = trans.localPosition;
+    }
 
     public void RefreshGoldenUI()
     {
@@ -163,10 +177,17 @@ public class CarView : MonoBehaviour
 
     public void StartMove(Vector2 pos)
     {
+        startPos = pos;
+        isMove = true;
     }
 
+    /// <summary>
+    /// Drives one frame at CAR_MOVE_SPEED towards dir, a screen direction (x right, y forward).
+    /// </summary>
     public void Move(Vector2 dir)
     {
+        dir = dir.normalized * (PlayerInfo.CAR_MOVE_SPEED * Time.deltaTime);
+        trans.position += new Vector3(dir.x, 0f, dir.y);
     }
 
     public float ResetAngle(float angle)
@@ -176,6 +197,7 @@ public class CarView : MonoBehaviour
 
     public void StopMove()
     {
+        isMove = false;
     }
 
     public void SetGetOn(bool enable, bool isGoldenOn)
@@ -247,20 +269,38 @@ public class CarView : MonoBehaviour
         return false;
     }
 
+    /// <summary>
+    /// Shows or hides the get-on signs beside the car.
+    /// </summary>
     public void SetCountCar(bool enable = false)
     {
+        getOnSignL.SetActive(enable);
+        getOnSignR.SetActive(enable);
     }
 
+    /// <summary>
+    /// Stops the car and puts it back where it started.
+    /// </summary>
     public void InitData()
     {
+        StopMove();
+        trans.localPosition = carStartPoint;
     }
 
+    /// <summary>
+    /// Steers the car from the point where the drag started towards pos.
+    /// </summary>
     public void Drag(Vector2 pos)
     {
+        if (isMove)
+            Move(pos - (Vector2)startPos);
     }
 
+    /// <summary>
+    /// The car digs by itself while the auto-drive boost of the ads lasts.
+    /// </summary>
     public bool CheckAutoDig()
     {
-        return false;
+        return ADMgr.Instance.autoMechInUse;
     }
 }

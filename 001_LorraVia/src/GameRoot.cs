@@ -50,19 +50,41 @@ public class GameRoot : SingletonMonoBehavior<GameRoot>
         NoAdsMgr.Instance.Update();
     }
 
+    /// <summary>
+    /// Shows a rewarded ad; done gets true once its reward comes, false if it fails.
+    /// </summary>
     public void ShowReward(RewardType type, int value, int extra, Action<bool> done)
     {
-        throw new NotImplementedException();
+        AdManager.Instance.ShowRewardAD(RewardAdType(type), () => done(true), () => done(false));
     }
 
+    /// <summary>
+    /// Shows a rewarded ad; done gets the reward's count (3 for ManX3, 2 for ManX2) once it comes,
+    /// 0 if it fails.
+    /// </summary>
     public void ShowReward2(RewardType type, Action<int> done)
     {
-        throw new NotImplementedException();
+        int count = type == RewardType.ManX3 ? 3 : type == RewardType.ManX2 ? 2 : 1;
+        AdManager.Instance.ShowRewardAD(RewardAdType(type), () => done(count), () => done(0));
+    }
+
+    private static AdType RewardAdType(RewardType type)
+    {
+        switch (type)
+        {
+            case RewardType.Golden:
+                return AdType.GoldenCar;
+            case RewardType.ManX2:
+            case RewardType.ManX3:
+                return AdType.Miner;
+            default:
+                return AdType.FreeUpgrade;
+        }
     }
 
     public void ShowConfetti()
     {
-        throw new NotImplementedException();
+        Debug.Log("[GameRoot] confetti");
     }
 
     public void RewardAD(Action done)

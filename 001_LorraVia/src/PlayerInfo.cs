@@ -81,7 +81,7 @@ public class PlayerInfo
 
 	// Methods
 	public void Reset() { }
-	public void RefreshData() { }
+	public void RefreshData() { RefreshBackpack(TeamType.Person); RefreshBackpack(TeamType.Golden); }
 	public void RefreshSpeed() { }
 	public float GetMiningSpeed() { return 0f; }
 	public void Update() { }
@@ -106,10 +106,13 @@ public class PlayerInfo
 	public void SetManDig(bool enable) { }
 	public int capacity { get; set; }
 	public bool enableGold { get; set; }
-	public void Init() { }
-	public void ResetData() { }
-	public void RefreshBackpack(TeamType type) { }
-	public void UseDigFrag(int count) { }
-	public bool CheckCanEnableGolden() { return false; }
-	public bool CheckPeopleMax() { return false; }
+	public void Init() { ResetData(); }
+	public void ResetData() { manCurCapacity = 0; carCurCapacity = 0; enableGold = false; RefreshData(); }
+	/// <summary>
+	/// The person backpack takes on the current capacity; the golden one turns golden when gold is enabled.
+	/// </summary>
+	public void RefreshBackpack(TeamType type) { if (type == TeamType.Person) manMaxCapacity = capacity; else isGolden = enableGold; }
+	public void UseDigFrag(int count) { manCurCapacity = Math.Max(0, manCurCapacity - count); }
+	public bool CheckCanEnableGolden() { return !isGolden; }
+	public bool CheckPeopleMax() { return manCurCapacity >= capacity; }
 }

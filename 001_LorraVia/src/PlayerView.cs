@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -6,6 +5,8 @@ using UnityEngine;
 /// </summary>
 public class PlayerView : MonoBehaviour
 {
+    private const float MOVE_SPEED = 9.75f;
+
     public Transform cameraPoint;
     public Transform playerCarCamera;
     public Transform carGetOffPoint;
@@ -13,29 +14,94 @@ public class PlayerView : MonoBehaviour
     public CarCollectCtrl carCollectCtrl;
     public PlayerViewInfo info = new PlayerViewInfo();
 
-    public void ModelVisible(bool visible) { throw new NotImplementedException(); }
-    public void ResetTrigger() { throw new NotImplementedException(); }
-    public void StopMove() { throw new NotImplementedException(); }
-    public void UpdateDir(Vector2 dir) { throw new NotImplementedException(); }
-    public void ChangeMachine(PlayerMode mode) { throw new NotImplementedException(); }
-    public void InitPos() { throw new NotImplementedException(); }
-    public void RefreshSpeed() { throw new NotImplementedException(); }
-    public bool CheckCapcity() { throw new NotImplementedException(); }
-    public bool CheckCollect() { throw new NotImplementedException(); }
+    private GameObject model;
+    private Vector2 moveDir;
+
+    private void Awake()
+    {
+        cameraPoint = transform.Find("CameraPoint");
+        playerCarCamera = transform.Find("CameraPoint/PlayerCarCamera");
+        carGetOffPoint = transform.Find("CarGetOffPoint");
+        carGetOnPoint = transform.Find("CarGetOnPoint");
+        carCollectCtrl = GetComponentInChildren<CarCollectCtrl>();
+        model = transform.Find("Model").gameObject;
+        RefreshSpeed();
+    }
+
+    /// <summary>
+    /// Walks in the last drag direction until StopMove.
+    /// </summary>
+    private void Update()
+    {
+        transform.position += new Vector3(moveDir.x, 0f, moveDir.y) * (info.moveSpeed * Time.deltaTime);
+    }
+
+    public void ModelVisible(bool visible) { model.SetActive(visible); }
+
+    /// <summary>
+    /// Forgets the collect area the player stands in, so it has to be entered again.
+    /// </summary>
+    public void ResetTrigger() { carCollectCtrl.collectFloor = null; }
+    public void StopMove() { moveDir = Vector2.zero; }
+    public void UpdateDir(Vector2 dir) { moveDir = dir.normalized; }
+
+    /// <summary>
+    /// The player's model is hidden while he drives the car.
+    /// </summary>
+    public void ChangeMachine(PlayerMode mode)
+    {
+        StopMove();
+        ModelVisible(mode == PlayerMode.Human);
+    }
+
+    public void InitPos()
+    {
+        StopMove();
+        transform.localPosition = Vector3.zero;
+    }
+
+    /// <summary>
+    /// The speed boost of the ads doubles the walking speed while it lasts.
+    /// </summary>
+    public void RefreshSpeed() { info.moveSpeed = ADMgr.Instance.speedInUse ? MOVE_SPEED * 2f : MOVE_SPEED; }
+
+    /// <summary>
+    /// True when the collected men, manSpace each, fill the player's capacity.
+    /// </summary>
+    public bool CheckCapcity() { return carCollectCtrl.transform.childCount * info.manSpace >= PlayerMgr.Instance.GetPlayerCapacity(); }
+    public bool CheckCollect() { return carCollectCtrl.collectFloor != null; }
 }
 
 public class PlayerViewInfo
 {
-    public int manSpace;
+    /// <summary>
+    /// The capacity one collected man takes.
+    /// </summary>
+    public int manSpace = 1;
+    public float moveSpeed;
 }
 
 /// <summary>
-/// The car's collecting part, under the player's view.
+/// The car's collecting part, under the player's view; collected men are stacked on its transform.
 /// </summary>
 public class CarCollectCtrl : MonoBehaviour
 {
-    public GameObject CheckCollectFloor() { throw new NotImplementedException(); }
-    public Vector3 GetCollectPos(int count) { throw new NotImplementedException(); }
+    private const float ITEM_SPACE = 0.5f;
+
+    /// <summary>
+    /// The collect area that the trigger is in; null when none.
+    /// </summary>
+    public GameObject collectFloor;
+
+    private void Awake()
+    {
+        TriggerProxy trigger = GetComponent<TriggerProxy>();
+        trigger.EnterAction = go => collectFloor = go;
+        trigger.ExitAction = go => collectFloor = null;
+    }
+
+    public GameObject CheckCollectFloor() { return collectFloor; }
+    public Vector3 GetCollectPos(int count) { return transform.position + Vector3.up * (count * ITEM_SPACE); }
 }
 
 public enum TeamType
@@ -46,7 +112,7 @@ public enum TeamType
 
 public class UIManager : Singleton<UIManager>
 {
-    public void PushPanel(EnumModule.UIPanelType panel, bool show) { throw new NotImplementedException(); }
+    public void PushPanel(EnumModule.UIPanelType panel, bool show) { Debug.Log("[UIManager] PushPanel " + panel + " " + show); }
 }
 
 public static class EnumModule
