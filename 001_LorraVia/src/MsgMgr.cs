@@ -35,7 +35,7 @@ public class MsgMgr : Singleton<MsgMgr>
         configBus.RemoveAll(key);
     }
 
-    public static void SendMsg(string key, object[] args)
+    public static void SendMsg(string key, params object[] args)
     {
         configBus.Send(key, args);
     }

@@ -64,6 +64,7 @@ public class NoAdsWindow : BaseWindowWrapper<NoAdsWindow>
             noAdsPlusView.go.SetActive(false);
             noAdsView.go.SetActive(true);
         }
+        RefreshLimitTime();
     }
 
     protected override void InitMsg()
