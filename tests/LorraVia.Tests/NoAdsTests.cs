@@ -83,21 +83,11 @@ public class NoAdsTests
     }
 
     [Fact]
-    public void RemoveAdCheckIsPostedOnceASecond()
+    public void RemoveAdCheckReachesCheckLimitTimeOnceASecond()
     {
         Game.Start();
-        int checks = 0;
-        Action count = () => checks++;
-        EventManager.AddListener(MessageEventType.CheckRemoveAD, count);
-        try
-        {
-            Game.Frames(125);
-        }
-        finally
-        {
-            EventManager.RemoveListener(MessageEventType.CheckRemoveAD, count);
-        }
-        Assert.InRange(checks, 2, 3);
+        string log = Game.FramesLog(125);
+        Assert.InRange(log.Split("[NoAdsMgr] CheckLimitTime").Length - 1, 2, 3);
     }
 
     [Fact]
