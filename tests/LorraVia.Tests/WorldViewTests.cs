@@ -33,7 +33,7 @@ public class WorldViewTests
 
     private static WorkerHouseInfo House()
     {
-        return WorldMgr.Instance.GetCurWorld().WorkerHouseInfo;
+        return WorldMgr.Instance.GetInfo(0).WorkerHouseInfo;
     }
 
     [Fact]
