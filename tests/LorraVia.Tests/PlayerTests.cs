@@ -1,0 +1,130 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class PlayerTests
+{
+    /// <summary>
+    /// Frames enough for the stand-in ad to give its reward.
+    /// </summary>
+    private const int AD_FRAMES = 60;
+
+    private static bool GoldenOn =>
+        (bool)typeof(PlayerMgr).GetField("isGoldenOn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(PlayerMgr.Instance);
+
+    [Fact]
+    public void PlayerModeMouseStopsThePlayerAndSubmitsOnRelease()
+    {
+        Game.Start();
+        PlayerMgr.Instance.SwitchMode(PlayerMode.Human);
+        PlayerView view = PlayerMgr.Instance.GetPlayer().GetComponent<PlayerView>();
+        int submits = 0;
+        Action<object[]> count = _ => submits++;
+        MsgMgr.Instance.AddListener(MsgName.StartSubmit, count);
+
+        Vector3 from = view.transform.position;
+        view.UpdateDir(new Vector2(1f, 0f));
+        Game.Frames(2);
+        Assert.True(view.transform.position.x > from.x);
+        Input.SetMouseDown(540, 960);
+        Game.Frames(1);
+        Vector3 stopped = view.transform.position;
+        Input.SetMouseDrag(800, 700);
+        Game.Frames(5);
+        Assert.Equal(0, submits);
+        Input.SetMouseUp(800, 700);
+        Game.Frames(5);
+        MsgMgr.Instance.RemoveListener(MsgName.StartSubmit, count);
+
+        Assert.Equal(1, submits);
+        Assert.Equal(stopped, view.transform.position);
+    }
+
+    [Fact]
+    public void CarModeDragDrivesTheCarAndParkingResetsThePlayer()
+    {
+        Game.Start();
+        Transform car = PlayerMgr.Instance.GetCar();
+        Transform player = PlayerMgr.Instance.GetPlayer();
+        Vector3 start = car.position;
+        MsgMgr.Instance.SendMsg(MsgName.GetOnCar);
+        Assert.Equal(PlayerMode.Car, PlayerMgr.Instance.mode);
+
+        Input.SetMouseDown(540, 960);
+        Game.Frames(1);
+        Input.SetMouseDrag(540, 1500);
+        Game.Frames(60);
+        Input.SetMouseUp(540, 1500);
+        Game.Frames(1);
+        Vector3 driven = car.position;
+        Game.Frames(5);
+        Assert.Equal(driven, car.position);
+        Assert.Equal(start.x, driven.x, 3);
+        Assert.InRange(driven.z - start.z, PlayerInfo.CAR_MOVE_SPEED * 0.95f, PlayerInfo.CAR_MOVE_SPEED * 1.05f);
+
+        player.position += new Vector3(3f, 0f, 4f);
+        MsgMgr.Instance.SendMsg(MsgName.ParkCar);
+        PlayerMgr.Instance.SwitchMode(PlayerMode.Human);
+        Assert.Equal(GameMgr.Instance.PlayerRoot.position, player.position);
+        Assert.Equal(start, car.position);
+    }
+
+    [Fact]
+    public void AddManCapacityChangesThePlayerCapacity()
+    {
+        Game.Start();
+        int before = PlayerMgr.Instance.GetPlayerCapacity();
+        MsgMgr.Instance.SendMsg(MsgName.AddManCapacity, 3);
+        Assert.Equal(before + 3, PlayerMgr.Instance.GetPlayerCapacity());
+        MsgMgr.Instance.SendMsg(MsgName.AddManCapacity, -3);
+        Assert.Equal(before, PlayerMgr.Instance.GetPlayerCapacity());
+    }
+
+    [Fact]
+    public void GoldenRules()
+    {
+        Game.Start();
+        bool tip = false;
+        Action<object[]> showTip = args => tip = (bool)args[0];
+        MsgMgr.Instance.AddListener(MsgName.ShowContinueTip, showTip);
+
+        // CheckContinueSubmit: the stored flag switches golden on; the tip follows CheckCanEnableGolden.
+        MsgMgr.Instance.SendMsg(MsgName.ResetData);
+        PlayerPrefs.SetInt("UseGolden", 0);
+        MsgMgr.Instance.SendMsg(MsgName.CheckContinueSubmit);
+        Assert.False(GoldenOn);
+        Assert.True(tip);
+        PlayerPrefs.SetInt("UseGolden", 1);
+        MsgMgr.Instance.SendMsg(MsgName.CheckContinueSubmit);
+        Assert.True(GoldenOn);
+        Assert.True(tip);
+        MsgMgr.Instance.RemoveListener(MsgName.ShowContinueTip, showTip);
+
+        // UseAD 0: the flag is stored at once, golden comes with the ad's reward.
+        MsgMgr.Instance.SendMsg(MsgName.ResetData);
+        PlayerPrefs.SetInt("UseGolden", 0);
+        MsgMgr.Instance.SendMsg(MsgName.UseAD, 0);
+        Assert.Equal(1, PlayerPrefs.GetInt("UseGolden"));
+        Assert.False(GoldenOn);
+        Game.Frames(AD_FRAMES);
+        Assert.True(GoldenOn);
+        Assert.False(PlayerMgr.Instance.CheckCanEnableGolden());
+
+        // UseAD 1 and 2 switch golden on only while CheckCanEnableGolden allows it.
+        foreach (int type in new[] { 1, 2 })
+        {
+            MsgMgr.Instance.SendMsg(MsgName.EnableGolden, false);
+            MsgMgr.Instance.SendMsg(MsgName.UseAD, type);
+            Game.Frames(AD_FRAMES);
+            Assert.False(GoldenOn);
+
+            MsgMgr.Instance.SendMsg(MsgName.ResetData);
+            Assert.True(PlayerMgr.Instance.CheckCanEnableGolden());
+            MsgMgr.Instance.SendMsg(MsgName.UseAD, type);
+            Game.Frames(AD_FRAMES);
+            Assert.True(GoldenOn);
+            Assert.False(PlayerMgr.Instance.CheckCanEnableGolden());
+        }
+    }
+}
