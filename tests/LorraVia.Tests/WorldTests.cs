@@ -54,7 +54,7 @@ public class WorldTests
     public void GmLineMessagesChangeWhatLineCountAndCashGainReadBack()
     {
         World(0, 1, 1);
-        WorldInfo info = World(1, 1);
+        World(1, 1);
         Assert.Equal(3, WorldMgr.Instance.GetUnlockLineCount());
         // World 1: (10 * 1.5^line + 4002 * lvl * (configInt1 - 1) * 5) * 4001 * (1 + locked lines' meat 0.5 + 0.5)
         Assert.Equal(20, WorldMgr.Instance.GetCashGain(0));
@@ -64,9 +64,7 @@ public class WorldTests
         Assert.Equal((10 + 2 * 10 * 25) * 2.0, WorldMgr.Instance.GetCashGain(0));
         Msg.Send(MsgID.GM_MAX_ALL_CURLINE_FACTORY, 1);
         Assert.Equal((15 + 2 * 10 * 25) * 2.0, WorldMgr.Instance.GetCashGain(1));
-        WorldInfo loaded = new WorldInfo().Load(1);
-        Assert.Equal(info.lineLvl, loaded.lineLvl);
-        WorldMgr.Instance.worldDic[1] = loaded;
+        Assert.Equal("10,10,1,0,0,0,0", PlayerPrefs.GetString("World1_lineLvl"));
         WorldMgr.Instance.CurWorldID = 0;
         Assert.Equal(1.0, WorldMgr.Instance.GetCashGain(1));
     }
@@ -183,6 +181,7 @@ public class WorldTests
             Assert.Equal(cash[i], WorldMgr.Instance.GetCashIncome(), 9);
             Assert.Equal(coin[i], WorldMgr.Instance.GetCoinIncome(), 9);
         }
+        WorldMgr.Instance.CurWorldID = 0;
     }
 
     [Fact]
@@ -220,6 +219,7 @@ public class WorldTests
         // World 1 divides the level by 2 first: floor(7 / 3) = 2.
         Assert.Equal(10 + 28 + 20, WorldMgr.Instance.GetProductCoinGain(0), 9);
         LevelMgr.instance.config1.Remove("24");
+        WorldMgr.Instance.CurWorldID = 0;
     }
 
     [Fact]
