@@ -2,8 +2,8 @@ public enum CurrencyType
 {
     Cash,
     ProductCoin,
-    ROLE_COIN = ProductCoin,
     WORD_EXP,
+    ROLE_COIN,
     ROLE_DIAMOND,
 }
 

@@ -30,7 +30,7 @@ public class WorldTests
     {
         WorldInfo info = World(0, 1);
         MyRoleMgr.instance.roleMoneyCoin = new BigNumber();
-        Game.Run("call Msg.Send MsgID.ADD_MONEY 1 500.0");
+        Game.Run("call Msg.Send MsgID.ADD_MONEY CurrencyType.ROLE_COIN 500.0");
         Assert.Equal(500, PlayerMgr.Instance.GetCoinAmount());
         // The factories cost 100 and 1000: the first is built, then the second is out of reach.
         Msg.Send(MsgID.CHECK_FACTORY_CREATE);
