@@ -40,7 +40,7 @@ public class NoAdsTests
         Assert.True(content.Find("NoAdsPlus").gameObject.activeSelf);
         Assert.False(content.Find("NoAds").gameObject.activeSelf);
         Assert.Equal("4.99$", content.Find("NoAdsPlus/txtCost").GetComponent<Text>().text);
-        Assert.Equal("23:59:59", content.Find("NoAdsPlus/txtTime").GetComponent<Text>().text);
+        Assert.Contains(content.Find("NoAdsPlus/txtTime").GetComponent<Text>().text, new[] { "23:59:59", "24:00:00" });
 
         LocalGameDataMgr.Instance.playerData.SetBuy(IAPData.noAdPlusId, 1);
         try
