@@ -26,6 +26,10 @@ public class WorkerHouseInfo : UpgradeHouseInfo
     /// </summary>
     public void CountDown(float deltaTime)
     {
+        if (m_isUnlock)
+        {
+            return;
+        }
         if (m_unlockLeft > 0)
         {
             m_unlockLeft = Math.Max(0, m_unlockLeft - deltaTime);
@@ -46,7 +50,7 @@ public class WorkerHouseView : UpgradeHouseView
     private Text txtTip;
 
     /// <summary>
-    /// Binds the house's nodes under root and ticks its countdown every frame until it is unlocked.
+    /// Binds the house's nodes under root and ticks its countdown every frame.
     /// </summary>
     public void SetData(WorldView worldView, Transform root, WorkerHouseInfo houseInfo)
     {
@@ -65,7 +69,7 @@ public class WorkerHouseView : UpgradeHouseView
 
     private IEnumerator Tick(WorkerHouseInfo houseInfo)
     {
-        while (!houseInfo.IsUnlock)
+        while (true)
         {
             yield return null;
             houseInfo.CountDown(Time.deltaTime);
