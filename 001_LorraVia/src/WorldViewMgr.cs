@@ -516,6 +516,7 @@ public partial class WorldViewMgr : Singleton<WorldViewMgr>
 				transform.gameObject.SetActive(true);
 			}
 			curView.SetData(ReferHolder.World, info);
+			curView.RefreshMine(true, new List<MineProxy>());
 			GlobalEventSystem.EventTrigger("WorldViewInit", new object[]
 			{
 				unLockCityView.unlockShichang

@@ -287,6 +287,11 @@ namespace UnityPlayer
             }
             if (type == typeof(bool) || type.IsPrimitive || type == typeof(decimal))
                 return Convert.ChangeType(s, type, Inv);
+            if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            {
+                GameObject go = FindPath(s) ?? throw new ArgumentException("no object at " + s);
+                return type == typeof(GameObject) ? go : (object)go.GetComponent(type);
+            }
             throw new ArgumentException("cannot read '" + s + "' as " + type.Name);
         }
 
@@ -348,6 +353,14 @@ namespace UnityPlayer
             if (value == null || value is string || value is IFormattable || value.GetType().IsPrimitive
                 || value is Vector2 || value is Vector3 || value is Quaternion || (value is UnityEngine.Object o && o == null))
                 output.WriteLine(Format(value));
+            else if (value is GameObject || value is Component)
+            {
+                Transform t = value is GameObject go ? go.transform : ((Component)value).transform;
+                string path = t.name;
+                for (Transform p = t.parent; p != null; p = p.parent)
+                    path = p.name + "/" + path;
+                output.WriteLine(path);
+            }
             else if (value is IDictionary dictionary)
             {
                 foreach (DictionaryEntry e in dictionary)
