@@ -8,7 +8,7 @@ public class ConfigHelper : Singleton<ConfigHelper>
     /// </summary>
     public static JsonData Table(string name)
     {
-        return JsonMapper.ToObject(Resources.Load<TextAsset>("Config/" + name).text);
+        return JsonMapper.ToObject(ConfigLoader.Read(name));
     }
 
     private static JsonData Row(string table, int id)

@@ -25,7 +25,7 @@ public static class ConfigLoader
     private static Dictionary<int, T> LoadTable<T>(string table) where T : RefBase, new()
     {
         var map = new Dictionary<int, T>();
-        var rows = JsonMapper.ToObject<List<Dictionary<string, string>>>(Read(table));
+        var rows = Rows(table);
         for (int line = 0; line < rows.Count; line++)
         {
             var row = new T();
@@ -35,8 +35,19 @@ public static class ConfigLoader
         return map;
     }
 
-    private static string Read(string name)
+    /// <summary>
+    /// The text of Resources/Config/&lt;name&gt;.json.
+    /// </summary>
+    public static string Read(string name)
     {
         return Resources.Load<TextAsset>("Config/" + name).text;
+    }
+
+    /// <summary>
+    /// The rows of a config table, each a flat JSON object.
+    /// </summary>
+    public static List<Dictionary<string, string>> Rows(string table)
+    {
+        return JsonMapper.ToObject<List<Dictionary<string, string>>>(Read(table));
     }
 }

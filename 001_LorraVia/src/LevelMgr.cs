@@ -15,7 +15,7 @@ public class LevelMgr : Singleton<LevelMgr>
 
     public void Load()
     {
-        LevelMgr data = JsonMapper.ToObject<LevelMgr>(Resources.Load<TextAsset>("Config/Level").text);
+        LevelMgr data = JsonMapper.ToObject<LevelMgr>(ConfigLoader.Read("Level"));
         configFixdDouble = data.configFixdDouble;
         configInt1 = data.configInt1;
         configInt2 = data.configInt2;

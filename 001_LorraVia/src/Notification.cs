@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LitJson;
 using UnityEngine;
 
 public class NotificationManager : Singleton<NotificationManager>
@@ -39,7 +38,7 @@ public class LanguageMgr : Singleton<LanguageMgr>
 
     public string GetContent(string key)
     {
-        texts = texts ?? ConfigTable.Load("Language").ToDictionary(row => row["id"], row => row["text"]);
+        texts = texts ?? ConfigLoader.Rows("Language").ToDictionary(row => row["id"], row => row["text"]);
         return texts[key];
     }
 }
@@ -58,7 +57,7 @@ public class MsgInfoTable
 
     public MsgInfoRow Get(string key)
     {
-        rows = rows ?? ConfigTable.Load("MsgInfo").ToDictionary(row => row["id"], row => new MsgInfoRow { TX_TEXT = row["TX_TEXT"] });
+        rows = rows ?? ConfigLoader.Rows("MsgInfo").ToDictionary(row => row["id"], row => new MsgInfoRow { TX_TEXT = row["TX_TEXT"] });
         return rows[key];
     }
 }
@@ -66,15 +65,4 @@ public class MsgInfoTable
 public class MsgInfoRow
 {
     public string TX_TEXT;
-}
-
-/// <summary>
-/// Reads the rows of a config table, Resources/Config/&lt;name&gt;.json.
-/// </summary>
-public static class ConfigTable
-{
-    public static List<Dictionary<string, string>> Load(string name)
-    {
-        return JsonMapper.ToObject<List<Dictionary<string, string>>>(Resources.Load<TextAsset>("Config/" + name).text);
-    }
 }

@@ -11,7 +11,7 @@ public class GameDataMgr : Singleton<GameDataMgr>
     /// </summary>
     public IAPData GetIAPDataByID(string id)
     {
-        Dictionary<string, string> row = ConfigTable.Load("IAP").Find(r => r["id"] == id);
+        Dictionary<string, string> row = ConfigLoader.Rows("IAP").Find(r => r["id"] == id);
         return new IAPData
         {
             id = id,
