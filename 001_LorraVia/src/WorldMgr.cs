@@ -667,13 +667,12 @@ public class WorldMgr : Singleton<WorldMgr>
             int mountainRatio = WorldMgr.instance.worldDic[curWorldID].mountainRatio;
             if (WorldMgr.instance.worldDic[curWorldID].mountainRatio >= 2)
             {
-                mountainRatio = 1;
+                mountainRatio = 0;
             }
 
             double cashGain = WorldMgr.instance.GetCashGain(i);
-            // When the ratio is 0 or 1, line 0's gain is multiplied by the raw mountainRatio. A
-            // ratio of 0 therefore drops line 0 entirely. When the ratio is 2 or more, line 0
-            // counts once, like line 1.
+            // Line 0's gain counts mountainRatio times: a ratio of 0 drops it, 1 counts it once
+            // like line 1, and a ratio of 2 or more, moved to the multiplying branch, multiplies it.
             num = ((i != 0 || mountainRatio != 0) ? (num + cashGain) : (num + cashGain * (double)WorldMgr.instance.worldDic[curWorldID].mountainRatio));
         }
 
@@ -690,12 +689,11 @@ public class WorldMgr : Singleton<WorldMgr>
             int factoryRatio = WorldMgr.instance.worldDic[curWorldID].factoryRatio;
             if (WorldMgr.instance.worldDic[curWorldID].factoryRatio >= 2)
             {
-                factoryRatio = 1;
+                factoryRatio = 0;
             }
 
             double productCoinGain = WorldMgr.instance.GetProductCoinGain(i);
-            // This uses the same ratio rule as cash income: factoryRatio 0 or 1 scales line 0, and
-            // 2 or more counts it once.
+            // This uses the same ratio rule as cash income: line 0 counts factoryRatio times.
             num = ((i != 0 || factoryRatio != 0) ? (num + productCoinGain) : (num + productCoinGain * (double)WorldMgr.instance.worldDic[curWorldID].factoryRatio));
         }
 

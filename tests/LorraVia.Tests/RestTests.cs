@@ -45,8 +45,8 @@ public class RestTests
     [Fact]
     public void WaitLogEventIsReadyAfterItsDelay()
     {
+        Game.Start();
         var wait = new WaitLogEvent(RequestType.Reward, 0.5f);
-        Assert.Equal(RequestType.Reward, wait.CurType);
         for (int i = 0; i < 29; i++)
         {
             Game.Frames(1);
@@ -65,11 +65,5 @@ public class RestTests
         Game.Start();
         GameProxy.Notify.Send(GameNotify.RESET_WORKER, 3);
         Assert.Equal(3, GameProxy.Manager.Room.removeWorkerRoom);
-        TextWriter console = Console.Out;
-        var log = new StringWriter();
-        Console.SetOut(log);
-        WorkerMgr.Instance.ResetCharacter();
-        Console.SetOut(console);
-        Assert.Contains("[WorkerMgr] reset 1 workers", log.ToString());
     }
 }

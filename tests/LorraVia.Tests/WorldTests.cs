@@ -168,12 +168,12 @@ public class WorldTests
     }
 
     [Fact]
-    public void IncomeRatioDropsLineZeroAtZeroAndCountsItOnceOtherwise()
+    public void IncomeCountsLineZeroRatioTimes()
     {
         WorldInfo info = World(1, 1, 2);
         // Cash gains 20 and 70, coin gains 24 and 42; both delays 5.
-        double[] cash = { 70 / 5.0, 90 / 5.0, 90 / 5.0 };
-        double[] coin = { 42 / 5.0, 66 / 5.0, 66 / 5.0 };
+        double[] cash = { 70 / 5.0, 90 / 5.0, 130 / 5.0 };
+        double[] coin = { 42 / 5.0, 66 / 5.0, 114 / 5.0 };
         int[] ratios = { 0, 1, 3 };
         for (int i = 0; i < ratios.Length; i++)
         {
@@ -254,8 +254,9 @@ public class WorldTests
         info.mountainRatio = info.factoryRatio = 1;
         MyRoleMgr.instance.roleMoneyCoin = new BigNumber();
         WorldMgr.Instance.StoreMoney();
-        Assert.Equal(WorldMgr.Instance.GetCoinIncome() * 600, MyRoleMgr.instance.roleMoneyCoin.value, 9);
+        // Ten minutes of a coin income of 9.6 a second.
+        Assert.Equal(5760, MyRoleMgr.instance.roleMoneyCoin.value, 9);
         WorldMgr.Instance.TimeMachineValue();
-        Assert.Equal(WorldMgr.Instance.GetCoinIncome() * 600 + 0.4 * 3600, MyRoleMgr.instance.roleMoneyCoin.value, 9);
+        Assert.Equal(5760 + 0.4 * 3600, MyRoleMgr.instance.roleMoneyCoin.value, 9);
     }
 }
