@@ -1,26 +1,14 @@
-using LitJson;
+using System.Collections.Generic;
 using UnityEngine;
 
 public class ConfigHelper : Singleton<ConfigHelper>
 {
     /// <summary>
-    /// A config table of Resources/Config as JSON rows.
+    /// The row of a config table whose id is id, or null.
     /// </summary>
-    public static JsonData Table(string name)
+    private static Dictionary<string, string> Row(string table, int id)
     {
-        return JsonMapper.ToObject(ConfigLoader.Read(name));
-    }
-
-    private static JsonData Row(string table, int id)
-    {
-        foreach (JsonData row in Table(table))
-        {
-            if ((string)row["id"] == id.ToString())
-            {
-                return row;
-            }
-        }
-        return null;
+        return ConfigLoader.Rows(table).Find(row => row["id"] == id.ToString());
     }
 
     /// <summary>
@@ -29,7 +17,7 @@ public class ConfigHelper : Singleton<ConfigHelper>
     /// </summary>
     public WorldInfo GetWorldInfo(int id)
     {
-        JsonData row = Row("WorldInfo", id);
+        Dictionary<string, string> row = Row("WorldInfo", id);
         WorldInfo info = WorldMgr.Instance.GetInfo(id);
         if (row == null || info == null)
         {
@@ -40,7 +28,7 @@ public class ConfigHelper : Singleton<ConfigHelper>
             System.Reflection.FieldInfo field = typeof(WorldInfo).GetField(key);
             if (field != null && field.FieldType == typeof(string))
             {
-                field.SetValue(info, (string)row[key]);
+                field.SetValue(info, row[key]);
             }
         }
         info.FactoryInfo ??= new FactoryInfo { id = id };
@@ -58,7 +46,7 @@ public class ConfigHelper : Singleton<ConfigHelper>
 
     public GlobalConfig GetGlobal(int id)
     {
-        return new GlobalConfig { playerValue = (string)Row("Global", id)["playerValue"] };
+        return new GlobalConfig { playerValue = Row("Global", id)["playerValue"] };
     }
 }
 

@@ -40,14 +40,14 @@ public class GameDataManager
         if (worldUnlocks == null)
         {
             worldUnlocks = new WorldUnlockData[5];
-            foreach (JsonData row in ConfigHelper.Table("WorldUnlock"))
+            foreach (Dictionary<string, string> row in ConfigLoader.Rows("WorldUnlock"))
             {
-                int w = int.Parse((string)row["world"]);
+                int w = int.Parse(row["world"]);
                 (worldUnlocks[w] ??= new WorldUnlockData()).mineList.Add(new MineProxy
                 {
                     sheetIndex = w,
-                    needWorker = int.Parse((string)row["needWorker"]),
-                    fragMaxNumber = int.Parse((string)row["fragMaxNumber"]),
+                    needWorker = int.Parse(row["needWorker"]),
+                    fragMaxNumber = int.Parse(row["fragMaxNumber"]),
                 });
             }
         }
