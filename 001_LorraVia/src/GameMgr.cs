@@ -27,7 +27,8 @@ public class GameMgr : Singleton<GameMgr>
         world = new GameWorld[2];
         for (int i = 0; i < world.Length; i++)
         {
-            Transform lines = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/World/Lines_" + i)).transform;
+            Transform lines = GameObject.Instantiate(Resources.Load<GameObject>("Prefabs/World/Lines")).transform;
+            lines.name = "Lines_" + i;
             world[i] = new GameWorld { lorryLines = lines.Find("LorryLines"), factoryLines = lines.Find("FactoryLines") };
         }
     }

@@ -17,8 +17,6 @@ public class MsgBus<TKey>
 
     public void Add(TKey key, Delegate handler)
     {
-        if (handler == null)
-            return;
         if (!handlers.TryGetValue(key, out List<Delegate> list))
         {
             list = new List<Delegate>();
@@ -36,11 +34,6 @@ public class MsgBus<TKey>
     public void RemoveAll(TKey key)
     {
         handlers.Remove(key);
-    }
-
-    public bool Has(TKey key)
-    {
-        return handlers.TryGetValue(key, out List<Delegate> list) && list.Count > 0;
     }
 
     public void Send(TKey key, params object[] args)

@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// Counters, capacities and mode flags have private setters, so only this class's methods change
-/// them; other code reads them or subscribes to the public Action fields.
+/// them (capacity and enableGold, which PlayerMgr sets, excepted); other code reads them or
+/// subscribes to the public Action fields.
 /// </summary>
 public class PlayerInfo
 {
@@ -73,7 +74,7 @@ public class PlayerInfo
 	public int carCurCapacity { get; private set; }
 	public int manCurCapacity { get; private set; }
 	/// <summary>
-	/// This is the only flag with a public setter; the other modes change only through their Set
+	/// This flag and enableGold have public setters; the other modes change only through their Set
 	/// methods.
 	/// </summary>
 	public bool IsPayingCash { get { return isPayingCash; } set { isPayingCash = value; } }

@@ -62,7 +62,6 @@ public static class RefParseHelper
         switch (name)
         {
             case "int": return int.Parse(value);
-            case "float": return float.Parse(value);
             case "double": return double.Parse(value);
             case "string": return value;
             case "double[]": return Array.ConvertAll(value.Split(','), double.Parse);

@@ -68,7 +68,7 @@ public class PlayerData
 /// </summary>
 public class LimitMessageMgr : Singleton<LimitMessageMgr>
 {
-    public bool IsHasLimitMessage => NoAdsMgr.Instance.GetLimitTime() > 0;
+    public bool IsHasLimitMessage => NoAdsMgr.Instance.InTimeTempAD();
     public float LimitMessageLeftSeconds => NoAdsMgr.Instance.GetLimitTime() / 1000f;
 }
 

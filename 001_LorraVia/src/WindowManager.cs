@@ -64,11 +64,6 @@ public class WindowManager : Singleton<WindowManager>
         else
             go.SetActive(false);
     }
-
-    public bool IsOpen(string name)
-    {
-        return windows.TryGetValue(name, out GameObject go) && go != null && go.activeSelf;
-    }
 }
 
 /// <summary>

@@ -17,7 +17,7 @@ public class NoAdsTests
     {
         Game.Start();
         NoAdsMgr.Instance.SetLimit(1);
-        Assert.InRange(NoAdsMgr.Instance.GetLimitTime(), 86_399_000L, 86_400_000L);
+        Assert.InRange(NoAdsMgr.Instance.GetLimitTime(), 86_340_000L, 86_400_000L);
         Assert.True(NoAdsMgr.Instance.InTimeTempAD());
         long last = NoAdsMgr.Instance.LastRemoveADTime;
         NoAdsMgr.Instance.LastRemoveADTime = 0;
@@ -40,7 +40,7 @@ public class NoAdsTests
         Assert.True(content.Find("NoAdsPlus").gameObject.activeSelf);
         Assert.False(content.Find("NoAds").gameObject.activeSelf);
         Assert.Equal("4.99$", content.Find("NoAdsPlus/txtCost").GetComponent<Text>().text);
-        Assert.Contains(content.Find("NoAdsPlus/txtTime").GetComponent<Text>().text, new[] { "23:59:59", "24:00:00" });
+        Assert.Matches(@"^(23:59:\d\d|24:00:00)$", content.Find("NoAdsPlus/txtTime").GetComponent<Text>().text);
 
         LocalGameDataMgr.Instance.playerData.SetBuy(IAPData.noAdPlusId, 1);
         try

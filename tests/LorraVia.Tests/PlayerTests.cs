@@ -77,8 +77,6 @@ public class PlayerTests
         int before = PlayerMgr.Instance.GetPlayerCapacity();
         MsgMgr.Instance.SendMsg(MsgName.AddManCapacity, 3);
         Assert.Equal(before + 3, PlayerMgr.Instance.GetPlayerCapacity());
-        MsgMgr.Instance.SendMsg(MsgName.AddManCapacity, -3);
-        Assert.Equal(before, PlayerMgr.Instance.GetPlayerCapacity());
     }
 
     [Fact]

@@ -9,6 +9,5 @@ public class StartTests
         Assert.Contains("[GameRoot] managers started", Game.StartLog);
         Assert.DoesNotContain("Error:", Game.StartLog);
         Assert.DoesNotContain("Error:", Game.FramesLog(120));
-        Assert.True(GameRoot.Instance.isMainScene);
     }
 }

@@ -65,7 +65,7 @@ public class UpgradeTests
         slot.Upgrade();
         Assert.Equal(1, slot.Level);
         Assert.Equal(149, PlayerMgr.Instance.GetCoinAmount());
-        Assert.True(WindowManager.Instance.IsOpen("WindowMinBux"));
+        Assert.True(WindowManager.Instance.CreateWindow("WindowMinBux").activeSelf);
 
         slot.Upgrade(true);
         Assert.Equal(2, slot.Level);

@@ -51,7 +51,7 @@ public class WindowTests
 
         MsgCenter.SendMsg(EventEnum.MsgShowTip, "hello");
 
-        Assert.True(WindowManager.Instance.IsOpen("MsgTipWindow"));
+        Assert.True(WindowManager.Instance.CreateWindow("MsgTipWindow").activeSelf);
         Assert.Equal("hello", tip.text);
         Game.Frames(12);
         Assert.Equal(20f, content.localPosition.y, 3);
@@ -60,7 +60,7 @@ public class WindowTests
 
         WindowManager.Instance.CloseWindow("MsgTipWindow");
         MsgCenter.SendMsg(EventEnum.MsgShowTip, "bye");
-        Assert.False(WindowManager.Instance.IsOpen("MsgTipWindow"));
+        Assert.False(WindowManager.Instance.CreateWindow("MsgTipWindow").activeSelf);
         Assert.Equal("hello", tip.text);
         WindowManager.Instance.OpenWindow("MsgTipWindow");
     }
@@ -85,9 +85,9 @@ public class WindowTests
             Assert.Equal(1, producerStarts);
             Assert.Equal(1, producerRefreshes);
             Game.Frames(25);
-            Assert.True(WindowManager.Instance.IsOpen("NewFloorWindow"));
+            Assert.True(WindowManager.Instance.CreateWindow("NewFloorWindow").activeSelf);
             Game.Frames(10);
-            Assert.False(WindowManager.Instance.IsOpen("NewFloorWindow"));
+            Assert.False(WindowManager.Instance.CreateWindow("NewFloorWindow").activeSelf);
 
             // Closed, it no longer hears NewFloorHide.
             MsgCenter.SendMsg(EventEnum.NewFloorHide, null);

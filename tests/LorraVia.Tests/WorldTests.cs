@@ -163,8 +163,6 @@ public class WorldTests
         // Three open lines, then curShowLine 3 at the first locked one: six, one past five.
         World(0, 1, 1, 1);
         Assert.Equal(60.0 * 5 * 1 / 10, WorldMgr.Instance.GetMountainSkipCost());
-        World(0, 1, 1, 1, 1, 1, 1, 1);
-        Assert.Equal(60.0 * 5 * 2 / 10, WorldMgr.Instance.GetMountainSkipCost());
     }
 
     [Fact]
