@@ -1,5 +1,5 @@
 // Stands in for DOTween (DG.Tweening), the tween library: DOLocalMoveY, OnComplete, DOVirtual.DelayedCall,
-// IsTweening and Kill. Tweens are linear and step once per frame, after the coroutines, by Time.deltaTime.
+// IsTweening. Tweens are linear and step once per frame, after the coroutines, by Time.deltaTime.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -47,7 +47,6 @@ namespace DG.Tweening
                 }
                 Vector3 p = target.localPosition;
                 p.y = from + (endValue - from) * t;
-                p.y = snapping ? MathF.Round(p.y) : p.y;
                 target.localPosition = p;
             });
             DOTween.tweens.Add(tween);
@@ -83,20 +82,6 @@ namespace DG.Tweening
             return tweens.Exists(t => t.active && target != null && ReferenceEquals(t.target, target));
         }
 
-        public static int Kill(object target, bool complete = false)
-        {
-            int killed = 0;
-            foreach (Tween t in tweens)
-            {
-                if (t.active && ReferenceEquals(t.target, target))
-                {
-                    t.active = false;
-                    killed++;
-                }
-            }
-            return killed;
-        }
-
         internal static void Step(float deltaTime)
         {
             foreach (Tween t in tweens.ToArray())
@@ -126,11 +111,6 @@ namespace DG.Tweening
                 }
             }
             tweens.RemoveAll(t => !t.active);
-        }
-
-        internal static void Clear()
-        {
-            tweens.Clear();
         }
     }
 }

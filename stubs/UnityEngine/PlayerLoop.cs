@@ -77,28 +77,6 @@ namespace UnityEngine
             PlayerPrefs.Save();
         }
 
-        // For tests: destroys every live object and clears the loop, time, input, scene, tweens and
-        // the prefab cache; PlayerPrefs not saved are dropped and read again from the file on next use.
-        public static void Reset()
-        {
-            foreach (GameObject go in Roots)
-                Object.Destroy(go);
-            objects.Clear();
-            coroutines.Clear();
-            DOTween.Clear();
-            SceneManager.Clear();
-            Input.Clear();
-            Resources.Clear();
-            PlayerPrefs.Unload();
-            Application.QuitRequested = false;
-            Screen.width = 1080;
-            Screen.height = 1920;
-            Time.frameCount = 0;
-            Time.deltaTime = 0f;
-            Time.time = 0f;
-            clock = 0;
-        }
-
         private static bool Running(MonoBehaviour mb) => !mb.destroyed && mb.enabledCalled;
 
         // Awake once, then OnEnable when enabled; the caller has checked that the object is live and active.

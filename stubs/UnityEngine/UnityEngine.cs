@@ -43,8 +43,6 @@ namespace UnityEngine
 
         public static bool operator !=(Object a, Object b) => !(a == b);
 
-        public static implicit operator bool(Object o) => !IsNull(o);
-
         public override bool Equals(object other) => ReferenceEquals(this, other) || (other == null && destroyed);
 
         public override int GetHashCode() => base.GetHashCode();
@@ -141,10 +139,6 @@ namespace UnityEngine
         internal bool activeSelfFlag = true;
         internal bool isLive;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, true)
         {
             isLive = true;
@@ -193,20 +187,6 @@ namespace UnityEngine
                 Deactivate();
         }
 
-        public static GameObject Find(string path)
-        {
-            foreach (GameObject go in PlayerLoop.objects)
-            {
-                if (go.activeInHierarchy && (go.name == path || (go.transform.parentT is null && path.StartsWith(go.name + "/"))))
-                {
-                    Transform t = go.name == path ? go.transform : go.transform.Find(path.Substring(go.name.Length + 1));
-                    if (!(t is null) && t.gameObject.activeInHierarchy)
-                        return t.gameObject;
-                }
-            }
-            return null;
-        }
-
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
         public Component AddComponent(Type type)
@@ -244,16 +224,12 @@ namespace UnityEngine
             return null;
         }
 
-        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-
-        public T GetComponentInChildren<T>(bool includeInactive)
+        public T GetComponentInChildren<T>()
         {
             var all = new List<T>();
-            Collect(all, includeInactive, true);
+            Collect(all, false, true);
             return all.Count > 0 ? all[0] : default(T);
         }
-
-        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
@@ -412,11 +388,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() => go.GetComponent<T>();
 
-        public Component GetComponent(Type type) => go.GetComponent(type);
-
-        public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>(false);
-
-        public T GetComponentInChildren<T>(bool includeInactive) => go.GetComponentInChildren<T>(includeInactive);
+        public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
 
         public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>(false);
 
@@ -438,25 +410,6 @@ namespace UnityEngine
 
         public Vector3 localScale { get; set; } = Vector3.one;
 
-        // Rotation is not composed with the parents: the world rotation is the local one, stored only.
-        public Quaternion rotation
-        {
-            get { return localRotation; }
-            set { localRotation = value; }
-        }
-
-        public Vector3 localEulerAngles
-        {
-            get { return localRotation.eulerAngles; }
-            set { localRotation = Quaternion.Euler(value); }
-        }
-
-        public Vector3 eulerAngles
-        {
-            get { return localEulerAngles; }
-            set { localEulerAngles = value; }
-        }
-
         public Vector3 position
         {
             get { return parentT is null ? localPosition : parentT.position + localPosition; }
@@ -466,7 +419,6 @@ namespace UnityEngine
         public Transform parent
         {
             get { return parentT; }
-            set { SetParent(value); }
         }
 
         public int childCount => children.Count;
@@ -560,8 +512,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled => enabledFlag && go.activeInHierarchy;
-
         internal virtual void EnabledChanged()
         {
         }
@@ -595,25 +545,12 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => PlayerLoop.StartCoroutine(this, routine);
 
-        public Coroutine StartCoroutine(string methodName)
-        {
-            MethodInfo m = PlayerLoop.FindMethod(GetType(), methodName);
-            if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
-            {
-                Debug.LogError("StartCoroutine: " + GetType().Name + " has no coroutine " + methodName);
-                return null;
-            }
-            return StartCoroutine((IEnumerator)m.Invoke(this, null));
-        }
-
         public void StopCoroutine(IEnumerator routine) => PlayerLoop.StopCoroutines(this, c => ReferenceEquals(c.routine, routine));
 
         public void StopCoroutine(Coroutine routine) => PlayerLoop.StopCoroutines(this, c => ReferenceEquals(c, routine));
 
         // A coroutine method's enumerator is of the compiler-made type "<Method>d__N".
         public void StopCoroutine(string methodName) => PlayerLoop.StopCoroutines(this, c => c.routine.GetType().Name.StartsWith("<" + methodName + ">"));
-
-        public void StopAllCoroutines() => PlayerLoop.StopCoroutines(this, c => true);
     }
 
     public class YieldInstruction
@@ -643,8 +580,6 @@ namespace UnityEngine
 
     public class AsyncOperation : YieldInstruction
     {
-        internal string sceneName;
-
         public float progress { get; internal set; }
 
         public bool allowSceneActivation { get; set; } = true;
@@ -671,10 +606,6 @@ namespace UnityEngine
 
         public static void LogFormat(string format, params object[] args) => Log(string.Format(CultureInfo.InvariantCulture, format, args));
 
-        public static void LogWarningFormat(string format, params object[] args) => LogWarning(string.Format(CultureInfo.InvariantCulture, format, args));
-
-        public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(CultureInfo.InvariantCulture, format, args));
-
         private static string Text(object message) => message == null ? "Null" : Convert.ToString(message, CultureInfo.InvariantCulture);
     }
 
@@ -698,22 +629,13 @@ namespace UnityEngine
 
         // Set by the host; empty keeps PlayerPrefs in memory only.
         public static string persistentDataPath { get; set; } = "";
-
-        // Host-facing: set by Quit(); the player stops reading commands.
-        public static bool QuitRequested { get; set; }
-
-        public static void Quit()
-        {
-            Debug.Log("Application.Quit");
-            QuitRequested = true;
-        }
     }
 
     public static class Screen
     {
-        public static int width { get; set; } = 1080;
+        public static int width { get; } = 1080;
 
-        public static int height { get; set; } = 1920;
+        public static int height { get; } = 1920;
     }
 
     public static class Input
@@ -756,12 +678,6 @@ namespace UnityEngine
             down = false;
             up = false;
         }
-
-        internal static void Clear()
-        {
-            held = down = up = false;
-            mousePosition = Vector3.zero;
-        }
     }
 
     // Kept in "PlayerPrefs.txt" in Application.persistentDataPath, one entry a line:
@@ -803,8 +719,6 @@ namespace UnityEngine
 
         public static void DeleteKey(string key) => Values.Remove(key);
 
-        public static void DeleteAll() => Values.Clear();
-
         // Host-facing: every entry, sorted by key, values written as text.
         public static List<KeyValuePair<string, string>> Entries
         {
@@ -829,12 +743,6 @@ namespace UnityEngine
             }
             Directory.CreateDirectory(Application.persistentDataPath);
             File.WriteAllLines(Path.Combine(Application.persistentDataPath, FileName), lines);
-        }
-
-        // Drops what is held in memory; the next use reads the file again.
-        internal static void Unload()
-        {
-            values = null;
         }
 
         private static void Load()
@@ -880,10 +788,6 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public const float PI = MathF.PI;
-        public const float Deg2Rad = MathF.PI / 180f;
-        public const float Rad2Deg = 180f / MathF.PI;
-
         public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
 
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
@@ -892,37 +796,9 @@ namespace UnityEngine
 
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 
-        public static float Abs(float f) => Math.Abs(f);
-
-        public static int Abs(int i) => Math.Abs(i);
-
         public static float Min(float a, float b) => a < b ? a : b;
 
-        public static int Min(int a, int b) => a < b ? a : b;
-
-        public static float Max(float a, float b) => a > b ? a : b;
-
-        public static int Max(int a, int b) => a > b ? a : b;
-
-        public static float Floor(float f) => MathF.Floor(f);
-
-        public static float Ceil(float f) => MathF.Ceiling(f);
-
         public static int FloorToInt(float f) => (int)MathF.Floor(f);
-
-        public static int CeilToInt(float f) => (int)MathF.Ceiling(f);
-
-        public static int RoundToInt(float f) => (int)MathF.Round(f);
-
-        public static float Sqrt(float f) => MathF.Sqrt(f);
-
-        public static float Sin(float f) => MathF.Sin(f);
-
-        public static float Cos(float f) => MathF.Cos(f);
-
-        public static float Atan2(float y, float x) => MathF.Atan2(y, x);
-
-        public static bool Approximately(float a, float b) => Math.Abs(a - b) <= 1e-6f * Math.Max(1f, Math.Max(Math.Abs(a), Math.Abs(b)));
 
         internal static string Text(float f) => f.ToString(CultureInfo.InvariantCulture);
     }
@@ -940,25 +816,17 @@ namespace UnityEngine
 
         public static Vector2 zero => new Vector2(0f, 0f);
 
-        public static Vector2 one => new Vector2(1f, 1f);
-
         public float magnitude => MathF.Sqrt(x * x + y * y);
 
         public Vector2 normalized => magnitude > 1e-5f ? this / magnitude : zero;
 
         public static Vector2 Lerp(Vector2 a, Vector2 b, float t) => a + (b - a) * Mathf.Clamp01(t);
 
-        public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
-
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
 
         public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
 
-        public static Vector2 operator -(Vector2 a) => new Vector2(-a.x, -a.y);
-
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-
-        public static Vector2 operator *(float d, Vector2 a) => new Vector2(a.x * d, a.y * d);
 
         public static Vector2 operator /(Vector2 a, float d) => new Vector2(a.x / d, a.y / d);
 
@@ -1003,13 +871,7 @@ namespace UnityEngine
 
         public static Vector3 up => new Vector3(0f, 1f, 0f);
 
-        public static Vector3 forward => new Vector3(0f, 0f, 1f);
-
-        public static Vector3 right => new Vector3(1f, 0f, 0f);
-
         public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
-
-        public Vector3 normalized => magnitude > 1e-5f ? this / magnitude : zero;
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) => a + (b - a) * Mathf.Clamp01(t);
 
@@ -1019,13 +881,9 @@ namespace UnityEngine
 
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 
-        public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
-
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 
         public static Vector3 operator *(float d, Vector3 a) => new Vector3(a.x * d, a.y * d, a.z * d);
-
-        public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
 
         public static bool operator ==(Vector3 a, Vector3 b) => (a - b).magnitude < 1e-5f;
 
@@ -1047,33 +905,15 @@ namespace UnityEngine
 
         public static Quaternion Euler(Vector3 euler) => new Quaternion { eulerAngles = euler };
 
-        public static Quaternion Euler(float x, float y, float z) => Euler(new Vector3(x, y, z));
-
         public override string ToString() => eulerAngles.ToString();
     }
 
     public static class Random
     {
-        private static System.Random rng = new System.Random();
-
-        public static void InitState(int seed)
-        {
-            rng = new System.Random(seed);
-        }
-
-        public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
-
-        public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
-
-        public static float value => (float)rng.NextDouble();
     }
 
     public class TextAsset : Object
     {
-        public TextAsset()
-        {
-        }
-
         public TextAsset(string text)
         {
             this.text = text;
@@ -1142,10 +982,7 @@ namespace UnityEngine
         private static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
         private static readonly Dictionary<string, Type> componentTypes = new Dictionary<string, Type>();
 
-        // Host-facing: the Resources folder; null means "Resources" beside the running program.
-        public static string RootPath { get; set; }
-
-        private static string Root => RootPath ?? Path.Combine(AppContext.BaseDirectory, "Resources");
+        private static string Root => Path.Combine(AppContext.BaseDirectory, "Resources");
 
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
 
@@ -1176,20 +1013,15 @@ namespace UnityEngine
             return type == typeof(GameObject) ? prefab : prefab.GetComponent(type);
         }
 
-        internal static void Clear()
-        {
-            prefabs.Clear();
-        }
-
         // A view file: one line per node below the root, "Path/To/Node: Component, Component @ x,y,z";
-        // a leading '-' starts the node inactive; "." names the root; '#' lines are comments.
+        // a leading '-' starts the node inactive; "." names the root.
         internal static GameObject BuildView(string rootName, string[] lines, string source)
         {
             var root = new GameObject(rootName, true);
             for (int n = 0; n < lines.Length; n++)
             {
                 string line = lines[n].Trim();
-                if (line.Length == 0 || line.StartsWith("#"))
+                if (line.Length == 0)
                     continue;
                 bool inactive = line.StartsWith("-");
                 line = inactive ? line.Substring(1).Trim() : line;

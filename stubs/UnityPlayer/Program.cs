@@ -1,5 +1,5 @@
 // Stands in for the Unity player: starts the engine stand-in with the scene object holding GameRoot and
-// runs text commands (frames, seconds, click, mouse, call, show, prefs, quit) from a script or stdin.
+// runs text commands (frames, seconds, click, mouse, call, show, prefs) from a script or stdin.
 namespace UnityPlayer
 {
     // Imports inside the namespace, so that the game's global-namespace types cannot shadow them.
@@ -9,7 +9,6 @@ namespace UnityPlayer
     using System.Globalization;
     using System.IO;
     using System.Linq;
-    using System.Linq.Expressions;
     using System.Reflection;
     using System.Text;
     using UnityEngine;
@@ -28,12 +27,11 @@ namespace UnityPlayer
             TextReader input = args.Length > 0 ? File.OpenText(args[0]) : Console.In;
             bool echo = args.Length > 0 || Console.IsInputRedirected;
             string line;
-            while (!Application.QuitRequested && (line = input.ReadLine()) != null)
+            while ((line = input.ReadLine()) != null)
             {
                 if (echo && line.Trim().Length > 0)
                     Console.Out.WriteLine("> " + line.Trim());
-                if (!Player.Execute(line, Console.Out))
-                    break;
+                Player.Execute(line, Console.Out);
             }
             PlayerLoop.Quit();
             return 0;
@@ -71,19 +69,18 @@ namespace UnityPlayer
             return output.ToString();
         }
 
-        // Runs one command line, writing its output; false when the line is "quit".
-        public static bool Execute(string line, TextWriter output)
+        // Runs one command line, writing its output.
+        public static void Execute(string line, TextWriter output)
         {
             string text = line.Trim();
             if (text.Length == 0 || text.StartsWith("#"))
-                return true;
+                return;
             string[] verb = text.Split(' ', 2);
             string rest = verb.Length > 1 ? verb[1].Trim() : "";
             try
             {
                 switch (verb[0])
                 {
-                    case "quit": return false;
                     case "frames": Frames(int.Parse(rest, Inv)); break;
                     case "seconds": Frames((int)Math.Round(double.Parse(rest, Inv) / FrameTime)); break;
                     case "click": Click(rest, output); break;
@@ -100,7 +97,6 @@ namespace UnityPlayer
                     e = e.InnerException;
                 output.WriteLine("Command failed: " + text + ": " + e.GetType().Name + ": " + e.Message);
             }
-            return true;
         }
 
         public static void Frames(int count)
@@ -148,13 +144,11 @@ namespace UnityPlayer
                 throw new ArgumentException("mouse down|drag|up X Y");
         }
 
-        // The subtree at PATH, two spaces a level; without PATH, the root names.
+        // The subtree at PATH, two spaces a level.
         private static void Show(string path, TextWriter output)
         {
-            GameObject go = path.Length == 0 ? null : FindPath(path);
-            if (path.Length == 0)
-                PlayerLoop.Roots.ForEach(r => output.WriteLine(Describe(r)));
-            else if (go == null)
+            GameObject go = FindPath(path);
+            if (go == null)
                 output.WriteLine("show: no object at " + path);
             else
                 ShowTree(go.transform, "", output);
@@ -267,10 +261,6 @@ namespace UnityPlayer
                 return null;
             if (type == typeof(object))
                 return ParseLoose(s);
-            if (type == typeof(Type))
-                return FindType(s) ?? throw new ArgumentException("no type " + s);
-            if (typeof(Delegate).IsAssignableFrom(type))
-                return Callback(s, type);
             if (!IsQuoted(s) && StaticValue(s, out object named) && named != null)
                 return type.IsInstanceOfType(named) ? named : Convert.ChangeType(named, type, Inv);
             if (type == typeof(string))
@@ -331,20 +321,6 @@ namespace UnityPlayer
             value = field != null ? field.GetValue(null) : property?.GetValue(null);
             return field != null || property != null;
         }
-
-        // A delegate argument: the callback prints "label(args)" on standard output when the game calls it.
-        private static Delegate Callback(string label, Type delegateType)
-        {
-            MethodInfo invoke = delegateType.GetMethod("Invoke");
-            ParameterExpression[] ps = invoke.GetParameters().Select(p => Expression.Parameter(p.ParameterType, p.Name)).ToArray();
-            Expression body = Expression.Call(typeof(Player).GetMethod(nameof(PrintCallback), BindingFlags.NonPublic | BindingFlags.Static),
-                Expression.Constant(label), Expression.NewArrayInit(typeof(object), ps.Select(p => Expression.Convert(p, typeof(object)))));
-            if (invoke.ReturnType != typeof(void))
-                body = Expression.Block(body, Expression.Default(invoke.ReturnType));
-            return Expression.Lambda(delegateType, body, ps).Compile();
-        }
-
-        private static void PrintCallback(string label, object[] args) => Console.Out.WriteLine(label + "(" + string.Join(", ", args.Select(Format)) + ")");
 
         // A plain value on one line; a dictionary as "key: value" lines; a collection an item a line;
         // another object as its public fields and properties, one level deep.
