@@ -585,6 +585,8 @@ namespace UnityEngine
         public bool allowSceneActivation { get; set; } = true;
 
         public bool isDone { get; internal set; }
+
+        internal string sceneName;
     }
 
     public static class Time
