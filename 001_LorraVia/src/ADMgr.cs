@@ -343,7 +343,7 @@ public class ADMgr : Singleton<ADMgr>
 						});
 						break;
 					case 3:
-						PlayerPrefs.SetInt("free_cash_acc", (PlayerPrefs.GetInt("free_cash_acc") + Mathf.Clamp(DataMgr.Instance.PowerUpSubAD() * 3, 10, 8)));
+						PlayerPrefs.SetInt("free_cash_acc", (PlayerPrefs.GetInt("free_cash_acc") + Mathf.Clamp(DataMgr.Instance.PowerUpSubAD() * 3, 8, 10)));
 						MsgMgr.SendMsg(PlayerConfig.CLAIM_CHALLENGE, new object[0]);
 						break;
 					case 4:

@@ -34,9 +34,7 @@ public class AppsflyerManager : Singleton<AppsflyerManager>
 
 public class AppMetricaManager : Singleton<AppMetricaManager>
 {
-    public bool adListenerInitialized;
-
-    public void AdListenerInitialize() { adListenerInitialized = true; Debug.Log("[AppMetrica] AdListenerInitialize"); }
+    public void AdListenerInitialize() { Debug.Log("[AppMetrica] AdListenerInitialize"); }
     public void LogAdVideoEvent(string name) { Debug.Log("[AppMetrica] AdVideo " + name); }
     public void LogMaxInterstitialAdFilledEvent() { Debug.Log("[AppMetrica] MaxInterstitialAdFilled"); }
     public void LogMaxRewardedAdFilledEvent() { Debug.Log("[AppMetrica] MaxRewardedAdFilled"); }
@@ -56,9 +54,7 @@ public class AppsFlyerEventManager : Singleton<AppsFlyerEventManager>
 
 public class NewADPostbackManager : Singleton<NewADPostbackManager>
 {
-    public bool initialized;
-
-    public void Init() { initialized = true; Debug.Log("[NewADPostbackManager] Init"); }
+    public void Init() { Debug.Log("[NewADPostbackManager] Init"); }
 }
 
 public class ADFailedManager : Singleton<ADFailedManager>
@@ -68,10 +64,8 @@ public class ADFailedManager : Singleton<ADFailedManager>
 
 public class NursingPetCloneManager : Singleton<NursingPetCloneManager>
 {
-    public bool isOpen = true;
-
-    public void StopOpenNursingPetClone() { isOpen = false; Debug.Log("[NursingPetClone] stop"); }
-    public void RestartOpenNursingPetClone() { isOpen = true; Debug.Log("[NursingPetClone] restart"); }
+    public void StopOpenNursingPetClone() { Debug.Log("[NursingPetClone] stop"); }
+    public void RestartOpenNursingPetClone() { Debug.Log("[NursingPetClone] restart"); }
 }
 
 public class TownManager : Singleton<TownManager>
@@ -98,9 +92,7 @@ public static class SoundLoader
 
 public class PoolManager : Singleton<PoolManager>
 {
-    public bool particlesPaused;
-
-    public void PauseAllParcticle() { particlesPaused = true; Debug.Log("[PoolManager] particles paused"); }
+    public void PauseAllParcticle() { Debug.Log("[PoolManager] particles paused"); }
 }
 
 public class MasterDataManager : Singleton<MasterDataManager>

@@ -49,9 +49,8 @@ public static class Global
 public class AdMngr : Singleton<AdMngr>
 {
     public int openCount;
-    public RewardType lastType;
 
-    public void OpenADForReward(RewardType type) { lastType = type; Debug.Log("[AdMngr] open ad for reward " + type + ", " + ++openCount); }
+    public void OpenADForReward(RewardType type) { Debug.Log("[AdMngr] open ad for reward " + type + ", " + ++openCount); }
 }
 
 public class NativeParameter : Singleton<NativeParameter>

@@ -17,10 +17,10 @@ public interface IWindow
 }
 
 /// <summary>
-/// Base of the game windows. InitCtrl runs once, when the window is created; InitMsg runs when it
-/// starts listening (at creation, and again on opening after a close), ClearMsg when it closes.
-/// Opening runs OnPreOpen, shows the view, then OnOpen; closing runs OnClose, ClearMsg, and hides
-/// it. While listening, msgHandlerList receives MsgCenter.SendMsg.
+/// Base of the game windows. InitCtrl and InitMsg run once, when the window is created, and
+/// ClearMsg when it is destroyed; in between, open or closed, msgHandlerList receives
+/// MsgCenter.SendMsg. Opening runs OnPreOpen, shows the view, then OnOpen; closing runs OnClose
+/// and hides it.
 /// </summary>
 public class BaseWindowWrapper<T> : MonoBehaviour, IWindow where T : MonoBehaviour
 {
@@ -32,18 +32,12 @@ public class BaseWindowWrapper<T> : MonoBehaviour, IWindow where T : MonoBehavio
 
     private bool isCreated;
 
-    private bool isListening;
-
     public void Create()
     {
         if (!isCreated)
         {
             isCreated = true;
             InitCtrl();
-        }
-        if (!isListening)
-        {
-            isListening = true;
             InitMsg();
             MsgCenter.AddListener(msgHandlerList);
         }
@@ -60,13 +54,13 @@ public class BaseWindowWrapper<T> : MonoBehaviour, IWindow where T : MonoBehavio
     public void Close()
     {
         OnClose();
-        if (isListening)
-        {
-            isListening = false;
-            MsgCenter.RemoveListener(msgHandlerList);
-            ClearMsg();
-        }
         gameObject.SetActive(false);
+    }
+
+    private void OnDestroy()
+    {
+        MsgCenter.RemoveListener(msgHandlerList);
+        ClearMsg();
     }
 
     protected virtual void InitCtrl()
@@ -175,13 +169,23 @@ public static class MsgCenter
     public static void AddListener(Dictionary<EventEnum, Action<object[]>> handlers)
     {
         foreach (KeyValuePair<EventEnum, Action<object[]>> pair in handlers)
-            bus.Add(pair.Key, pair.Value);
+            AddListener(pair.Key, pair.Value);
     }
 
     public static void RemoveListener(Dictionary<EventEnum, Action<object[]>> handlers)
     {
         foreach (KeyValuePair<EventEnum, Action<object[]>> pair in handlers)
-            bus.Remove(pair.Key, pair.Value);
+            RemoveListener(pair.Key, pair.Value);
+    }
+
+    public static void AddListener(EventEnum id, Action<object[]> handler)
+    {
+        bus.Add(id, handler);
+    }
+
+    public static void RemoveListener(EventEnum id, Action<object[]> handler)
+    {
+        bus.Remove(id, handler);
     }
 
     public static void SendMsg(EventEnum id, object arg)

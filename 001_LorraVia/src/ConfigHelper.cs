@@ -56,29 +56,22 @@ public class GlobalConfig
 }
 
 /// <summary>
-/// What the world view last asked to refresh: the dig path, the AI path and the money fly point.
+/// The world view's refresh requests for the dig path, the AI path and the money fly point.
 /// </summary>
 public static class RefreshConfig
 {
-    public static int DigPathIndex;
-    public static bool AIPathReset;
-    public static Transform FlyPoint;
-
     public static void DigPathFind2(int index)
     {
-        DigPathIndex = index;
         Debug.Log("[RefreshConfig] dig path " + index);
     }
 
     public static void AIResetPath(bool reset)
     {
-        AIPathReset = reset;
         Debug.Log("[RefreshConfig] AI path reset " + reset);
     }
 
     public static void RefreshFlyPoint()
     {
-        FlyPoint = WorldViewMgr.Instance.GetFlyPoint();
     }
 }
 

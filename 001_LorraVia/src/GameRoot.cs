@@ -29,12 +29,15 @@ public class GameRoot : SingletonMonoBehavior<GameRoot>
         MsgMgr.Instance.Init();
         GameStateMgr.Instance.Init();
         WorldMgr.Instance.Init();
+        // Only the current world's lines show; QuitWorld and OnNewWorld swap them on a switch.
+        GameMgr.Instance.world[1 - WorldMgr.Instance.CurWorldID].lorryLines.parent.gameObject.SetActive(false);
         PlayerMgr.Instance.Init();
         WorldViewMgr.Instance.Init();
         WorkerMgr.Instance.Init();
         GuideMgr.Instance.Init();
         ADMgr.Instance.Init();
         AdManager.Instance.Init();
+        IAPManager.Instance.Init();
         NoAdsMgr.Instance.Init();
         NoAdsMgr.Instance.InitMsg();
         WindowManager.Instance.CreateWindow("MsgTipWindow");

@@ -17,8 +17,6 @@ public class GameStateMgr : Singleton<GameStateMgr>//游戏中各种游戏状态
     /// </summary>
     private GameState preState;
 
-    public GameState PreState => preState;
-
     /// <summary>
     /// 全局游戏状态管理器初始化方法
     /// </summary>

@@ -1,18 +1,14 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace Hotfix
 {
     /// <summary>
-    /// The game's sounds: the looping 3D sounds playing, by sound id, at their target.
+    /// The game's sounds: a looping 3D sound is logged with its target.
     /// </summary>
     public class Sound : Singleton<Sound>
     {
-        public readonly Dictionary<int, Transform> loops = new Dictionary<int, Transform>();
-
         public void Loop3DSound(int id, Transform target)
         {
-            loops[id] = target;
             Debug.Log("[Sound] loop " + id + " at " + (target != null ? target.name : "none"));
         }
     }

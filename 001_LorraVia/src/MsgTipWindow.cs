@@ -30,6 +30,10 @@ public class MsgTipWindow : BaseWindowWrapper<MsgTipWindow>
 
     protected override void OnOpen()
     {
+        // The tip closes once its slide (1 s) is over.
+        countTimer = 0f;
+        countDuration = 1f;
+        canCount = true;
         // Slides the tip up to local Y 20 over 0.2 s. Only when that finishes does it drift on to
         // Y 40 over 0.8 s.
         root.DOLocalMoveY(20, 0.2f).OnComplete(delegate

@@ -116,7 +116,6 @@ MaxSdk.SetIsAgeRestrictedUser(false);
     public
     void CheckLimitTime()
     {
-        Debug.Log("[NoAdsMgr] CheckLimitTime");
         if (CanUse())
             return;
     }

@@ -373,18 +373,15 @@ public class PlayerMgr : Singleton<PlayerMgr>
 
         if (Input.GetMouseButtonDown(0))
         {
-            // In player mode the pressed position is pinned to the screen centre rather than the
-            // mouse, so startPos and curPos are equal and the drag offset is always zero.
-            startPos = new Vector2(0.5f * Screen.width, 0.5f * Screen.height);
+            // The pressed position is the mouse's; the drag offset below is measured from it.
+            startPos = Input.mousePosition;
             playerView.StopMove();
             return;
         }
 
         if (Input.GetMouseButton(0))
         {
-            curPos = new Vector2(0.5f * Screen.width, 0.5f * Screen.height);
-            // Worked case: on a 1080x1920 screen both points are (540, 960), so the offset is (0,
-            // 0).
+            curPos = Input.mousePosition;
             var _offset = new Vector2(curPos.x - startPos.x, curPos.y - startPos.y);
             // canCtrl gates only the direction update; stopping and submitting still run on
             // release.
@@ -565,10 +562,14 @@ public class PlayerMgr : Singleton<PlayerMgr>
         return 0;
     }
 
+    /// <summary>
+    /// Whether a rewarded ad can be shown for a free upgrade; erro says why not.
+    /// </summary>
     public bool CheckUpgradeAD(out string erro)
     {
-        erro = string.Empty;
-        return true;
+        bool ready = LorraVia.AdManager.Instance.IsRewardADReady();
+        erro = ready ? string.Empty : "No ad is ready";
+        return ready;
     }
 
     public void AddUpgradeCount()

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -24,7 +25,7 @@ public abstract class RefBase
 
     public float GetFloatValue(string value)
     {
-        return float.Parse(value);
+        return float.Parse(value, CultureInfo.InvariantCulture);
     }
 
     public string GetStringValue(string value)
@@ -62,10 +63,10 @@ public static class RefParseHelper
         switch (name)
         {
             case "int": return int.Parse(value);
-            case "double": return double.Parse(value);
+            case "double": return double.Parse(value, CultureInfo.InvariantCulture);
             case "string": return value;
-            case "double[]": return Array.ConvertAll(value.Split(','), double.Parse);
-            case "float[]": return Array.ConvertAll(value.Split(','), float.Parse);
+            case "double[]": return Array.ConvertAll(value.Split(','), v => double.Parse(v, CultureInfo.InvariantCulture));
+            case "float[]": return Array.ConvertAll(value.Split(','), v => float.Parse(v, CultureInfo.InvariantCulture));
             default: return Enum.Parse(Type.GetType(name), value);
         }
     }

@@ -8,5 +8,5 @@ public enum RemoveADType
     None,
     Inter,
     Plus,
-    ADC,
+    ADC = Inter,
 }

@@ -34,11 +34,41 @@ public static class GameTypeEnum
 public class IAPManager : Singleton<IAPManager>
 {
     /// <summary>
-    /// Asks the store to buy the product and logs its answer.
+    /// Applies the saved purchases again at start, as a store's restore does.
+    /// </summary>
+    public void Init()
+    {
+        foreach (Dictionary<string, string> row in ConfigLoader.Rows("IAP"))
+        {
+            if (LocalGameDataMgr.Instance.playerData.IsBuy(row["id"]) == 1)
+                Grant(row["id"]);
+        }
+    }
+
+    /// <summary>
+    /// Asks the store to buy the product and logs its answer; a paid product is marked bought
+    /// and granted.
     /// </summary>
     public void BuyProductID(string productId)
     {
-        Store.Purchase(productId, (id, paid) => Debug.Log("[IAPManager] " + id + (paid ? " paid" : " unpaid: not bought")));
+        Store.Purchase(productId, (id, paid) =>
+        {
+            Debug.Log("[IAPManager] " + id + (paid ? " paid" : " unpaid: not bought"));
+            if (!paid)
+                return;
+            LocalGameDataMgr.Instance.playerData.SetBuy(id, 1);
+            Grant(id);
+            MsgCenter.SendMsg(EventEnum.NoAdPurchaseSuccess, null);
+        });
+    }
+
+    /// <summary>
+    /// "noads" (AD) removes the interstitials, "noads_plus" (AD_PLUS) all ads.
+    /// </summary>
+    private void Grant(string productId)
+    {
+        bool plus = GameDataMgr.Instance.GetIAPDataByID(productId).itemType == GameTypeEnum.IAPtype.AD_PLUS;
+        LorraVia.AdManager.Instance.RemoveAds(plus ? RemoveADType.Plus : RemoveADType.Inter);
     }
 }
 
@@ -49,18 +79,16 @@ public class LocalGameDataMgr : Singleton<LocalGameDataMgr>
 
 public class PlayerData
 {
-    private readonly Dictionary<string, int> buy = new Dictionary<string, int>();
+    /// <summary>
+    /// 1 once the product is bought, else 0; saved as IAP_BUY_&lt;product id&gt;.
+    /// </summary>
+    public int IsBuy(string productId) { return PlayerPrefs.GetInt("IAP_BUY_" + productId, 0); }
 
     /// <summary>
-    /// 1 once the product is bought, else 0.
+    /// Marks a product bought (1) or not (0). IAPManager.BuyProductID calls it on the store's paid
+    /// answer; besides, only the tests can reach it.
     /// </summary>
-    public int IsBuy(string productId) { return buy.TryGetValue(productId, out int state) ? state : 0; }
-
-    /// <summary>
-    /// Marks a product bought (1) or not (0). Nothing in the game calls it: the store never answers
-    /// paid, so only a test marks a product bought.
-    /// </summary>
-    public void SetBuy(string productId, int state) { buy[productId] = state; }
+    internal void SetBuy(string productId, int state) { PlayerPrefs.SetInt("IAP_BUY_" + productId, state); }
 }
 
 /// <summary>

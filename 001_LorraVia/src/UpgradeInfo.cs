@@ -77,8 +77,9 @@ public class UpgradeInfo
     /// <returns></returns>
     public string GetKey(string key)
     {
-        // Keys are key + "_" + worldID, so the same slot keeps separate levels per world.
-        string name = string.Concat(key, "_", worldID.ToString());
+        // Keys are key + "_" + the slot's Index + "_" + worldID, so each slot keeps its own level
+        // in each world.
+        string name = string.Concat(key, "_", refUpgrade.Index.ToString(), "_", worldID.ToString());
         return name;
     }
 

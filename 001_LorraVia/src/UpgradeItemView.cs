@@ -368,7 +368,9 @@ public class UpgradeItemView
         // shown and the ad window opens.
         if (PlayerMgr.Instance.CheckUpgradeAD(out string erro))
         {
-            WindowMgr.Open(WindowNames.WindowWatchAD, () => { }, () => { }, true, true, EventEnum.AD_SUCCESS_UPGRADE_COMMON);
+            // This item hears the ad's success message while the ad window is open.
+            System.Action<object[]> onSuccess = _objs => SuccessAD();
+            WindowMgr.Open(WindowNames.WindowWatchAD, () => MsgCenter.AddListener(EventEnum.AD_SUCCESS_UPGRADE_COMMON, onSuccess), () => MsgCenter.RemoveListener(EventEnum.AD_SUCCESS_UPGRADE_COMMON, onSuccess), true, true, EventEnum.AD_SUCCESS_UPGRADE_COMMON);
         }
         else
         {

@@ -67,8 +67,8 @@ public class WindowManager : Singleton<WindowManager>
 }
 
 /// <summary>
-/// Opens a window by its WindowNames name through WindowManager; the extra arguments are for
-/// windows that read them, and the plain views do not.
+/// Opens a window by its WindowNames name through WindowManager; the plain views read no
+/// arguments.
 /// </summary>
 public static class WindowMgr
 {
@@ -82,9 +82,17 @@ public static class WindowMgr
         Open(name);
     }
 
+    /// <summary>
+    /// Opens the ad window with the message it sends once its ad has paid; onOpen runs once it is
+    /// shown, onClose when it closes. The mask and the animation are the renderer's.
+    /// </summary>
     public static void Open(WindowNames name, System.Action onOpen, System.Action onClose, bool mask, bool anim, EventEnum successMsg)
     {
+        WindowWatchAD window = WindowManager.Instance.CreateWindow(name.ToString()).GetComponent<WindowWatchAD>();
+        window.successMsg = successMsg;
+        window.onClose = onClose;
         Open(name);
+        onOpen();
     }
 }
 

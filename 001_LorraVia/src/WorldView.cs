@@ -587,8 +587,8 @@ public partial class WorldView
 
 	/// <summary>
 	/// Returns the MinePoint child of the nearest mine that is not cleared. Distances are used as
-	/// dictionary keys, so two mines at exactly the same distance make Add throw. When every mine
-	/// is cleared, TryGetValue fails, index stays 0 and mine 0 is returned.
+	/// dictionary keys, so of two mines at exactly the same distance the later one is kept. When
+	/// every mine is cleared, TryGetValue fails, index stays 0 and mine 0 is returned.
 	/// </summary>
 	public Transform GetClosestMine(Transform mech)
 	{
@@ -602,7 +602,7 @@ public partial class WorldView
 			if (this.mineList[i].mineStatus != MineStatus.Clear)
 			{
 				float num = Vector3.Distance(mech.position, this.mineList[i].mineObj.transform.position);
-				dictionary.Add(num, i);
+				dictionary[num] = i;
 			}
 		}
 		float num2 = float.MaxValue;
@@ -801,9 +801,10 @@ public partial class WorldView
 		{
 			MineProxy minerLine2 = this.lorryView.MinerLine;
 			List<MineProxy> list2 = new List<MineProxy>();
-			// Unlike the Submit branch, this reads secLorryView without checking openLorry, so it
-			// throws while the second lorry view is null.
-			list2.AddRange(this.secLorryView.MinerLine);
+			if (GameData.MgrIns.GetSecondWorld().openLorry)
+			{
+				list2.AddRange(this.secLorryView.MinerLine);
+			}
 			for (int k = 0; k < 5; k++)
 			{
 				MineProxy mineProxy3 = GameData.MgrIns.GetWorldUnlock(k).mineList[0];

@@ -17,6 +17,15 @@ public static class MaxSDK
     public static void ShowRewardedAd(yyyy adUnit, string placement)
     {
         Debug.Log("[MaxSDK] ShowRewardedAd " + placement);
-        RewardGranted?.Invoke(placement);
+        // Raised as the SDK's own callback: what a listener throws is logged, as Unity logs an
+        // exception escaping a callback, and does not reach the caller.
+        try
+        {
+            RewardGranted?.Invoke(placement);
+        }
+        catch (Exception e)
+        {
+            Debug.LogError(e.GetType().Name + ": " + e.Message);
+        }
     }
 }

@@ -1,5 +1,5 @@
 // Stands in for Unity IAP (UnityEngine.Purchasing): the product types and a billing stand-in that logs
-// each purchase request and always answers unpaid; nothing is ever bought through it.
+// each purchase request and answers unpaid; only a test's own call (Store.paid) makes it answer paid.
 using System;
 
 namespace UnityEngine.Purchasing
@@ -13,11 +13,14 @@ namespace UnityEngine.Purchasing
 
     public static class Store
     {
-        // done(productId, paid): paid is always false here.
+        // Visible to the tests alone; nothing in the game or the player sets it.
+        internal static bool paid;
+
+        // done(productId, paid).
         public static void Purchase(string productId, Action<string, bool> done)
         {
-            Debug.Log("[Store] Purchase " + productId + ": not paid (billing stand-in)");
-            done?.Invoke(productId, false);
+            Debug.Log("[Store] Purchase " + productId + ": " + (paid ? "paid" : "not paid") + " (billing stand-in)");
+            done?.Invoke(productId, paid);
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stands in for the Unity engine core (UnityEngine.CoreModule): objects, game objects, components,
 // transforms, the MonoBehaviour life cycle, coroutine handles, time, debug log, application, screen,
-// input, player prefs, math types, random and Resources (with the text view files of PLAN.md "Views").
+// input, player prefs, math types, random and Resources (with the text view files).
 using System;
 using System.Collections;
 using System.Collections.Generic;

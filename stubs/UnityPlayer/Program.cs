@@ -195,6 +195,11 @@ namespace UnityPlayer
                 PropertyInfo property = type.GetProperties(flags).FirstOrDefault(p => p.Name == name && p.GetIndexParameters().Length == 0);
                 FieldInfo field = type.GetField(name, flags);
                 object value;
+                if (methods.Count > 0 && type.FullName + "." + name == "LorraVia.AdManager.RemoveAds")
+                {
+                    output.WriteLine("call: refused, ads are removed by a paid purchase alone");
+                    return;
+                }
                 if (methods.Count > 0 && (last || (property == null && field == null)))
                 {
                     value = Invoke(methods, current, last ? words.Skip(1).ToList() : new List<string>(), out bool isVoid);

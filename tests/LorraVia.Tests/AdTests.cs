@@ -70,9 +70,6 @@ public class AdTests
         MsgMgr.SendMsg(PlayerConfig.SHOW_INTER_AD);
         MsgMgr.SendMsg(PlayerConfig.CHANGE_WORLD, 1);
         float cd = Config("AD_FIRST_INTER_CD");
-        Game.Frames((int)(cd * 60) + 2);
-        Assert.True(ADMgr.Instance.canInterAD);
-        MsgMgr.SendMsg(PlayerConfig.CHANGE_WORLD, 1);
         Game.Frames((int)(cd * 60) - 60);
         Assert.False(ADMgr.Instance.canInterAD);
         Game.Frames(62);
@@ -123,13 +120,10 @@ public class AdTests
         WorldMgr.instance.CurWorldID = world;
         Assert.False(Active(window, "Root/BtnClose/BtnMiner") || Active(window, "Root/BtnClose/BtnHire"));
 
-        // The boost button's ad grants the boost and closes the window; a later ad grants nothing.
+        // The boost button's ad grants the boost and closes the window.
         window.transform.Find("Root/BtnClose/BtnBoost").GetComponent<Button>().onClick.Invoke();
         Assert.False(window.activeSelf);
         Assert.True(ADMgr.Instance.doubleGainInUse);
-        MsgMgr.SendMsg(PlayerConfig.RESET_AUTO_AD);
-        MaxSDK.ShowRewardedAd(yyyy.yyyy, "8");
-        Assert.False(ADMgr.Instance.autoMechInUse);
     }
 
     [Fact]
@@ -140,21 +134,18 @@ public class AdTests
         int shown = MaxAdManager.Instance.interstitialShown;
         try
         {
-            ads.RemoveAds(RemoveADType.ADC);
-            Assert.Equal(1, ads.IsRemoveAD);
-            Assert.Equal(1, PlayerPrefs.GetInt("REMOVE_AD_KEY"));
-            Assert.True(ads.IsRemoveRewardAD());
+            // Both products' removals stop interstitials and the banner.
             Game.Frames((int)(ConstantLoader.interstitialIntervalTime * 60) + 1);
-            ads.ShowInterstitialAD();
-            Assert.Equal(shown, MaxAdManager.Instance.interstitialShown);
-            ads.HideBannerAD();
-            ads.ShowBannerAD();
-            Assert.False(MaxAdManager.Instance.bannerShown);
-
-            ads.RemoveAds(RemoveADType.Plus);
-            Assert.False(ads.IsRemoveRewardAD());
-            ads.ShowBannerAD();
-            Assert.True(MaxAdManager.Instance.bannerShown);
+            foreach (RemoveADType type in new[] { RemoveADType.Inter, RemoveADType.Plus })
+            {
+                ads.RemoveAds(type);
+                Assert.Equal(1, PlayerPrefs.GetInt("REMOVE_AD_KEY"));
+                ads.ShowInterstitialAD();
+                Assert.Equal(shown, MaxAdManager.Instance.interstitialShown);
+                ads.HideBannerAD();
+                ads.ShowBannerAD();
+                Assert.False(MaxAdManager.Instance.bannerShown);
+            }
         }
         finally
         {

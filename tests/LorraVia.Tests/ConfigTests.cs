@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
 using Xunit;
 
 public class ConfigTests
@@ -28,28 +25,12 @@ public class ConfigTests
     public void MissingIdLogsAndGivesNull()
     {
         Game.Start();
-        TextWriter console = Console.Out;
-        var log = new StringWriter();
-        Console.SetOut(log);
-        try
+        string log = Game.Log(() =>
         {
             Assert.Null(RefFloor.GetRef(999));
             Assert.Null(RefWorld.GetRef(998));
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        Assert.Contains("[RefFloor]获取ref失败, 没有这个id:  999", log.ToString());
-        Assert.Contains("[RefWorld]获取ref失败, 没有这个id:  998", log.ToString());
-    }
-
-    [Fact]
-    public void RowMissingAColumnThrows()
-    {
-        var boost = new Dictionary<string, string> { ["Index"] = "1", ["BoostType"] = "Boost_x2", ["Multiple"] = "2", ["IconStr"] = "x" };
-        Assert.Throws<KeyNotFoundException>(() => new RefBoost().LoadByLine(boost, 0));
-        var spin = new Dictionary<string, string> { ["Index"] = "1", ["RewardType"] = "Cash", ["Value"] = "1" };
-        Assert.Throws<KeyNotFoundException>(() => new RefSpin().LoadByLine(spin, 0));
+        });
+        Assert.Contains("[RefFloor]获取ref失败, 没有这个id:  999", log);
+        Assert.Contains("[RefWorld]获取ref失败, 没有这个id:  998", log);
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using UnityPlayer;
 
@@ -10,6 +11,8 @@ internal static class Game
 {
     private static bool started;
 
+    private static string dataPath;
+
     /// <summary>
     /// What the start printed: its log lines, and an "Error:" line for anything that threw.
     /// </summary>
@@ -20,21 +23,13 @@ internal static class Game
         if (started)
             return;
         started = true;
-        string dataPath = Path.Combine(Path.GetTempPath(), "LorraViaTests-" + Guid.NewGuid().ToString("N"));
+        dataPath = Path.Combine(Path.GetTempPath(), "LorraViaTests-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dataPath);
-        TextWriter console = Console.Out;
-        StringWriter log = new StringWriter();
-        Console.SetOut(log);
-        try
+        StartLog = Log(() =>
         {
             Player.Boot(dataPath);
             Frames(1);
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        StartLog = log.ToString();
+        });
     }
 
     public static void Frames(int count)
@@ -47,12 +42,20 @@ internal static class Game
     /// </summary>
     public static string FramesLog(int count)
     {
+        return Log(() => Frames(count));
+    }
+
+    /// <summary>
+    /// Runs the action and returns what it printed.
+    /// </summary>
+    public static string Log(Action action)
+    {
         TextWriter console = Console.Out;
         StringWriter log = new StringWriter();
         Console.SetOut(log);
         try
         {
-            Frames(count);
+            action();
         }
         finally
         {
@@ -62,10 +65,24 @@ internal static class Game
     }
 
     /// <summary>
-    /// Runs one player command and returns what it printed.
+    /// Saves the player prefs, starts the player program anew on the same data folder, runs the
+    /// commands there and returns what it printed.
     /// </summary>
-    public static string Run(string command)
+    public static string Restart(params string[] commands)
     {
-        return Player.Run(command);
+        UnityEngine.PlayerPrefs.Save();
+        string script = Path.Combine(dataPath, "restart.txt");
+        File.WriteAllLines(script, commands);
+        string program = Path.Combine(AppContext.BaseDirectory, "UnityPlayer.dll");
+        var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
+        start.ArgumentList.Add(program);
+        start.ArgumentList.Add(script);
+        start.Environment["LORRAVIA_DATA"] = dataPath;
+        using (Process process = Process.Start(start))
+        {
+            string output = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
+            return output;
+        }
     }
 }

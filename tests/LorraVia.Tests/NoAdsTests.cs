@@ -1,6 +1,6 @@
-using System;
-using System.IO;
+using LorraVia;
 using UnityEngine;
+using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
 
@@ -32,7 +32,7 @@ public class NoAdsTests
     }
 
     [Fact]
-    public void WindowOffersPlusUntilItIsBought()
+    public void WindowOffersPlusWithItsPriceAndTheLimitCountdown()
     {
         Game.Start();
         NoAdsMgr.Instance.SetLimit(1);
@@ -41,20 +41,8 @@ public class NoAdsTests
         Assert.False(content.Find("NoAds").gameObject.activeSelf);
         Assert.Equal("4.99$", content.Find("NoAdsPlus/txtCost").GetComponent<Text>().text);
         Assert.Matches(@"^(23:59:\d\d|24:00:00)$", content.Find("NoAdsPlus/txtTime").GetComponent<Text>().text);
-
-        LocalGameDataMgr.Instance.playerData.SetBuy(IAPData.noAdPlusId, 1);
-        try
-        {
-            MsgCenter.SendMsg(EventEnum.NoAdPurchaseSuccess, null);
-            Assert.False(content.Find("NoAdsPlus").gameObject.activeSelf);
-            Assert.True(content.Find("NoAds").gameObject.activeSelf);
-        }
-        finally
-        {
-            LocalGameDataMgr.Instance.playerData.SetBuy(IAPData.noAdPlusId, 0);
-            NoAdsMgr.Instance.SetLimit(0);
-            WindowManager.Instance.CloseWindow("NoAdsWindow");
-        }
+        NoAdsMgr.Instance.SetLimit(0);
+        WindowManager.Instance.CloseWindow("NoAdsWindow");
     }
 
     [Fact]
@@ -62,32 +50,42 @@ public class NoAdsTests
     {
         Game.Start();
         Transform content = OpenWindow();
-        TextWriter console = Console.Out;
-        var log = new StringWriter();
-        Console.SetOut(log);
-        try
-        {
-            content.Find("NoAdsPlus/btnBuy").GetComponent<Button>().onClick.Invoke();
-            content.Find("NoAds/btnBuy").GetComponent<Button>().onClick.Invoke();
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        Assert.Contains("[IAPManager] noads_plus unpaid", log.ToString());
-        Assert.Contains("[IAPManager] noads unpaid", log.ToString());
+        string log = Game.Log(() => content.Find("NoAdsPlus/btnBuy").GetComponent<Button>().onClick.Invoke());
+        Assert.Contains("[IAPManager] noads_plus unpaid", log);
         Assert.Equal(0, LocalGameDataMgr.Instance.playerData.IsBuy(IAPData.noAdPlusId));
-        Assert.Equal(0, LocalGameDataMgr.Instance.playerData.IsBuy(IAPData.noAdId));
         Assert.True(content.Find("NoAdsPlus").gameObject.activeSelf);
         WindowManager.Instance.CloseWindow("NoAdsWindow");
     }
 
     [Fact]
-    public void RemoveAdCheckReachesCheckLimitTimeOnceASecond()
+    public void PaidPurchaseIsBoughtRemovesInterstitialsAndIsRestoredAtTheNextStart()
     {
         Game.Start();
-        string log = Game.FramesLog(125);
-        Assert.InRange(log.Split("[NoAdsMgr] CheckLimitTime").Length - 1, 2, 3);
+        Transform content = OpenWindow();
+        Store.paid = true;
+        try
+        {
+            content.Find("NoAdsPlus/btnBuy").GetComponent<Button>().onClick.Invoke();
+            Assert.Equal(1, LocalGameDataMgr.Instance.playerData.IsBuy(IAPData.noAdPlusId));
+            Assert.False(content.Find("NoAdsPlus").gameObject.activeSelf);
+            Assert.True(content.Find("NoAds").gameObject.activeSelf);
+            int shown = MaxAdManager.Instance.interstitialShown;
+            Game.Frames((int)(ConstantLoader.interstitialIntervalTime * 60) + 1);
+            AdManager.Instance.ShowInterstitialAD();
+            Assert.Equal(shown, MaxAdManager.Instance.interstitialShown);
+
+            string output = Game.Restart("frames 3", "call LocalGameDataMgr.Instance.playerData.IsBuy noads_plus", "call LorraVia.AdManager.Instance.ShowInterstitialAD");
+            Assert.Contains("> call LocalGameDataMgr.Instance.playerData.IsBuy noads_plus\n1\n", output.Replace("\r", ""));
+            Assert.Contains("removeADType :Plus", output);
+            Assert.DoesNotContain("[MaxAdManager] interstitial", output);
+        }
+        finally
+        {
+            Store.paid = false;
+            LocalGameDataMgr.Instance.playerData.SetBuy(IAPData.noAdPlusId, 0);
+            AdManager.Instance.removeADType = RemoveADType.None;
+            WindowManager.Instance.CloseWindow("NoAdsWindow");
+        }
     }
 
     [Fact]

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -10,35 +9,32 @@ public class PlayerTests
     /// </summary>
     private const int AD_FRAMES = 60;
 
-    private static bool GoldenOn =>
-        (bool)typeof(PlayerMgr).GetField("isGoldenOn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(PlayerMgr.Instance);
-
     [Fact]
-    public void PlayerModeMouseStopsThePlayerAndSubmitsOnRelease()
+    public void PlayerWalksTheWayTheMouseIsDraggedAndStopsAndSubmitsOnRelease()
     {
         Game.Start();
         PlayerMgr.Instance.SwitchMode(PlayerMode.Human);
-        PlayerView view = PlayerMgr.Instance.GetPlayer().GetComponent<PlayerView>();
+        Transform player = PlayerMgr.Instance.GetPlayer();
         int submits = 0;
         Action<object[]> count = _ => submits++;
         MsgMgr.Instance.AddListener(MsgName.StartSubmit, count);
 
-        Vector3 from = view.transform.position;
-        view.UpdateDir(new Vector2(1f, 0f));
-        Game.Frames(2);
-        Assert.True(view.transform.position.x > from.x);
-        Input.SetMouseDown(540, 960);
+        Input.SetMouseDown(100, 100);
         Game.Frames(1);
-        Vector3 stopped = view.transform.position;
-        Input.SetMouseDrag(800, 700);
-        Game.Frames(5);
+        Vector3 from = player.position;
+        Game.Frames(10);
+        Assert.Equal(from, player.position);
+        Input.SetMouseDrag(900, 1800);
+        Game.Frames(30);
+        Vector3 walked = player.position;
         Assert.Equal(0, submits);
-        Input.SetMouseUp(800, 700);
+        Input.SetMouseUp(900, 1800);
         Game.Frames(5);
         MsgMgr.Instance.RemoveListener(MsgName.StartSubmit, count);
 
+        Assert.True(walked.x > from.x && walked.z > from.z);
         Assert.Equal(1, submits);
-        Assert.Equal(stopped, view.transform.position);
+        Assert.Equal(walked, player.position);
     }
 
     [Fact]
@@ -87,15 +83,10 @@ public class PlayerTests
         Action<object[]> showTip = args => tip = (bool)args[0];
         MsgMgr.Instance.AddListener(MsgName.ShowContinueTip, showTip);
 
-        // CheckContinueSubmit: the stored flag switches golden on; the tip follows CheckCanEnableGolden.
+        // CheckContinueSubmit: the tip follows CheckCanEnableGolden, whatever the stored flag.
         MsgMgr.Instance.SendMsg(MsgName.ResetData);
-        PlayerPrefs.SetInt("UseGolden", 0);
-        MsgMgr.Instance.SendMsg(MsgName.CheckContinueSubmit);
-        Assert.False(GoldenOn);
-        Assert.True(tip);
         PlayerPrefs.SetInt("UseGolden", 1);
         MsgMgr.Instance.SendMsg(MsgName.CheckContinueSubmit);
-        Assert.True(GoldenOn);
         Assert.True(tip);
         MsgMgr.Instance.RemoveListener(MsgName.ShowContinueTip, showTip);
 
@@ -104,24 +95,17 @@ public class PlayerTests
         PlayerPrefs.SetInt("UseGolden", 0);
         MsgMgr.Instance.SendMsg(MsgName.UseAD, 0);
         Assert.Equal(1, PlayerPrefs.GetInt("UseGolden"));
-        Assert.False(GoldenOn);
+        Assert.True(PlayerMgr.Instance.CheckCanEnableGolden());
         Game.Frames(AD_FRAMES);
-        Assert.True(GoldenOn);
         Assert.False(PlayerMgr.Instance.CheckCanEnableGolden());
 
-        // UseAD 1 and 2 switch golden on only while CheckCanEnableGolden allows it.
+        // UseAD 1 and 2 switch golden on with the ad's reward too.
         foreach (int type in new[] { 1, 2 })
         {
-            MsgMgr.Instance.SendMsg(MsgName.EnableGolden, false);
-            MsgMgr.Instance.SendMsg(MsgName.UseAD, type);
-            Game.Frames(AD_FRAMES);
-            Assert.False(GoldenOn);
-
             MsgMgr.Instance.SendMsg(MsgName.ResetData);
-            Assert.True(PlayerMgr.Instance.CheckCanEnableGolden());
             MsgMgr.Instance.SendMsg(MsgName.UseAD, type);
+            Assert.True(PlayerMgr.Instance.CheckCanEnableGolden());
             Game.Frames(AD_FRAMES);
-            Assert.True(GoldenOn);
             Assert.False(PlayerMgr.Instance.CheckCanEnableGolden());
         }
     }

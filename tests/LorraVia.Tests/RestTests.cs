@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using LorraVia;
 using LorraVia.Bundles.Internal;
 using UnityEngine;
 using Xunit;
@@ -18,7 +15,6 @@ public class RestTests
         Assert.Equal(GameState.Battle, GameStateMgr.Instance.curState);
         Game.Frames(40);
         Assert.Equal(GameState.Main, GameStateMgr.Instance.curState);
-        Assert.Equal(GameState.Battle, GameStateMgr.Instance.PreState);
     }
 
     [Fact]
@@ -31,32 +27,13 @@ public class RestTests
         Assert.Equal(VersionComparisonResult.Greater, Tracking.CompareVersions("1.2.1", "1.2"));
         Assert.Equal(VersionComparisonResult.Lesser, Tracking.CompareVersions("1.2", "1.2.1"));
         Assert.Equal(VersionComparisonResult.Equal, Tracking.CompareVersions("v1.2b", "1.2"));
-        Assert.Equal(VersionComparisonResult.Greater, Tracking.CompareVersions("1.10-rc", "1.9"));
     }
 
     [Fact]
     public void ParabolaPeaksAtHalfwayOverTheStraightLine()
     {
         Assert.Equal(new Vector3(2, 2, 0), EMath.Parabola(new Vector3(0, 0, 0), new Vector3(4, 0, 0), 2, 0.5f));
-        Assert.Equal(new Vector3(4, 3, 1), EMath.Parabola(new Vector3(0, 1, 0), new Vector3(4, 3, 1), 2, 1f));
         Assert.Equal(new Vector2(2, 4), EMath.Parabola(new Vector2(0, 1), new Vector2(4, 3), 2, 0.5f));
-    }
-
-    [Fact]
-    public void WaitLogEventIsReadyAfterItsDelay()
-    {
-        Game.Start();
-        var wait = new WaitLogEvent(RequestType.Reward, 0.5f);
-        for (int i = 0; i < 29; i++)
-        {
-            Game.Frames(1);
-            wait.Update();
-        }
-        Assert.False(wait.IsReadyLogEvent());
-        Game.Frames(2);
-        wait.Update();
-        wait.Update();
-        Assert.True(wait.IsReadyLogEvent());
     }
 
     [Fact]

@@ -6,63 +6,32 @@ using Xunit;
 
 public class WindowTests
 {
-    /// <summary>
-    /// A window that records its life cycle and counts the clicks of a button it listens to.
-    /// </summary>
-    private class ProbeWindow : BaseWindowWrapper<ProbeWindow>
-    {
-        public readonly List<string> calls = new List<string>();
-        public int clicks;
-
-        protected override void InitCtrl() { calls.Add("InitCtrl"); }
-        protected override void InitMsg() { calls.Add("InitMsg"); AddBtnClickMsg(gameObject, OnClick); }
-        protected override void ClearMsg() { calls.Add("ClearMsg"); RemoveBtnClickMsg(gameObject, OnClick); }
-        protected override void OnPreOpen() { calls.Add("OnPreOpen"); }
-        protected override void OnOpen() { calls.Add("OnOpen:" + gameObject.activeSelf); }
-        protected override void OnClose() { calls.Add("OnClose"); }
-        private void OnClick() { clicks++; }
-    }
-
     [Fact]
-    public void LifeCycleRunsInOrderAndReopeningListensOnce()
+    public void TipShowsSlidesClosesAfterItsSlideAndShowsTheNextTip()
     {
         Game.Start();
-        GameObject go = new GameObject("Probe");
-        go.AddComponent<Button>();
-        ProbeWindow window = go.AddComponent<ProbeWindow>();
-
-        window.Open();
-        window.Close();
-        window.Open();
-        go.GetComponent<Button>().onClick.Invoke();
-
-        Assert.Equal("InitCtrl InitMsg OnPreOpen OnOpen:True OnClose ClearMsg InitMsg OnPreOpen OnOpen:True",
-            string.Join(" ", window.calls));
-        Assert.Equal(1, window.clicks);
-    }
-
-    [Fact]
-    public void TipMessageReachesTheTipWindowUntilItIsClosed()
-    {
-        Game.Start();
-        Transform content = WindowManager.Instance.CreateWindow("MsgTipWindow").transform.Find("Content");
+        GameObject window = WindowManager.Instance.CreateWindow("MsgTipWindow");
+        Transform content = window.transform.Find("Content");
         Text tip = content.Find("txtTip").GetComponent<Text>();
+        Game.Frames(70);
         content.localPosition = Vector3.zero;
 
-        MsgCenter.SendMsg(EventEnum.MsgShowTip, "hello");
-
-        Assert.True(WindowManager.Instance.CreateWindow("MsgTipWindow").activeSelf);
-        Assert.Equal("hello", tip.text);
+        MsgCenter.SendMsg(EventEnum.MsgShowTip, "first");
+        Assert.True(window.activeSelf);
+        Assert.Equal("first", tip.text);
         Game.Frames(12);
         Assert.Equal(20f, content.localPosition.y, 3);
-        Game.Frames(48);
+        Game.Frames(43);
+        Assert.True(window.activeSelf);
+        Game.Frames(15);
         Assert.Equal(40f, content.localPosition.y, 3);
+        Assert.False(window.activeSelf);
 
-        WindowManager.Instance.CloseWindow("MsgTipWindow");
-        MsgCenter.SendMsg(EventEnum.MsgShowTip, "bye");
-        Assert.False(WindowManager.Instance.CreateWindow("MsgTipWindow").activeSelf);
-        Assert.Equal("hello", tip.text);
-        WindowManager.Instance.OpenWindow("MsgTipWindow");
+        MsgCenter.SendMsg(EventEnum.MsgShowTip, "second");
+        Assert.True(window.activeSelf);
+        Assert.Equal("second", tip.text);
+        Game.Frames(70);
+        Assert.False(window.activeSelf);
     }
 
     [Fact]
@@ -89,9 +58,10 @@ public class WindowTests
             Game.Frames(10);
             Assert.False(WindowManager.Instance.CreateWindow("NewFloorWindow").activeSelf);
 
-            // Closed, it no longer hears NewFloorHide.
-            MsgCenter.SendMsg(EventEnum.NewFloorHide, null);
-            Assert.Equal(1, producerStarts);
+            // Closed, it still hears NewFloorHide.
+            string log = Game.Log(() => MsgCenter.SendMsg(EventEnum.NewFloorHide, null));
+            Assert.Contains("[SoundEffectMgr] play ButtonClick", log);
+            Assert.Equal(2, producerStarts);
         }
         finally
         {

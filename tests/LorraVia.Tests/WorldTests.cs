@@ -30,7 +30,7 @@ public class WorldTests
     {
         WorldInfo info = World(0, 1);
         MyRoleMgr.instance.roleMoneyCoin = new BigNumber();
-        Game.Run("call Msg.Send MsgID.ADD_MONEY CurrencyType.ROLE_COIN 500.0");
+        Msg.Send(MsgID.ADD_MONEY, (int)CurrencyType.ROLE_COIN, 500.0);
         Assert.Equal(500, PlayerMgr.Instance.GetCoinAmount());
         // The factories cost 100 and 1000: the first is built, then the second is out of reach.
         Msg.Send(MsgID.CHECK_FACTORY_CREATE);
@@ -251,10 +251,10 @@ public class WorldTests
         WorldInfo info = World(0, 1, 1);
         info.mountainRatio = info.factoryRatio = 1;
         MyRoleMgr.instance.roleMoneyCoin = new BigNumber();
-        WorldMgr.Instance.StoreMoney();
+        GlobalEventSystem.EventTrigger("UseAD", Hotfix.UseADType.StoreMoney);
         // Ten minutes of a coin income of 9.6 a second.
         Assert.Equal(5760, MyRoleMgr.instance.roleMoneyCoin.value, 9);
-        WorldMgr.Instance.TimeMachineValue();
+        GlobalEventSystem.EventTrigger("UseAD", Hotfix.UseADType.TimeMachine);
         Assert.Equal(5760 + 0.4 * 3600, MyRoleMgr.instance.roleMoneyCoin.value, 9);
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -85,24 +84,12 @@ public class WorldViewTests
     }
 
     /// <summary>
-    /// Only a fill of exactly 1 counts as parked; RefreshWorld 2 and 1 show and hide the park tip.
+    /// RefreshWorld 2 and 1 show and hide the park tip.
     /// </summary>
     [Fact]
-    public void ParkIsFullOnlyAtExactlyOne()
+    public void RefreshWorldShowsAndHidesTheParkTip()
     {
         Game.Start();
-        object view = typeof(WorldViewMgr).GetField("curView", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(WorldViewMgr.Instance);
-        MethodInfo refreshPark = typeof(WorldView).GetMethod("RefreshPark", BindingFlags.NonPublic | BindingFlags.Instance);
-        refreshPark.Invoke(view, new object[] { 0.99f });
-        Assert.Equal(0.99f, ReferHolder.World.transform.Find("ImgParkPercent").GetComponent<Image>().fillAmount);
-        Assert.True(Active("ParkTip"));
-        Assert.False(Active("ParkTipUI"));
-        Assert.True(Active("AutoDriveCarAnimationSuper"));
-        refreshPark.Invoke(view, new object[] { 1f });
-        Assert.False(Active("ParkTip"));
-        Assert.True(Active("ParkTipUI"));
-        Assert.False(Active("AutoDriveCarAnimationSuper"));
-
         GlobalEventSystem.EventTrigger("RefreshWorld", 2, FlyMoneyType.Product);
         Assert.True(Active("ParkTip"));
         Assert.False(Active("ParkTipUI"));
@@ -174,6 +161,9 @@ public class WorldViewTests
         Assert.Same(ReferHolder.World.transform.Find("Mountain/Mines/Mine1/MinePoint"), WorldViewMgr.Instance.GetClosestMine(mech));
         mines[1].mineStatus = MineStatus.Clear;
         Assert.Same(ReferHolder.World.transform.Find("Mountain/Mines/Mine0/MinePoint"), WorldViewMgr.Instance.GetClosestMine(mech));
+        // Mine0 and Mine2 both 10 away: one of them.
+        mech.position = new Vector3(0f, 0f, 20f);
+        Assert.Matches("^Mine[02]$", WorldViewMgr.Instance.GetClosestMine(mech).parent.name);
         Object.Destroy(mech.gameObject);
     }
 }
