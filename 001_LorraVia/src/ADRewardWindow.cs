@@ -127,11 +127,12 @@ public class ADRewardWindow : BaseWindowWrapper<ADRewardWindow> {
 	}
 
   /// <summary>
-  /// Fills the window from the message payload. The first argument must be a ClickReward; any other
-  /// type leaves clickReward null, and the reads below then throw.
+  /// Fills the window from the message payload. A message that carries no ClickReward, as the sends
+  /// of the success paths, leaves the window as it is.
   /// </summary>
   private void SetADReward(object[] _objs) {
-    ClickReward clickReward = _objs[0] as ClickReward;
+    ClickReward clickReward = _objs.Length > 0 ? _objs[0] as ClickReward : null;
+    if (clickReward == null) return;
 
     // 已通关
     if (Global.worldId >= RefBase.config.Count - 1) {

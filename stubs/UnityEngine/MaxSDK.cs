@@ -17,15 +17,6 @@ public static class MaxSDK
     public static void ShowRewardedAd(yyyy adUnit, string placement)
     {
         Debug.Log("[MaxSDK] ShowRewardedAd " + placement);
-        // Raised as the SDK's own callback: what a listener throws is logged, as Unity logs an
-        // exception escaping a callback, and does not reach the caller.
-        try
-        {
-            RewardGranted?.Invoke(placement);
-        }
-        catch (Exception e)
-        {
-            Debug.LogError(e.GetType().Name + ": " + e.Message);
-        }
+        RewardGranted?.Invoke(placement);
     }
 }
