@@ -317,7 +317,7 @@ public class ADMgr : Singleton<ADMgr>
 					switch (num)
 					{
 					case 0:
-						this.speedTimer += 30;
+						this.speedTimer = 0f;
 						this.speedInUse = true;
 						MsgMgr.SendMsg(PlayerConfig.UI_SPEED_BTN_CHANGE_STATE, new object[]
 						{

@@ -139,6 +139,8 @@ public class ADRewardWindow : BaseWindowWrapper<ADRewardWindow> {
 		  // From the last config entry onward, only the boost button is offered, whatever reason
 		  // opened the window.
 		  txtDesc.text = "BOOST GAINS WHEN CONNECTING YOUR NETWORK";
+      autoDriveGO.SetActive(false);
+      minerGO.SetActive(false);
       btnBoost.gameObject.SetActive(true);
       btnMiner.gameObject.SetActive(false);
       btnHire.gameObject.SetActive(false);
@@ -148,6 +150,7 @@ public class ADRewardWindow : BaseWindowWrapper<ADRewardWindow> {
       if (clickReward.rewardType == (int) ClickReward.OpenRewardType.SPIN) {
         autoDriveGO.SetActive(true);
         doubleGainGO.SetActive(true);
+        minerGO.SetActive(false);
         btnHire.gameObject.SetActive(true);
         btnBoost.gameObject.SetActive(true);
         btnMiner.gameObject.SetActive(false);
@@ -162,12 +165,16 @@ public class ADRewardWindow : BaseWindowWrapper<ADRewardWindow> {
         txtDesc.text = "MINERS, SPIN BONUS AND BOOST GAINS";
       } else if (clickReward.rewardType == (int) ClickReward.OpenRewardType.BOOST) {
         doubleGainGO.SetActive(true);
+        autoDriveGO.SetActive(false);
+        minerGO.SetActive(false);
         btnHire.gameObject.SetActive(false);
         btnBoost.gameObject.SetActive(true);
         btnMiner.gameObject.SetActive(false);
         txtDesc.text = "BOOST GAINS";
       } else if (clickReward.rewardType == (int) ClickReward.OpenRewardType.NONE) {
         doubleGainGO.SetActive(true);
+        autoDriveGO.SetActive(false);
+        minerGO.SetActive(false);
         btnHire.gameObject.SetActive(false);
         btnBoost.gameObject.SetActive(true);
         btnMiner.gameObject.SetActive(false);

@@ -8,14 +8,15 @@ using UnityEngine;
 public class MaxAdManager : Singleton<MaxAdManager>
 {
     /// <summary>
-    /// Ads shown so far; the stand-in SDK always has an ad loaded.
+    /// Ads shown so far; the stand-in SDK always has an interstitial loaded, and a rewarded ad
+    /// unless IsRewardedReady is set false.
     /// </summary>
     public int interstitialShown;
     public int rewardedShown;
     public bool bannerShown;
 
     public bool IsInterstitialReady { get { return true; } }
-    public bool IsRewardedReady { get { return true; } }
+    public bool IsRewardedReady { get; set; } = true;
 
     public void ShowInterstitialAD() { Debug.Log("[MaxAdManager] interstitial " + ++interstitialShown); }
     public void ShowRewardedAD() { Debug.Log("[MaxAdManager] rewarded " + ++rewardedShown); }

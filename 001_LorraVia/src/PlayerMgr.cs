@@ -157,13 +157,13 @@ public class PlayerMgr : Singleton<PlayerMgr>
         int _type = (int)_objs[0];
         if (_type == 0)
         {
-            // The flag is written before the ad is shown, so it stays set even when the reward
-            // callback reports false; CheckContinueSubmit later reads it to switch golden on.
-            PlayerPrefs.SetInt("UseGolden", 1);
+            // The flag is written only when the reward callback reports success;
+            // CheckContinueSubmit later reads it to switch golden on.
             GameRoot.Instance.ShowReward(RewardType.Golden, 0, 0, (_b) =>
             {
                 if (_b)
                 {
+                    PlayerPrefs.SetInt("UseGolden", 1);
                     isGoldenOn = true;
                     info.enableGold = true;
                     info.RefreshBackpack(TeamType.Golden);

@@ -116,6 +116,8 @@ public class UpgradeItemView
         if (null != delayEnableADBtn)
         {
             CoDelegator.StopCoroutineEx(delayEnableADBtn);
+            // The stopped coroutine no longer re-enables the unlock button, so it is done here.
+            btnUnlock.enabled = true;
         }
         this.info = null;
         this.txtTitle.text = "";

@@ -268,14 +268,18 @@ public partial class WorldView
 	}
 
 	/// <summary>
-	/// A new DigTarget object is created on every call, even when disabling. The only one destroyed
-	/// is the one just made, so a target made by an earlier enable call stays alive.
+	/// A new DigTarget object is created on every call, even when disabling; the one an earlier
+	/// call made is destroyed first, and the new one too when disabling.
 	/// </summary>
 	public void EnableArrowDig(bool enable)
 	{
 		if (this.arrow == null)
 		{
 			return;
+		}
+		if (this.arrowTarget != null)
+		{
+			UnityEngine.Object.Destroy(this.arrowTarget.gameObject);
 		}
 		GameObject gameObject = new GameObject("DigTarget");
 		// Only the local position is copied and the new object has no parent, so it matches
@@ -588,7 +592,7 @@ public partial class WorldView
 	/// <summary>
 	/// Returns the MinePoint child of the nearest mine that is not cleared. Distances are used as
 	/// dictionary keys, so of two mines at exactly the same distance the later one is kept. When
-	/// every mine is cleared, TryGetValue fails, index stays 0 and mine 0 is returned.
+	/// every mine is cleared there is none, and null is returned.
 	/// </summary>
 	public Transform GetClosestMine(Transform mech)
 	{
@@ -617,7 +621,10 @@ public partial class WorldView
 			}
 		}
 		int index;
-		dictionary.TryGetValue(num2, out index);
+		if (!dictionary.TryGetValue(num2, out index))
+		{
+			return null;
+		}
 		return this.mineList[index].mineObj.transform.Find("MinePoint");
 	}
 
@@ -766,10 +773,10 @@ public partial class WorldView
 		{
 			MineProxy minerLine = this.lorryView.MinerLine;
 			List<MineProxy> list = new List<MineProxy>();
-			if (GameData.MgrIns.GetSecondWorld().openLorry)
+			if (GameData.MgrIns.GetSecondWorld().openLorry && this.secLorryView != null)
 			{
-				// The second lorry's lines are compared only when it is saved as open, since
-				// secLorryView may still be null.
+				// The second lorry's lines are compared only when it is saved as open and its view
+				// has loaded; the load callback refreshes the tips again.
 				list.AddRange(this.secLorryView.MinerLine);
 			}
 			for (int i = 0; i < 5; i++)
@@ -801,7 +808,7 @@ public partial class WorldView
 		{
 			MineProxy minerLine2 = this.lorryView.MinerLine;
 			List<MineProxy> list2 = new List<MineProxy>();
-			if (GameData.MgrIns.GetSecondWorld().openLorry)
+			if (GameData.MgrIns.GetSecondWorld().openLorry && this.secLorryView != null)
 			{
 				list2.AddRange(this.secLorryView.MinerLine);
 			}

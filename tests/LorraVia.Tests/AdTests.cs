@@ -46,6 +46,13 @@ public class AdTests
         Game.Frames(31);
         Assert.Equal(14, PlayerPrefs.GetInt("DoubleCoins"));
         Assert.False(ADMgr.Instance.doubleGainInUse);
+
+        // The speed boost lasts its whole duration.
+        MsgMgr.SendMsg(PlayerConfig.USE_AD, 0, 0, false);
+        Game.Frames((int)(Config("AD_DURATION") * 60) - 30);
+        Assert.True(ADMgr.Instance.speedInUse);
+        Game.Frames(90);
+        Assert.False(ADMgr.Instance.speedInUse);
     }
 
     [Fact]
@@ -94,6 +101,15 @@ public class AdTests
         Assert.Equal(1, PlayerPrefs.GetInt("REWARD_PLUS_COUNT_Spin"));
         Assert.Equal(0, ads.GetRewardPlusCount(AdType.Spin));
         Assert.Equal(0, ads.GetRewardPlusCount(AdType.BackGround));
+
+        // No ad loaded: the failure callback runs, nothing is counted and no ad is playing.
+        bool done = false, failed = false;
+        MaxAdManager.Instance.IsRewardedReady = false;
+        ads.ShowRewardAD(AdType.Spin, () => done = true, () => failed = true);
+        MaxAdManager.Instance.IsRewardedReady = true;
+        Game.Frames(60);
+        Assert.True(failed && !done && !ads.IsPlayingAD);
+        Assert.Equal(1, PlayerPrefs.GetInt("REWARD_PLUS_COUNT_Spin"));
     }
 
     [Fact]

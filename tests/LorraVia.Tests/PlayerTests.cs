@@ -90,13 +90,18 @@ public class PlayerTests
         Assert.True(tip);
         MsgMgr.Instance.RemoveListener(MsgName.ShowContinueTip, showTip);
 
-        // UseAD 0: the flag is stored at once, golden comes with the ad's reward.
+        // UseAD 0: golden and its stored flag come with the ad's reward; no ad, neither.
         MsgMgr.Instance.SendMsg(MsgName.ResetData);
         PlayerPrefs.SetInt("UseGolden", 0);
+        MaxAdManager.Instance.IsRewardedReady = false;
         MsgMgr.Instance.SendMsg(MsgName.UseAD, 0);
-        Assert.Equal(1, PlayerPrefs.GetInt("UseGolden"));
+        MaxAdManager.Instance.IsRewardedReady = true;
+        Game.Frames(AD_FRAMES);
+        Assert.Equal(0, PlayerPrefs.GetInt("UseGolden"));
+        MsgMgr.Instance.SendMsg(MsgName.UseAD, 0);
         Assert.True(PlayerMgr.Instance.CheckCanEnableGolden());
         Game.Frames(AD_FRAMES);
+        Assert.Equal(1, PlayerPrefs.GetInt("UseGolden"));
         Assert.False(PlayerMgr.Instance.CheckCanEnableGolden());
 
         // UseAD 1 and 2 switch golden on with the ad's reward too.

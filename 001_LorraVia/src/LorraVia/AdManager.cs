@@ -87,8 +87,8 @@ namespace LorraVia
             
             IsPlayingAD = false;
             
-            RewardAdCount = PlayerPrefs.GetInt(REWARD_AD_COUNT, 0);
-            InterstitialAdCount = PlayerPrefs.GetInt(INTERSTITIAL_AD_COUNT, 0);
+            m_rewardAdCount = PlayerPrefs.GetInt(REWARD_AD_COUNT, 0);
+            m_intertitialAdCount = PlayerPrefs.GetInt(INTERSTITIAL_AD_COUNT, 0);
 
 #if USE_LOG
             //AdMob
@@ -302,6 +302,12 @@ namespace LorraVia
                 
             rewardDoneCallBack = doneCallBack;
             rewardFailedCallBack = failedCallBack;
+
+            if (isReadyRewardAD == false)
+            {
+                OnRVFailedToShow();
+                return;
+            }
             
             showAdType = adType;
             IsPlayingAD = true;
