@@ -42,10 +42,10 @@ public class GameDataManager
             worldUnlocks = new WorldUnlockData[5];
             foreach (Dictionary<string, string> row in ConfigLoader.Rows("WorldUnlock"))
             {
-                int w = int.Parse(row["world"]);
-                (worldUnlocks[w] ??= new WorldUnlockData()).mineList.Add(new MineProxy
+                int world = int.Parse(row["world"]);
+                (worldUnlocks[world] ??= new WorldUnlockData()).mineList.Add(new MineProxy
                 {
-                    sheetIndex = w,
+                    sheetIndex = world,
                     needWorker = int.Parse(row["needWorker"]),
                     fragMaxNumber = int.Parse(row["fragMaxNumber"]),
                 });

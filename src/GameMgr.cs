@@ -74,9 +74,9 @@ public class GameMgr : Singleton<GameMgr>
         }
     }
 
-    public void AddCarCapacity(int num)
+    public void AddCarCapacity(int amount)
     {
-        carCapacity += num;
+        carCapacity += amount;
         Debug.Log("[GameMgr] car capacity " + carCapacity);
     }
 

@@ -8,11 +8,11 @@ public class MaskItemView
 	/// <summary>
 	/// Game object of this mask element.
 	/// </summary>
-	public UnityEngine.GameObject ItemGO { get; }
+	public GameObject ItemGO { get; }
 
 	public UIMaskState State { get; private set; }
 
-	public void SetData(UnityEngine.Transform winTR)
+	public void SetData(Transform winTR)
 	{
 	}
 

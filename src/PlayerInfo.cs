@@ -39,15 +39,15 @@ public class PlayerInfo
 	/// Public Action fields, not events, so any holder can replace or clear the subscriber list
 	/// with a plain assignment.
 	/// </summary>
-	public System.Action<float, bool> refreshGetOn;
+	public Action<float, bool> refreshGetOn;
 	private bool canCreateMine;
 	private float createDuration;
 	private float createTimer;
-	public System.Action createMine;
-	public System.Action carMaxAction;
-	public System.Action manMaxAction;
-	public System.Action refreshMineAction;
-	public System.Action addDigStone;
+	public Action createMine;
+	public Action carMaxAction;
+	public Action manMaxAction;
+	public Action refreshMineAction;
+	public Action addDigStone;
 	private bool isPayingCash;
 	private bool isCarSlow;
 	private bool isManSlow;
@@ -88,7 +88,7 @@ public class PlayerInfo
 	public void Update() { }
 	public void AddManDig(bool isAdd) { }
 	public void EnableMove(bool enable) { }
-	public UnityEngine.Vector3 GetManItemPos(int index) { return default(UnityEngine.Vector3); }
+	public Vector3 GetManItemPos(int index) { return default(Vector3); }
 	public void SetCountCar(bool enable, bool _isGolden) { }
 	public void EnableCreate(bool enable) { }
 	public void AddCarCapacity(bool isAdd) { }
@@ -96,7 +96,7 @@ public class PlayerInfo
 	public bool CarCheckMax() { return false; }
 	public bool CheckCarryMax() { return false; }
 	public bool CheckDigMax() { return false; }
-	public UnityEngine.Vector3 GetPos(int index) { return default(UnityEngine.Vector3); }
+	public Vector3 GetPos(int index) { return default(Vector3); }
 	public void SetCarAuto(bool enable) { }
 	public void SetAutoMove(bool enable) { }
 	public void SetSubmit(bool enable) { }

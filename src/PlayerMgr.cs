@@ -159,9 +159,9 @@ public class PlayerMgr : Singleton<PlayerMgr>
         {
             // The flag is written only when the reward callback reports success;
             // CheckContinueSubmit later reads it to switch golden on.
-            GameRoot.Instance.ShowReward(RewardType.Golden, 0, 0, (_b) =>
+            GameRoot.Instance.ShowReward(RewardType.Golden, 0, 0, (_success) =>
             {
-                if (_b)
+                if (_success)
                 {
                     PlayerPrefs.SetInt("UseGolden", 1);
                     isGoldenOn = true;
@@ -175,9 +175,9 @@ public class PlayerMgr : Singleton<PlayerMgr>
         {
             // Unlike the other ad types, this reward reports a number; any count above zero counts
             // as success.
-            GameRoot.Instance.ShowReward2(RewardType.ManX3, (_num) =>
+            GameRoot.Instance.ShowReward2(RewardType.ManX3, (_count) =>
              {
-                 if (_num > 0)
+                 if (_count > 0)
                  {
                      // Golden is only switched on when PlayerInfo allows it; the backpacks are
                      // refreshed either way.

@@ -109,9 +109,9 @@ public class WorkerMgr : Singleton<WorkerMgr>
     /// </summary>
     private void CreateWorker()
     {
-        GameObject temp = GameProxy.Manager.GameObj.PopGameObj(ObjPoolType.WORKER);
+        GameObject workerGO = GameProxy.Manager.GameObj.PopGameObj(ObjPoolType.WORKER);
         // The pooled object must have a WorkerProxy component.
-        workerList.Add(temp.GetComponent<WorkerProxy>());
+        workerList.Add(workerGO.GetComponent<WorkerProxy>());
     }
     #endregion
 }

@@ -217,9 +217,9 @@ public partial class WorldInfo
         return new LorryInfo { lineID = lorry.lineID, capacity = lorryCapacity[lorry.lineID] };
     }
 
-    public void SetIngotRatio(int num)
+    public void SetIngotRatio(int ratio)
     {
-        factoryRatio = num;
+        factoryRatio = ratio;
         Save();
     }
 
@@ -267,10 +267,10 @@ public partial class WorldInfo
         return "World" + id + "_" + name;
     }
 
-    private int[] LoadInts(string name, int[] value)
+    private int[] LoadInts(string name, int[] defaultValue)
     {
         string saved = PlayerPrefs.GetString(Key(name), "");
-        return saved.Length == 0 ? value : Array.ConvertAll(saved.Split(','), int.Parse);
+        return saved.Length == 0 ? defaultValue : Array.ConvertAll(saved.Split(','), int.Parse);
     }
 
     private void SaveInts(string name, int[] value)

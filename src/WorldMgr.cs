@@ -171,18 +171,17 @@ public class WorldMgr : Singleton<WorldMgr>
             info.SkipUnlockLorry(lineID);
         }
 
-        WorldInfo curInfo = info;
         // A truck is created only when the line is allowed to unlock (no prompt, or its timer has
         // run out). There must also be either no truck yet, or an existing truck with 1 up to
         // lorryMax - 1 trucks counted on the line.
-        if (curInfo != null && curInfo.lorryCanUnlock_Dic.ContainsKey(lineID) && (curInfo.lorryCanUnlock_Dic[lineID] == null || curInfo.mountainUnlockTime[lineID] <= 0) && ((curInfo.lorryStart_Dic.ContainsKey(lineID) && curInfo.mountainLorry_Dic[lineID] == null) || (curInfo.lorryCount_Dic[lineID] > 0 && curInfo.lorryStart_Dic.ContainsKey(lineID) && curInfo.mountainLorry_Dic[lineID] != null && curInfo.lorryCount_Dic[lineID] < curInfo.lorryMax_Dic[lineID])))
+        if (info != null && info.lorryCanUnlock_Dic.ContainsKey(lineID) && (info.lorryCanUnlock_Dic[lineID] == null || info.mountainUnlockTime[lineID] <= 0) && ((info.lorryStart_Dic.ContainsKey(lineID) && info.mountainLorry_Dic[lineID] == null) || (info.lorryCount_Dic[lineID] > 0 && info.lorryStart_Dic.ContainsKey(lineID) && info.mountainLorry_Dic[lineID] != null && info.lorryCount_Dic[lineID] < info.lorryMax_Dic[lineID])))
         {
             Lorry newLorry = GameObjMgr.instance.CreateLorry(worldID, lineID);
             CoDelegator.Coroutine(newLorry.OnLorryEnter(worldID, false));
         }
 
         // Another skip is offered only while the skip limit is not reached.
-        if (curInfo != null && curInfo.skipCount < curInfo.skipLimit)
+        if (info != null && info.skipCount < info.skipLimit)
         {
             Msg.Send(MsgID.SKIP_MOUNTAIN);
         }
@@ -190,18 +189,18 @@ public class WorldMgr : Singleton<WorldMgr>
 
     private void SetLine6ToWait(object[] _objs)
     {
-        WorldInfo info = GetInfo(2);
-        if (info != null)
+        WorldInfo world2Info = GetInfo(2);
+        if (world2Info != null)
         {
-            info.mountainUnlockTime[6] = 0;
-            info.CanUnlockLorry(2, 6);
+            world2Info.mountainUnlockTime[6] = 0;
+            world2Info.CanUnlockLorry(2, 6);
         }
 
-        WorldInfo info2 = GetInfo(1);
-        if (info2 != null)
+        WorldInfo world1Info = GetInfo(1);
+        if (world1Info != null)
         {
-            info2.mountainUnlockTime[6] = 0;
-            info2.CanUnlockLorry(1, 6);
+            world1Info.mountainUnlockTime[6] = 0;
+            world1Info.CanUnlockLorry(1, 6);
         }
     }
 
@@ -225,8 +224,7 @@ public class WorldMgr : Singleton<WorldMgr>
             }
         }
 
-        WorldInfo info2 = GetInfo(worldID);
-        if (info2 != null && info2.skipCount < info2.skipLimit)
+        if (info != null && info.skipCount < info.skipLimit)
         {
             Msg.Send(MsgID.SKIP_MOUNTAIN);
         }
@@ -289,12 +287,12 @@ public class WorldMgr : Singleton<WorldMgr>
     private void RefreshLorryView(object[] _objs)
     {
         WorldInfo curWorld = GetCurWorld();
-        Lorry[] componentsInChildren = GameMgr.instance.world[CurWorldID].lorryLines.GetComponentsInChildren<Lorry>();
-        foreach (Lorry obj in componentsInChildren)
+        Lorry[] lorries = GameMgr.instance.world[CurWorldID].lorryLines.GetComponentsInChildren<Lorry>();
+        foreach (Lorry lorry in lorries)
         {
             // AddView may hand back a different info object, so each truck's reference is replaced
             // with the returned one.
-            obj.info = curWorld.AddView(obj.info);
+            lorry.info = curWorld.AddView(lorry.info);
         }
     }
 
@@ -302,9 +300,9 @@ public class WorldMgr : Singleton<WorldMgr>
     {
         int curWorldID = WorldMgr.instance.CurWorldID;
         Factory_Line[] factoryLines = GameMgr.instance.world[curWorldID].factoryLines.GetComponentsInChildren<Factory_Line>();
-        foreach (Factory_Line obj in factoryLines)
+        foreach (Factory_Line factoryLine in factoryLines)
         {
-            obj.CheckCreateFactory();
+            factoryLine.CheckCreateFactory();
         }
     }
 
@@ -414,13 +412,13 @@ public class WorldMgr : Singleton<WorldMgr>
 
     private void CheckFactoryCreate(object[] _objs)
     {
-        Factory[] componentsInChildren = GameMgr.instance.world[CurWorldID].factoryLines.GetComponentsInChildren<Factory>();
-        foreach (Factory obj in componentsInChildren)
+        Factory[] factories = GameMgr.instance.world[CurWorldID].factoryLines.GetComponentsInChildren<Factory>();
+        foreach (Factory factory in factories)
         {
             // Only the first locked factory the player can afford is built on each call.
-            if (obj.info.isLock && MyRoleMgr.instance.roleMoneyCoin >= obj.info.coinCreate)
+            if (factory.info.isLock && MyRoleMgr.instance.roleMoneyCoin >= factory.info.coinCreate)
             {
-                obj.BuildByCoin();
+                factory.BuildByCoin();
                 break;
             }
         }
@@ -428,22 +426,22 @@ public class WorldMgr : Singleton<WorldMgr>
 
     private void NextLineWait(object[] _objs)
     {
-        int num = (int)_objs[0];
+        int slot = (int)_objs[0];
         // The slot is reset to line 0, and the next two statements then act on line 0. Every
         // GetInfo call assumes the current world exists.
-        WorldMgr.instance.GetInfo(WorldMgr.instance.CurWorldID).curOpenLineIndex[num] = 0;
-        WorldMgr.instance.GetInfo(WorldMgr.instance.CurWorldID).mountainUnlockTime[WorldMgr.instance.GetInfo(WorldMgr.instance.CurWorldID).curOpenLineIndex[num]] = 5;
-        WorldMgr.instance.GetInfo(WorldMgr.instance.CurWorldID).CanUnlockLorry(WorldMgr.instance.CurWorldID, WorldMgr.instance.GetInfo(WorldMgr.instance.CurWorldID).curOpenLineIndex[num]);
+        WorldMgr.instance.GetInfo(WorldMgr.instance.CurWorldID).curOpenLineIndex[slot] = 0;
+        WorldMgr.instance.GetInfo(WorldMgr.instance.CurWorldID).mountainUnlockTime[WorldMgr.instance.GetInfo(WorldMgr.instance.CurWorldID).curOpenLineIndex[slot]] = 5;
+        WorldMgr.instance.GetInfo(WorldMgr.instance.CurWorldID).CanUnlockLorry(WorldMgr.instance.CurWorldID, WorldMgr.instance.GetInfo(WorldMgr.instance.CurWorldID).curOpenLineIndex[slot]);
     }
 
     private void AddFactoryCount(object[] _objs)
     {
         int worldID = (int)_objs[0];
-        int num = (int)_objs[1];
+        int ratio = (int)_objs[1];
         WorldInfo info = GetInfo(worldID);
         if (info != null)
         {
-            info.SetIngotRatio(num);
+            info.SetIngotRatio(ratio);
         }
     }
 
@@ -532,22 +530,20 @@ public class WorldMgr : Singleton<WorldMgr>
     {
         int curWorldID = WorldMgr.instance.CurWorldID;
         int lineLvl = WorldMgr.instance.worldDic[curWorldID].lineLvl[index];
-        int num = curWorldID * 10 + lineLvl;
-        double num2 = 10.0;
-        double num3 = 1.5;
-        double num4 = LevelMgr.instance.configFixdDouble["4001"].value;
+        int levelKey = curWorldID * 10 + lineLvl;
+        double gainScale = LevelMgr.instance.configFixdDouble["4001"].value;
         double value = LevelMgr.instance.configFixdDouble["4002"].value;
         if (curWorldID >= 1)
         {
             // The config value is turned into a bonus of (value - 1) * 5, so a value of 3 gives
             // 10. A missing key throws.
-            double num5 = (((curWorldID == 1) ? LevelMgr.instance.configInt1[num.ToString()] : LevelMgr.instance.configInt2[num.ToString()]) - 1) * 5;
-            double num6 = 1.0;
+            double levelBonus = (((curWorldID == 1) ? LevelMgr.instance.configInt1[levelKey.ToString()] : LevelMgr.instance.configInt2[levelKey.ToString()]) - 1) * 5;
+            double meatFactor = 1.0;
             if (index == 0)
             {
-                // The +100 offset is applied after num5 is read, so it only affects the config2
+                // The +100 offset is applied after levelBonus is read, so it only affects the config2
                 // lookups below.
-                num += 100;
+                levelKey += 100;
             }
 
             if (curWorldID == 1)
@@ -556,7 +552,7 @@ public class WorldMgr : Singleton<WorldMgr>
                 {
                     if (!WorldMgr.instance.worldDic[curWorldID].factoryLines[i].isUnLock)
                     {
-                        num6 += (double)WorldMgr.instance.worldDic[curWorldID].factoryLines[i].meatCheckNum;
+                        meatFactor += WorldMgr.instance.worldDic[curWorldID].factoryLines[i].meatCheckNum;
                     }
                 }
             }
@@ -566,9 +562,9 @@ public class WorldMgr : Singleton<WorldMgr>
                 // lineLvl entry.
                 for (int j = 0; j < WorldMgr.instance.worldDic[curWorldID].lineLvl.Length; j++)
                 {
-                    if (LevelMgr.instance.config2.ContainsKey(num.ToString()))
+                    if (LevelMgr.instance.config2.ContainsKey(levelKey.ToString()))
                     {
-                        num6 += LevelMgr.instance.config2[num.ToString()].meatNum;
+                        meatFactor += LevelMgr.instance.config2[levelKey.ToString()].meatNum;
                     }
                 }
             }
@@ -576,7 +572,7 @@ public class WorldMgr : Singleton<WorldMgr>
             // The base of 10 grows by 1.5 for each line index. The config-scaled level term is
             // added to it, then the sum is scaled by 4001 and the meat factor. World 0 always
             // returns 1.
-            return (num2 * Math.Pow(num3, index) + value * (double)lineLvl * num5) * num4 * num6;
+            return (10.0 * Math.Pow(1.5, index) + value * (double)lineLvl * levelBonus) * gainScale * meatFactor;
         }
 
         return 1.0;
@@ -586,14 +582,14 @@ public class WorldMgr : Singleton<WorldMgr>
     {
         int curWorldID = WorldMgr.instance.CurWorldID;
         int lineLvl = WorldMgr.instance.worldDic[curWorldID].lineLvl[index];
-        int num = curWorldID * 10 + lineLvl;
+        int levelKey = curWorldID * 10 + lineLvl;
         WorldInfo curWorld = GetCurWorld();
-        Dictionary<string, LevelData> dictionary = ((curWorld.id != 1) ? LevelMgr.instance.config2 : LevelMgr.instance.config1);
+        Dictionary<string, LevelData> levelConfig = ((curWorld.id != 1) ? LevelMgr.instance.config2 : LevelMgr.instance.config1);
         // Line 0 uses the entry offset by 100, but only when the base entry's worldID is 2 or
         // higher.
-        if (index == 0 && dictionary.ContainsKey(num.ToString()) && dictionary[num.ToString()].worldID >= 2)
+        if (index == 0 && levelConfig.ContainsKey(levelKey.ToString()) && levelConfig[levelKey.ToString()].worldID >= 2)
         {
-            num += 100;
+            levelKey += 100;
         }
 
         double value = LevelMgr.instance.configFixdDouble["4100"].value;
@@ -604,30 +600,29 @@ public class WorldMgr : Singleton<WorldMgr>
         double value6 = LevelMgr.instance.configFixdDouble["7003"].value;
         // The bonus step is lineLvl / (id + 1) / 3, rounded down. For example, level 14 in world 1
         // gives floor(7 / 3) = 2. The float cast loses nothing at these sizes.
-        double num2 = Math.Floor((double)((float)lineLvl / (curWorld.id + 1)) / 3.0);
-        double num3 = value + value3 * (double)lineLvl + value * num2;
-        double num4 = 1.0;
+        double bonusStep = Math.Floor((double)((float)lineLvl / (curWorld.id + 1)) / 3.0);
+        double baseGain = value + value3 * (double)lineLvl + value * bonusStep;
+        double bonusFactor = 1.0;
         // The percentage bonuses stack. Level 80 or above adds all three: 7002, 4400 and 7003.
         if (lineLvl >= 30)
         {
-            num4 += value4 / 100.0;
+            bonusFactor += value4 / 100.0;
             if (lineLvl >= 50)
             {
-                num4 += value5 / 100.0;
+                bonusFactor += value5 / 100.0;
                 if (lineLvl >= 80)
                 {
-                    num4 += value6 / 100.0;
+                    bonusFactor += value6 / 100.0;
                 }
             }
         }
 
-        int num5 = 25;
-        if (dictionary.ContainsKey(num.ToString()))
+        if (levelConfig.ContainsKey(levelKey.ToString()))
         {
             // Integer division by 25 drops any remainder, so a totalProb under 25 gives a gain of
             // 0.
-            int num6 = dictionary[num.ToString()].totalProb / num5;
-            return value2 * num3 * (double)num6 * num4;
+            int probSteps = levelConfig[levelKey.ToString()].totalProb / 25;
+            return value2 * baseGain * (double)probSteps * bonusFactor;
         }
 
         return 0.0;
@@ -661,7 +656,7 @@ public class WorldMgr : Singleton<WorldMgr>
     public double GetCashIncome()
     {
         int curWorldID = WorldMgr.instance.CurWorldID;
-        double num = 0.0;
+        double total = 0.0;
         for (int i = 0; i < 2; i++)
         {
             int mountainRatio = WorldMgr.instance.worldDic[curWorldID].mountainRatio;
@@ -673,17 +668,17 @@ public class WorldMgr : Singleton<WorldMgr>
             double cashGain = WorldMgr.instance.GetCashGain(i);
             // Line 0's gain counts mountainRatio times: a ratio of 0 drops it, 1 counts it once
             // like line 1, and a ratio of 2 or more, moved to the multiplying branch, multiplies it.
-            num = ((i != 0 || mountainRatio != 0) ? (num + cashGain) : (num + cashGain * (double)WorldMgr.instance.worldDic[curWorldID].mountainRatio));
+            total = ((i != 0 || mountainRatio != 0) ? (total + cashGain) : (total + cashGain * (double)WorldMgr.instance.worldDic[curWorldID].mountainRatio));
         }
 
         // The total is a per-second rate. A mountainDelayTime of 0 gives infinity or NaN.
-        return num / (double)WorldMgr.instance.worldDic[curWorldID].mountainDelayTime;
+        return total / (double)WorldMgr.instance.worldDic[curWorldID].mountainDelayTime;
     }
 
     public double GetCoinIncome()
     {
         int curWorldID = WorldMgr.instance.CurWorldID;
-        double num = 0.0;
+        double total = 0.0;
         for (int i = 0; i < 2; i++)
         {
             int factoryRatio = WorldMgr.instance.worldDic[curWorldID].factoryRatio;
@@ -694,10 +689,10 @@ public class WorldMgr : Singleton<WorldMgr>
 
             double productCoinGain = WorldMgr.instance.GetProductCoinGain(i);
             // This uses the same ratio rule as cash income: line 0 counts factoryRatio times.
-            num = ((i != 0 || factoryRatio != 0) ? (num + productCoinGain) : (num + productCoinGain * (double)WorldMgr.instance.worldDic[curWorldID].factoryRatio));
+            total = ((i != 0 || factoryRatio != 0) ? (total + productCoinGain) : (total + productCoinGain * (double)WorldMgr.instance.worldDic[curWorldID].factoryRatio));
         }
 
-        return num / (double)WorldMgr.instance.worldDic[curWorldID].factoryDelayTime;
+        return total / (double)WorldMgr.instance.worldDic[curWorldID].factoryDelayTime;
     }
 
     public int GetUnlockLineCount()
@@ -710,7 +705,7 @@ public class WorldMgr : Singleton<WorldMgr>
 
     public double GetMountainSkipCost()
     {
-        int num = 0;
+        int lineCount = 0;
         // This counts levelDic entries in enumeration order until the first zero value. At that
         // entry it adds curShowLine once and stops, so the count depends on the dictionary's
         // iteration order.
@@ -718,33 +713,33 @@ public class WorldMgr : Singleton<WorldMgr>
         {
             if (item.Value == 0)
             {
-                num += worldDic[CurWorldID].curShowLine;
+                lineCount += worldDic[CurWorldID].curShowLine;
                 break;
             }
 
-            num++;
+            lineCount++;
         }
 
-        if (num <= 5)
+        if (lineCount <= 5)
         {
             return 0.0;
         }
 
         // The first five counted lines skip for free. Each line past five adds a tenth of config
-        // "7004" times 60, so with num = 8 the cost is 60 * v * 3 / 10 = 18 * v.
-        return 60.0 * LevelMgr.instance.configFixdDouble["7004"].value * (double)(num - 5) / 10.0;
+        // "7004" times 60, so with lineCount = 8 the cost is 60 * v * 3 / 10 = 18 * v.
+        return 60.0 * LevelMgr.instance.configFixdDouble["7004"].value * (double)(lineCount - 5) / 10.0;
     }
 
     public int GetLorryCount(int lorryIndex)
     {
-        int num = 0;
+        int count = 0;
         int curWorldID = WorldMgr.instance.CurWorldID;
         for (int i = 0; i < WorldMgr.instance.worldDic[curWorldID].ingotPerShow[lorryIndex].Length; i++)
         {
-            num += WorldMgr.instance.worldDic[curWorldID].ingotPerShow[lorryIndex][i];
+            count += WorldMgr.instance.worldDic[curWorldID].ingotPerShow[lorryIndex][i];
         }
 
-        return num;
+        return count;
     }
 
     public WorldInfo GetCurWorld()

@@ -21,10 +21,10 @@ public partial class WorldView
     }
 
     /// <summary>
-    /// The forklift boards the lorry at position; b keeps its world position.
+    /// The forklift boards the lorry of lorryIndex, keeping its world position if worldPositionStays.
     /// </summary>
-    public void GetOnCar(GameObject forklift, int position, bool b)
+    public void GetOnCar(GameObject forklift, int lorryIndex, bool worldPositionStays)
     {
-        forklift.transform.SetParent(GetLorryRoot(position), b);
+        forklift.transform.SetParent(GetLorryRoot(lorryIndex), worldPositionStays);
     }
 }

@@ -12,7 +12,7 @@ public partial class WorldView
 
 	private WorldInfo info;
 
-	private global::UnityEngine.UI.Image imgParkPercent;
+	private Image imgParkPercent;
 
 	private GameObject parkTip;
 
@@ -78,7 +78,7 @@ public partial class WorldView
 	{
 		this.itemGO = _itemGO;
 		this.info = _info;
-		this.imgParkPercent = _itemGO.transform.Find("ImgParkPercent").GetComponent<global::UnityEngine.UI.Image>();
+		this.imgParkPercent = _itemGO.transform.Find("ImgParkPercent").GetComponent<Image>();
 		this.parkTip = _itemGO.transform.Find("ParkTip").gameObject;
 		this.parkTipUI = _itemGO.transform.Find("ParkTipUI").gameObject;
 		this.factoryView = new FactoryView();
@@ -107,13 +107,13 @@ public partial class WorldView
 		this.lorryView.SetData(GameTool.FindChildByPath(_itemGO, _info.LorryPath));
 		this.minerView = new MinerView();
 		this.minerView.SetData(GameTool.FindChildByPath(_itemGO, _info.MinerPath), _info.MinerInfo);
-		GameObject gameObject;
+		GameObject secLorryGO;
 		// The lambda captures a local copy of the scene root rather than the field, so it still
 		// finds SecondLorry if ClearData runs before the load finishes.
 		GameObject self= _itemGO;
 		// The second lorry loads asynchronously. Until the callback runs, secLorryView stays null,
 		// so InitView skips it and anything reading it directly must wait for this callback.
-		_info.SecLorry.LoadInstance(out gameObject, () => {
+		_info.SecLorry.LoadInstance(out secLorryGO, () => {
 			secLorryView = new SecLorryView();
 			secLorryView.SetData(self.transform.Find("SecondLorry"));
 			// Tips are refreshed once the second lorry exists, because RefreshTip reads its
@@ -281,11 +281,11 @@ public partial class WorldView
 		{
 			UnityEngine.Object.Destroy(this.arrowTarget.gameObject);
 		}
-		GameObject gameObject = new GameObject("DigTarget");
+		GameObject digTarget = new GameObject("DigTarget");
 		// Only the local position is copied and the new object has no parent, so it matches
 		// guideDigPoint in world space only when that point's parent sits at the origin.
-		gameObject.transform.localPosition = this.guideDigPoint.localPosition;
-		this.arrowTarget = gameObject.transform;
+		digTarget.transform.localPosition = this.guideDigPoint.localPosition;
+		this.arrowTarget = digTarget.transform;
 		this.arrow.gameObject.SetActive(enable);
 		if (enable)
 		{
@@ -358,7 +358,7 @@ public partial class WorldView
 		{
 			this.RefreshTip(UsingType.Submit);
 		}
-		global::Hotfix.Sound.Instance.Loop3DSound(20000, this.propRoot);
+		Sound.Instance.Loop3DSound(20000, this.propRoot);
 	}
 
 	/// <summary>
@@ -559,31 +559,31 @@ public partial class WorldView
 		{
 			this.mineList = new List<MineProxy>();
 		}
-		MineParent[] componentsInChildren = this.mineRoot.GetComponentsInChildren<MineParent>(true);
+		MineParent[] mineParents = this.mineRoot.GetComponentsInChildren<MineParent>(true);
 		if (isInit)
 		{
 			this.mineList = _mineList;
 			this.mountainView.InitView();
 			this.mineRoot.gameObject.SetActive(true);
 			this.mountainView.EnableMountainReward(false);
-			for (int i = 0; i < componentsInChildren.Length; i++)
+			for (int i = 0; i < mineParents.Length; i++)
 			{
-				this.mineList.Add(componentsInChildren[i].mineProxy);
+				this.mineList.Add(mineParents[i].mineProxy);
 			}
 			return;
 		}
-		for (int j = 0; j < componentsInChildren.Length; j++)
+		for (int j = 0; j < mineParents.Length; j++)
 		{
-			if (componentsInChildren[j].mineProxy.sheetIndex == _mineList[j].sheetIndex)
+			if (mineParents[j].mineProxy.sheetIndex == _mineList[j].sheetIndex)
 			{
-				componentsInChildren[j].NewData(_mineList[j]);
+				mineParents[j].NewData(_mineList[j]);
 				// The collision exit fires when the old entry has no collect time; it is checked
 				// before the entry is replaced.
 				if (!this.mineList[j].HasCollectTime)
 				{
-					componentsInChildren[j].GetOnCollisionExit();
+					mineParents[j].GetOnCollisionExit();
 				}
-				this.mineList[j] = componentsInChildren[j].mineProxy;
+				this.mineList[j] = mineParents[j].mineProxy;
 			}
 		}
 		this.mountainView.SetData();
@@ -728,28 +728,28 @@ public partial class WorldView
 	/// </summary>
 	public void RefreshUpgradeTip()
 	{
-		int num = 999;
-		int num2 = 999;
+		int minNeedWorker = 999;
+		int nextNeedWorker = 999;
 		for (int i = 0; i < 5; i++)
 		{
-			MineProxy mineProxy = GameData.MgrIns.GetWorldUnlock(i).mineList[0];
-			MineProxy mineProxy2 = GameData.MgrIns.GetWorldUnlock(i).mineList[1];
-			if (mineProxy.needWorker < num && mineProxy.fragNumber < mineProxy2.fragMaxNumber)
+			MineProxy firstMine = GameData.MgrIns.GetWorldUnlock(i).mineList[0];
+			MineProxy secondMine = GameData.MgrIns.GetWorldUnlock(i).mineList[1];
+			if (firstMine.needWorker < minNeedWorker && firstMine.fragNumber < secondMine.fragMaxNumber)
 			{
-				num = mineProxy.needWorker;
+				minNeedWorker = firstMine.needWorker;
 			}
 		}
 		for (int j = 0; j < 5; j++)
 		{
-			MineProxy mineProxy3 = GameData.MgrIns.GetWorldUnlock(j).mineList[0];
-			MineProxy mineProxy4 = GameData.MgrIns.GetWorldUnlock(j).mineList[1];
-			if (mineProxy3.needWorker < num2 && mineProxy3.fragNumber < mineProxy4.fragMaxNumber && mineProxy3.needWorker > num)
+			MineProxy firstMine = GameData.MgrIns.GetWorldUnlock(j).mineList[0];
+			MineProxy secondMine = GameData.MgrIns.GetWorldUnlock(j).mineList[1];
+			if (firstMine.needWorker < nextNeedWorker && firstMine.fragNumber < secondMine.fragMaxNumber && firstMine.needWorker > minNeedWorker)
 			{
-				num2 = mineProxy3.needWorker;
+				nextNeedWorker = firstMine.needWorker;
 			}
 		}
-		TaskWorker suggestWorker = GameData.MgrIns.GetWorker().GetSuggestWorker(num2);
-		GameData.MgrIns.GetWorker().SetNextUnlockWorker(num2);
+		TaskWorker suggestWorker = GameData.MgrIns.GetWorker().GetSuggestWorker(nextNeedWorker);
+		GameData.MgrIns.GetWorker().SetNextUnlockWorker(nextNeedWorker);
 		this.RefreshTip(UsingType.Submit);
 		this.RefreshTip(UsingType.CarDeliverMiner);
 		GlobalEventSystem.EventTrigger("UpgradeSuccess", new object[]
@@ -772,26 +772,26 @@ public partial class WorldView
 		if (type == UsingType.Submit)
 		{
 			MineProxy minerLine = this.lorryView.MinerLine;
-			List<MineProxy> list = new List<MineProxy>();
+			List<MineProxy> secLorryLines = new List<MineProxy>();
 			if (GameData.MgrIns.GetSecondWorld().openLorry && this.secLorryView != null)
 			{
 				// The second lorry's lines are compared only when it is saved as open and its view
 				// has loaded; the load callback refreshes the tips again.
-				list.AddRange(this.secLorryView.MinerLine);
+				secLorryLines.AddRange(this.secLorryView.MinerLine);
 			}
 			for (int i = 0; i < 5; i++)
 			{
-				MineProxy mineProxy = GameData.MgrIns.GetWorldUnlock(i).mineList[0];
-				MineProxy mineProxy2 = GameData.MgrIns.GetWorldUnlock(i).mineList[1];
-				if (minerLine.needWorker > mineProxy.needWorker && minerLine.fragNumber < minerLine.fragMaxNumber && mineProxy.fragNumber < mineProxy2.fragMaxNumber)
+				MineProxy firstMine = GameData.MgrIns.GetWorldUnlock(i).mineList[0];
+				MineProxy secondMine = GameData.MgrIns.GetWorldUnlock(i).mineList[1];
+				if (minerLine.needWorker > firstMine.needWorker && minerLine.fragNumber < minerLine.fragMaxNumber && firstMine.fragNumber < secondMine.fragMaxNumber)
 				{
-					minerLine = mineProxy;
+					minerLine = firstMine;
 				}
-				for (int j = 0; j < list.Count; j++)
+				for (int j = 0; j < secLorryLines.Count; j++)
 				{
-					if (list[j].needWorker > mineProxy.needWorker && list[j].fragNumber < list[j].fragMaxNumber && mineProxy.fragNumber < mineProxy2.fragMaxNumber)
+					if (secLorryLines[j].needWorker > firstMine.needWorker && secLorryLines[j].fragNumber < secLorryLines[j].fragMaxNumber && firstMine.fragNumber < secondMine.fragMaxNumber)
 					{
-						minerLine = mineProxy;
+						minerLine = firstMine;
 					}
 				}
 			}
@@ -806,33 +806,33 @@ public partial class WorldView
 		}
 		if (type == UsingType.CarDeliverMiner)
 		{
-			MineProxy minerLine2 = this.lorryView.MinerLine;
-			List<MineProxy> list2 = new List<MineProxy>();
+			MineProxy minerLine = this.lorryView.MinerLine;
+			List<MineProxy> secLorryLines = new List<MineProxy>();
 			if (GameData.MgrIns.GetSecondWorld().openLorry && this.secLorryView != null)
 			{
-				list2.AddRange(this.secLorryView.MinerLine);
+				secLorryLines.AddRange(this.secLorryView.MinerLine);
 			}
 			for (int k = 0; k < 5; k++)
 			{
-				MineProxy mineProxy3 = GameData.MgrIns.GetWorldUnlock(k).mineList[0];
-				if (minerLine2.needWorker > mineProxy3.needWorker && minerLine2.fragNumber < minerLine2.fragMaxNumber && mineProxy3.fragNumber < mineProxy3.fragMaxNumber)
+				MineProxy firstMine = GameData.MgrIns.GetWorldUnlock(k).mineList[0];
+				if (minerLine.needWorker > firstMine.needWorker && minerLine.fragNumber < minerLine.fragMaxNumber && firstMine.fragNumber < firstMine.fragMaxNumber)
 				{
-					minerLine2 = mineProxy3;
+					minerLine = firstMine;
 				}
-				for (int l = 0; l < list2.Count; l++)
+				for (int l = 0; l < secLorryLines.Count; l++)
 				{
-					if (list2[l].needWorker > mineProxy3.needWorker && list2[l].fragNumber < list2[l].fragMaxNumber && mineProxy3.fragNumber < mineProxy3.fragMaxNumber)
+					if (secLorryLines[l].needWorker > firstMine.needWorker && secLorryLines[l].fragNumber < secLorryLines[l].fragMaxNumber && firstMine.fragNumber < firstMine.fragMaxNumber)
 					{
-						minerLine2 = mineProxy3;
+						minerLine = firstMine;
 					}
 				}
 			}
-			if (minerLine2.fragNumber >= minerLine2.fragMaxNumber)
+			if (minerLine.fragNumber >= minerLine.fragMaxNumber)
 			{
 				this.playerHouseView.SetTip2(true);
 				return;
 			}
-			this.playerHouseView.SetTip1(minerLine2);
+			this.playerHouseView.SetTip1(minerLine);
 		}
 	}
 }

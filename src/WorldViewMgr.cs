@@ -20,7 +20,7 @@ public partial class WorldViewMgr : Singleton<WorldViewMgr>
 	{
 		this.InitView();
 		this.InitMsg();
-		this.EnableArrow((object[])null);
+		this.EnableArrow(null);
 	}
 
 	public void Clear()
@@ -148,117 +148,117 @@ public partial class WorldViewMgr : Singleton<WorldViewMgr>
 		{
 			return;
 		}
-		global::Hotfix.UseADType useADType = (global::Hotfix.UseADType)_objs[0];
+		UseADType useADType = (UseADType)_objs[0];
 		int index = 0;
-		if (useADType == global::Hotfix.UseADType.FactoryCollect)
+		if (useADType == UseADType.FactoryCollect)
 		{
 			index = 0;
 		}
-		else if (useADType == global::Hotfix.UseADType.AddMoney)
+		else if (useADType == UseADType.AddMoney)
 		{
 			index = 1;
 		}
-		else if (useADType == global::Hotfix.UseADType.AddCapacity)
+		else if (useADType == UseADType.AddCapacity)
 		{
 			index = 2;
 		}
-		else if (useADType == global::Hotfix.UseADType.AddRange)
+		else if (useADType == UseADType.AddRange)
 		{
 			index = 3;
 		}
-		else if (useADType == global::Hotfix.UseADType.AddBatchPickCapacity)
+		else if (useADType == UseADType.AddBatchPickCapacity)
 		{
 			index = 4;
 		}
-		else if (useADType == global::Hotfix.UseADType.AddLoadWorker)
+		else if (useADType == UseADType.AddLoadWorker)
 		{
 			index = 5;
 		}
-		else if (useADType == global::Hotfix.UseADType.LorryWork1)
+		else if (useADType == UseADType.LorryWork1)
 		{
 			index = 6;
 		}
-		else if (useADType == global::Hotfix.UseADType.LorryWork2)
+		else if (useADType == UseADType.LorryWork2)
 		{
 			index = 7;
 		}
-		else if (useADType == global::Hotfix.UseADType.Achievement)
+		else if (useADType == UseADType.Achievement)
 		{
 			index = 8;
 		}
 		else
 		{
-			if (useADType == global::Hotfix.UseADType.DigGreenSpeed)
+			if (useADType == UseADType.DigGreenSpeed)
 			{
 				MbSingleton<RewardMgr>.Ins.DigGreenSpeed();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.DigBlueSpeed)
+			if (useADType == UseADType.DigBlueSpeed)
 			{
 				MbSingleton<RewardMgr>.Ins.DigBlueSpeed();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.DigPurpleSpeed)
+			if (useADType == UseADType.DigPurpleSpeed)
 			{
 				MbSingleton<RewardMgr>.Ins.DigPurpleSpeed();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.DigYellowSpeed)
+			if (useADType == UseADType.DigYellowSpeed)
 			{
 				MbSingleton<RewardMgr>.Ins.DigYellowSpeed();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.DigRedSpeed)
+			if (useADType == UseADType.DigRedSpeed)
 			{
 				MbSingleton<RewardMgr>.Ins.DigRedSpeed();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.SoldFloor)
+			if (useADType == UseADType.SoldFloor)
 			{
 				MbSingleton<RewardMgr>.Ins.SoldFloor();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.UpgradePackage)
+			if (useADType == UseADType.UpgradePackage)
 			{
 				MbSingleton<RewardMgr>.Ins.UpgradePackage();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.SuperPickage)
+			if (useADType == UseADType.SuperPickage)
 			{
 				MbSingleton<RewardMgr>.Ins.SuperPickage();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.OpenYellow)
+			if (useADType == UseADType.OpenYellow)
 			{
 				MbSingleton<RewardMgr>.Ins.OpenYellow();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.OpenRed)
+			if (useADType == UseADType.OpenRed)
 			{
 				MbSingleton<RewardMgr>.Ins.OpenRed();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.RoutineTask)
+			if (useADType == UseADType.RoutineTask)
 			{
 				MbSingleton<RewardMgr>.Ins.RoutineTask();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.OpenGreenByTask)
+			if (useADType == UseADType.OpenGreenByTask)
 			{
 				MbSingleton<RewardMgr>.Ins.OpenGreenByTask();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.SpeedUpWorker)
+			if (useADType == UseADType.SpeedUpWorker)
 			{
 				MbSingleton<RewardMgr>.Ins.SpeedUpWorker();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.ExchangeLabour)
+			if (useADType == UseADType.ExchangeLabour)
 			{
 				MbSingleton<RewardMgr>.Ins.ExchangeLabour();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.NormalTask)
+			if (useADType == UseADType.NormalTask)
 			{
 				MbSingleton<RewardMgr>.Ins.ExchangeItem(UseADType.NormalTask);
 				return;
@@ -288,79 +288,79 @@ public partial class WorldViewMgr : Singleton<WorldViewMgr>
 				MbSingleton<RewardMgr>.Ins.TaskSecondWorker();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.FatigueWastage)
+			if (useADType == UseADType.FatigueWastage)
 			{
 				MbSingleton<RewardMgr>.Ins.FatigueWastage();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.OpenMax)
+			if (useADType == UseADType.OpenMax)
 			{
 				MbSingleton<RewardMgr>.Ins.OpenMax();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.GetMyteryItem)
+			if (useADType == UseADType.GetMyteryItem)
 			{
 				MbSingleton<RewardMgr>.Ins.GetMyteryItem();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.PickSelectAward)
+			if (useADType == UseADType.PickSelectAward)
 			{
 				MbSingleton<RewardMgr>.Ins.PickSelectAward();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.MillSelectAward)
+			if (useADType == UseADType.MillSelectAward)
 			{
 				MbSingleton<RewardMgr>.Ins.MillSelectAward();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.DigSelectAward)
+			if (useADType == UseADType.DigSelectAward)
 			{
 				MbSingleton<RewardMgr>.Ins.DigSelectAward();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.ShopSelectAward)
+			if (useADType == UseADType.ShopSelectAward)
 			{
 				MbSingleton<RewardMgr>.Ins.ShopSelectAward();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.OpenWorldSelectAward)
+			if (useADType == UseADType.OpenWorldSelectAward)
 			{
 				MbSingleton<RewardMgr>.Ins.OpenWorldSelectAward();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.CrystalGrownUp)
+			if (useADType == UseADType.CrystalGrownUp)
 			{
 				MbSingleton<RewardMgr>.Ins.CrystalGrownUp();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.CrystalBreak)
+			if (useADType == UseADType.CrystalBreak)
 			{
 				MbSingleton<RewardMgr>.Ins.CrystalBreak();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.Gang4)
+			if (useADType == UseADType.Gang4)
 			{
 				MbSingleton<RewardMgr>.Ins.GetVipItem1();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.Gang11)
+			if (useADType == UseADType.Gang11)
 			{
 				MbSingleton<RewardMgr>.Ins.GetVipItem2();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.ClickBuyGold)
+			if (useADType == UseADType.ClickBuyGold)
 			{
 				MbSingleton<RewardMgr>.Ins.ClickBuyGold();
 				return;
 			}
-			if (useADType == global::Hotfix.UseADType.PunchOut)
+			if (useADType == UseADType.PunchOut)
 			{
 				MbSingleton<RewardMgr>.Ins.PunchOut();
 				return;
 			}
-			if (useADType != global::Hotfix.UseADType.StoreMoney)
+			if (useADType != UseADType.StoreMoney)
 			{
-				if (useADType == global::Hotfix.UseADType.TimeMachine)
+				if (useADType == UseADType.TimeMachine)
 				{
 					WorldMgr.Instance.TimeMachineValue();
 				}
@@ -410,7 +410,7 @@ public partial class WorldViewMgr : Singleton<WorldViewMgr>
 			for (int i = 0; i < _objs.Length; i++)
 			{
 				int type = (int)_objs[0];
-				FlyMoneyType flyMoneyState = (FlyMoneyType)_objs[1];
+				FlyMoneyType flyMoneyType = (FlyMoneyType)_objs[1];
 				if (type == 0)
 				{
 					this.curView.RefreshTip(UsingType.Submit);
@@ -487,9 +487,9 @@ public partial class WorldViewMgr : Singleton<WorldViewMgr>
 		if (_objs != null)
 		{
 			GameObject forklift = (GameObject)_objs[0];
-			int position = (int)_objs[1];
-			bool b = (bool)_objs[2];
-			this.curView.GetOnCar(forklift, position, b);
+			int lorryIndex = (int)_objs[1];
+			bool worldPositionStays = (bool)_objs[2];
+			this.curView.GetOnCar(forklift, lorryIndex, worldPositionStays);
 		}
 	}
 
@@ -506,14 +506,14 @@ public partial class WorldViewMgr : Singleton<WorldViewMgr>
 		{
 			return;
 		}
-		GameObject gameObject;
-		info.LoadInstance(out gameObject, () => {
+		GameObject worldGO;
+		info.LoadInstance(out worldGO, () => {
 			// The hidden market object is turned on before SetData, which searches under the world
 			// root for the children it needs.
-			Transform transform = ReferHolder.World.transform.Find("ShiChangDian/HideShichang");
-			if (transform != null)
+			Transform hideShichang = ReferHolder.World.transform.Find("ShiChangDian/HideShichang");
+			if (hideShichang != null)
 			{
-				transform.gameObject.SetActive(true);
+				hideShichang.gameObject.SetActive(true);
 			}
 			curView.SetData(ReferHolder.World, info);
 			curView.RefreshMine(true, new List<MineProxy>());
