@@ -65,12 +65,12 @@ public class ADMgr : Singleton<ADMgr>
 		this.InitMsg();
 		// On the first launch the key is written as 1, so later launches read it back. Only the
 		// IsFirstGame setter ever clears it.
-		if (PlayerPrefs.HasKey("IS_FIRST_GAME")) {
-			this.m_isFirstGame = (PlayerPrefs.GetInt("IS_FIRST_GAME", 0) == 1);
+		if (PlayerPrefs.HasKey(IS_FIRST_GAME)) {
+			this.m_isFirstGame = (PlayerPrefs.GetInt(IS_FIRST_GAME, 0) == 1);
 		}
 		else {
 			this.m_isFirstGame = true;
-			PlayerPrefs.SetInt("IS_FIRST_GAME", 1);
+			PlayerPrefs.SetInt(IS_FIRST_GAME, 1);
 		}
 	}
 
@@ -93,7 +93,7 @@ public class ADMgr : Singleton<ADMgr>
 		set
 		{
 			this.m_isFirstGame = value;
-			PlayerPrefs.SetInt("IS_FIRST_GAME", this.m_isFirstGame ? 1 : 0);
+			PlayerPrefs.SetInt(IS_FIRST_GAME, this.m_isFirstGame ? 1 : 0);
 		}
 	}
 
@@ -125,10 +125,10 @@ public class ADMgr : Singleton<ADMgr>
 
 	private void ChangeWorld(object[] _objs)
 	{
-		int num = (int)_objs[0];
+		int worldIndex = (int)_objs[0];
 		// Interstitials become available only when the new world index is 0. Any other world
 		// blocks them until the cooldown in UpdateInter sets the flag again.
-		this.canInterAD = (num == 0);
+		this.canInterAD = (worldIndex == 0);
 	}
 
 	private void EnableGolden(object[] _objs)
@@ -137,15 +137,15 @@ public class ADMgr : Singleton<ADMgr>
 		// goldenTimer holds elapsed time, so starting at AD_GOLDEN_DURATION * num counts that much
 		// as already used. UpdateCount ends golden mode once the timer reaches AD_GOLDEN_DURATION
 		// * PowerUpSubAD().
-		this.goldenTimer = this.AD_GOLDEN_DURATION * (float)num;
+		this.goldenTimer = this.AD_GOLDEN_DURATION * num;
 		this.goldenInUse = true;
 		this.speedTimer += this.AD_DURATION;
 	}
 
 	private void ShowInterAD(object[] _objs)
 	{
-		if(MiningMgr.Instance.MiningEarnRate()>0 && !EventMgr.Instance.EventOn && DataMgr.Instance.DRMiniGames[Singleton<DataMgr>.Instance.selectedGame].IsUnlocked &&
-			DataMgr.Instance.MGOpenCount[Singleton<DataMgr>.Instance.selectedGame] >= DataMgr.Instance.MiniGameUnlockCount)
+		if(MiningMgr.Instance.MiningEarnRate()>0 && !EventMgr.Instance.EventOn && DataMgr.Instance.DRMiniGames[DataMgr.Instance.selectedGame].IsUnlocked &&
+			DataMgr.Instance.MGOpenCount[DataMgr.Instance.selectedGame] >= DataMgr.Instance.MiniGameUnlockCount)
 		{
 			return;
 		}
@@ -227,7 +227,7 @@ public class ADMgr : Singleton<ADMgr>
 	{
 		if (this.doubleGainInUse)
 		{
-			this.doubleGainTimer += Time.deltaTime * (float)GameRoot.Instance.adMultyTimer;
+			this.doubleGainTimer += Time.deltaTime * GameRoot.Instance.adMultyTimer;
 			if (this.doubleGainTimer >= this.AD_DURATION)
 			{
 				this.doubleGainTimer = 0f;
@@ -236,7 +236,7 @@ public class ADMgr : Singleton<ADMgr>
 		}
 		if (this.autoMechInUse)
 		{
-			this.autoMechTimer += Time.deltaTime * (float)GameRoot.Instance.adMultyTimer;
+			this.autoMechTimer += Time.deltaTime * GameRoot.Instance.adMultyTimer;
 			if (this.autoMechTimer >= this.AD_AUTO_DRIVE_DURATION)
 			{
 				this.autoMechTimer = 0f;
@@ -245,7 +245,7 @@ public class ADMgr : Singleton<ADMgr>
 		}
 		if (this.miningInUse)
 		{
-			this.miningTimer += Time.deltaTime * (float)GameRoot.Instance.adMultyTimer;
+			this.miningTimer += Time.deltaTime * GameRoot.Instance.adMultyTimer;
 			if (this.miningTimer >= this.AD_MINING_DURATION)
 			{
 				this.miningTimer = 0f;
@@ -254,7 +254,7 @@ public class ADMgr : Singleton<ADMgr>
 		}
 		if (this.speedInUse)
 		{
-			this.speedTimer += Time.deltaTime * (float)GameRoot.Instance.adMultyTimer;
+			this.speedTimer += Time.deltaTime * GameRoot.Instance.adMultyTimer;
 			if (this.speedTimer >= this.AD_DURATION)
 			{
 				this.speedTimer = 0f;
@@ -263,10 +263,10 @@ public class ADMgr : Singleton<ADMgr>
 		}
 		if (this.goldenInUse)
 		{
-			this.goldenTimer += Time.deltaTime * (float)GameRoot.Instance.adMultyTimer;
+			this.goldenTimer += Time.deltaTime * GameRoot.Instance.adMultyTimer;
 			// The end limit is read again each frame, so a change in PowerUpSubAD() moves the end
 			// of golden mode while it is active.
-			if (this.goldenTimer >= this.AD_GOLDEN_DURATION * (float)DataMgr.Instance.PowerUpSubAD())
+			if (this.goldenTimer >= this.AD_GOLDEN_DURATION * DataMgr.Instance.PowerUpSubAD())
 			{
 				this.goldenTimer = 0f;
 				this.goldenInUse = false;
@@ -299,22 +299,22 @@ public class ADMgr : Singleton<ADMgr>
 
 	private void UseAD(object[] _objs)
 	{
-		// Expected arguments: reward type, an amount, and a flag. When the flag is set, types 4
+		// Expected arguments: reward type, an amount, and skipBoost. When skipBoost is set, types 4
 		// and 5 skip starting their timed boost.
-		int num = (int)_objs[0];
-		int num2 = (int)_objs[1];
-		bool flag = (bool)_objs[2];
-		NordaRaTool.Log(string.Format("<ADMgr>播放激励广告:{0}, {1}", num, flag));
+		int rewardType = (int)_objs[0];
+		int amount = (int)_objs[1];
+		bool skipBoost = (bool)_objs[2];
+		NordaRaTool.Log(string.Format("<ADMgr>播放激励广告:{0}, {1}", rewardType, skipBoost));
 		if (Tools.IsNetConnect())
 		{
 			NordaRaTool.Log("<ADMgr>播放激励广告");
 			{
-				AdMngr.Instance.OpenADForReward((RewardType)num);
+				AdMngr.Instance.OpenADForReward((RewardType)rewardType);
 				// The switch runs only inside the reward callback, so a boost starts only after
 				// that callback fires.
 				GameRoot.Instance.RewardAD(delegate
 				{
-					switch (num)
+					switch (rewardType)
 					{
 					case 0:
 						this.speedTimer = 0f;
@@ -347,7 +347,7 @@ public class ADMgr : Singleton<ADMgr>
 						MsgMgr.SendMsg(PlayerConfig.CLAIM_CHALLENGE, new object[0]);
 						break;
 					case 4:
-						if (!flag)
+						if (!skipBoost)
 						{
 							this.goldenTimer = 0f;
 							this.goldenInUse = true;
@@ -361,8 +361,8 @@ public class ADMgr : Singleton<ADMgr>
 					case 5:
 						// DoubleCoins is set to twice the passed amount, whether or not the timed
 						// boost starts.
-						NativeParameter.Instance.SetIntValue(NativeParameter.Parameter.DoubleCoins, num2 * 2);
-						if (!flag)
+						NativeParameter.Instance.SetIntValue(NativeParameter.Parameter.DoubleCoins, amount * 2);
+						if (!skipBoost)
 						{
 							this.doubleGainTimer = 0f;
 							this.doubleGainInUse = true;

@@ -8,7 +8,7 @@ using UnityEngine;
 public class MaxAdManager : Singleton<MaxAdManager>
 {
     /// <summary>
-    /// Ads shown so far; the stand-in SDK always has an interstitial loaded, and a rewarded ad
+    /// Ads shown so far; an interstitial is always loaded, and a rewarded ad
     /// unless IsRewardedReady is set false.
     /// </summary>
     public int interstitialShown;

@@ -29,15 +29,15 @@ public class RefBoost : RefBase
     /// <summary>
     /// Returns null after logging when the id is absent, so callers must check.
     /// </summary>
-    public static RefBoost GetRef(int worldID)
+    public static RefBoost GetRef(int index)
     {
-        if (!cacheMap.ContainsKey(worldID))
+        if (!cacheMap.ContainsKey(index))
         {
-            Debug.LogError($"[RefBoost]获取ref失败, 没有这个id:  {worldID}");
+            Debug.LogError($"[RefBoost]获取ref失败, 没有这个id:  {index}");
             return default(RefBoost);
         }
 
         // The lookup runs twice; TryGetValue would need only one.
-        return cacheMap[worldID];
+        return cacheMap[index];
     }
 }

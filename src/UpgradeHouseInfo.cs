@@ -96,8 +96,7 @@ public abstract class UpgradeHouseInfo
         // Save keys look like TAG_STRING + key + "_" + worldID, so each room's state is stored
         // separately per world; e.g. tag "ROOM_A", key "IS_UNLOCK", world 3 gives
         // "ROOM_AIS_UNLOCK_3".
-        string name = string.Concat(TAG_STRING, key, "_", worldID.ToString());
-        return name;
+        return string.Concat(TAG_STRING, key, "_", worldID.ToString());
     }
 
     /// <summary>

@@ -95,8 +95,8 @@ public class UpgradeHouseView
         {
             // The remaining countdown is shown as a fraction of the unlock cost; e.g. 30 left of a
             // cost of 120 fills the bar to 0.75.
-            double fill = info.UnlockLeft / info.GetUnlockCost();
-            imgFill.fillAmount = (float)(1 - fill);
+            double leftRatio = info.UnlockLeft / info.GetUnlockCost();
+            imgFill.fillAmount = (float)(1 - leftRatio);
             imgFill.transform.parent.gameObject.SetActive(true);
             txtCost.gameObject.SetActive(true);
 
@@ -106,9 +106,9 @@ public class UpgradeHouseView
             if (info.UnlockLeft <= 0)
             {
                 // 开始按金币花销解锁
-                string c = UnitConfig.FormatMoneyUI(selfMoney);
-                string t = UnitConfig.FormatMoneyUI(info.GetUnlockCost());
-                txtCost.text = c + "/" + t;
+                string ownedText = UnitConfig.FormatMoneyUI(selfMoney);
+                string costText = UnitConfig.FormatMoneyUI(info.GetUnlockCost());
+                txtCost.text = ownedText + "/" + costText;
 
                 // 当钱全了的时候才开始解锁
                 if (selfMoney >= info.GetUnlockCost())

@@ -79,8 +79,7 @@ public class UpgradeInfo
     {
         // Keys are key + "_" + the slot's Index + "_" + worldID, so each slot keeps its own level
         // in each world.
-        string name = string.Concat(key, "_", refUpgrade.Index.ToString(), "_", worldID.ToString());
-        return name;
+        return string.Concat(key, "_", refUpgrade.Index.ToString(), "_", worldID.ToString());
     }
 
     /// <summary>
@@ -95,8 +94,7 @@ public class UpgradeInfo
 
         // A property value of 0.2 turns a cost of 101 into ceil(80.8) = 81; the result is rounded
         // up, so a discount never makes it fractional.
-        double value = System.Math.Ceiling(cost * (1 - PlayerMgr.Instance.GetPackagePropValue(PackagePropTypeNew.PROPERTY_43)));
-        return value;
+        return System.Math.Ceiling(cost * (1 - PlayerMgr.Instance.GetPackagePropValue(PackagePropTypeNew.PROPERTY_43)));
     }
 
     /// <summary>
@@ -111,8 +109,7 @@ public class UpgradeInfo
             _lv = Level;
         }
 
-        float value = refUpgrade.executeValue[_lv];
-        return value;
+        return refUpgrade.executeValue[_lv];
     }
 
     /// <summary>
@@ -162,8 +159,7 @@ public class UpgradeInfo
     /// <returns></returns>
     public bool CheckCanUpgrade()
     {
-        bool ret = PlayerMgr.Instance.GetCoinAmount() >= GetCost();
-        return ret;
+        return PlayerMgr.Instance.GetCoinAmount() >= GetCost();
     }
 
     /// <summary>
@@ -172,8 +168,7 @@ public class UpgradeInfo
     /// <returns></returns>
     public bool CheckMax()
     {
-        bool max = Level >= refUpgrade.executeValue.Length - 1;
-        return max;
+        return Level >= refUpgrade.executeValue.Length - 1;
     }
 
     /// <summary>
@@ -187,8 +182,7 @@ public class UpgradeInfo
         WorldMgr.Instance.SetInt(GetKey(UNLOCK_STATE), (int)State);
         // 解锁完成后需要初始探索的格子的升级
         int worldID = WorldMgr.Instance.GetWorldId();
-        int value = 1;
-        WorldMgr.Instance.SetInt(refUpgrade.unlockTag + "_" + worldID, value);
+        WorldMgr.Instance.SetInt(refUpgrade.unlockTag + "_" + worldID, 1);
     }
     #endregion
 

@@ -75,7 +75,7 @@ public class UpgradeItemView
     /// </summary>
     private GameObject txtLock;
 
-    private Coroutine delayEnableADBtn;
+    private Coroutine delayEnableUnlockBtn;
     #endregion
 
     /// <summary>
@@ -113,9 +113,9 @@ public class UpgradeItemView
     /// </summary>
     public void Recycle()
     {
-        if (null != delayEnableADBtn)
+        if (null != delayEnableUnlockBtn)
         {
-            CoDelegator.StopCoroutineEx(delayEnableADBtn);
+            CoDelegator.StopCoroutineEx(delayEnableUnlockBtn);
             // The stopped coroutine no longer re-enables the unlock button, so it is done here.
             btnUnlock.enabled = true;
         }
@@ -146,19 +146,19 @@ public class UpgradeItemView
         // 解锁需要的总金币
         double allMoney = info.refUpgrade.unlockCost[nextLevel];
         // 玩家金币是否足够
-        bool money = PlayerMgr.Instance.GetCoinAmount() >= allMoney;
+        bool enoughMoney = PlayerMgr.Instance.GetCoinAmount() >= allMoney;
         // If coins are still owed the button is disabled for 0.3 s so repeated taps cannot start
         // the unlock twice.
         if (leftMoney > 0)
         {
             btnUnlock.enabled = false;
-            delayEnableADBtn = CoDelegator.Coroutine(DelayEnableADBtn());
+            delayEnableUnlockBtn = CoDelegator.Coroutine(DelayEnableUnlockBtn());
         }
 
         // 解锁完成 直接升级 跳过解锁
         bool isFree = false;
         // With enough coins the slot unlocks and the next upgrade is free.
-        if (money)
+        if (enoughMoney)
         {
             info.Unlock();
             isFree = true;
@@ -178,7 +178,7 @@ public class UpgradeItemView
         // 解锁需要的总金币
         double allMoney = info.refUpgrade.unlockCost[nextLevel];
         // 玩家金币是否足够
-        bool money = PlayerMgr.Instance.GetCoinAmount() >= allMoney;
+        bool enoughMoney = PlayerMgr.Instance.GetCoinAmount() >= allMoney;
     }
     #endregion
 
@@ -230,10 +230,10 @@ public class UpgradeItemView
             this.txtCost.text = UnitConfig.FormatMoneyUI(info.refUpgrade.unlock[info.Level + 1]);
 
             // 玩家金币是否足够
-            bool money = PlayerMgr.Instance.GetCoinAmount() >= info.refUpgrade.unlock[info.Level + 1];
+            bool enoughMoney = PlayerMgr.Instance.GetCoinAmount() >= info.refUpgrade.unlock[info.Level + 1];
             // Both branches add the same listener; only the button colour shows whether the player
             // can afford it.
-            if (money)
+            if (enoughMoney)
             {
                 imgBuy.sprite = AtlasUtil.GetAtlasSprite(AtlasNameCommon.UpgradeRoomView, "btn_write");
                 btnUnlock.onClick.AddListener(TryUnlock);
@@ -259,14 +259,13 @@ public class UpgradeItemView
                 btnUnlock.gameObject.SetActive(true);
                 btnMax.SetActive(false);
 
-                string costString = "Loc_021";
-                txtCost.text = Util.Localization.Get(costString);
+                txtCost.text = Util.Localization.Get("Loc_021");
                 btnUnlock.onClick.AddListener(() =>
                 {
                     WindowMgr.Open(WindowNames.WindowUnlockRoom, info.refUpgrade);
                 });
             }
-            else if (info.CheckMax() == true)
+            else if (info.CheckMax())
             {//已满级
                 txtLock.SetActive(false);
 
@@ -284,10 +283,10 @@ public class UpgradeItemView
                 btnUnlock.gameObject.SetActive(false);
 
                 txtLock.SetActive(false);
-                bool click = info.CheckCanUpgrade();
+                bool canUpgrade = info.CheckCanUpgrade();
                 // During the guide both buttons follow affordability; outside the guide they are
                 // always enabled.
-                if (click && GuideMgr.Instance.HasFlow())
+                if (canUpgrade && GuideMgr.Instance.HasFlow())
                 {
                     btnBuy.interactable = true;
                     btnAD.interactable = true;
@@ -304,7 +303,7 @@ public class UpgradeItemView
                 }
 
                 this.imgBuy.gameObject.SetActive(false);
-                this.shaBuy.effectDistance = new Vector2(0, 0);
+                this.shaBuy.effectDistance = Vector2.zero;
                 // The last level is paid with diamonds, so the cost shown comes from diamondCost,
                 // not from GetCost.
                 if (info.Level == info.refUpgrade.diamondCost.Length - 1)
@@ -339,11 +338,9 @@ public class UpgradeItemView
         if (info.Level == 10 && info.refUpgrade.tag != TableTag.MACHINE_SHOP_PASSIVE_TIME_ENCHANCE)
         {
             value = info.refUpgrade.executeValue[10];
-            value = info.refUpgrade.executeValue[10];
         }
         else if (info.Level == 10 && info.refUpgrade.tag == TableTag.MACHINE_SHOP_PASSIVE_TIME_ENCHANCE)
         {
-            value = info.refUpgrade.executeValue[9];
             value = info.refUpgrade.executeValue[9];
         }
         return value;
@@ -355,7 +352,7 @@ public class UpgradeItemView
     }
 
     // 协同解锁强化房间按钮协同关键性（防止动画未播完就解锁成功删除了强化房间关键引用，动画播完时引用为空的风险）
-    IEnumerator DelayEnableADBtn()
+    IEnumerator DelayEnableUnlockBtn()
     {
         yield return new WaitForSeconds(0.3f);
         btnUnlock.enabled = true;
@@ -407,16 +404,12 @@ public class UpgradeItemView
         if (info.refUpgrade.tag == TableTag.CHARACTOR_KITCHEN_MOVESPPED)
         {
             float value = GetValue();
-            string str = string.Empty;
-            str = I2.Loc.LocalizationManager.GetTranslation("Lv") + " " + levelValue + "(+" + value + "%)";
-            return str;
+            return I2.Loc.LocalizationManager.GetTranslation("Lv") + " " + levelValue + "(+" + value + "%)";
         }
         else
         {
             int value = Mathf.FloorToInt(GetValue());
-            string str = string.Empty;
-            str = I2.Loc.LocalizationManager.GetTranslation("Lv") + " " + levelValue + "(" + value + ")";
-            return str;
+            return I2.Loc.LocalizationManager.GetTranslation("Lv") + " " + levelValue + "(" + value + ")";
         }
     }
 }

@@ -99,7 +99,7 @@ namespace LorraVia
 
         private void Update()
         {
-            if (interLogEvent.IsReadyLogEvent() == true)
+            if (interLogEvent.IsReadyLogEvent())
             {
                 interLogEvent.RemoveTime();
 
@@ -116,7 +116,7 @@ namespace LorraVia
                 }
             }
 
-            if (rewardLogEvent.IsReadyLogEvent() == true)
+            if (rewardLogEvent.IsReadyLogEvent())
             {
                 rewardLogEvent.RemoveTime();
                 if (ADFailedManager.Instance.IsAdFailed == false)
